@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using KnxCommunication;
 using System.Threading;
-using GDSPlugIn;
 using System.Net.Sockets;
 
 /// <summary>

@@ -4,7 +4,6 @@ using System.IO.Ports;
 using Microsoft.Win32;
 using System.Diagnostics;
 using System.Threading;
-using GDSPlugIn;
 using System.ComponentModel;
 
 namespace KnxCommunication

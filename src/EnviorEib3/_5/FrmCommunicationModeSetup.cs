@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EnviorEib3._5.BASECode;
 using KnxCommunication;
 namespace EnviorEib3._5
 {

@@ -1,13 +1,8 @@
-using KnxProductLibrary;
-using EnviorEib3._5.DaliArea;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Threading;
-using DaliArea;
-using Iris;
-using Logger;
 
 namespace EnviorEib3._5
 {

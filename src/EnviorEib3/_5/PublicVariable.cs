@@ -46,6 +46,33 @@ namespace EnviorEib3._5
         /// netip配置参数，主要就是单点下载，组播下载，广播下载
         /// </summary>
         public static NetipDownLoadWays netipdownloadways = NetipDownLoadWays.PointToPoint;
+
+        /// <summary>
+        /// 通讯方式: USB 或 KNXnet/IP
+        /// </summary>
+        public static CommunicationMode CommunicateMode = CommunicationMode.USB;
+
+        /// <summary>
+        /// KNXnet/IP 通讯地址与端口(组播地址或路由器地址)
+        /// </summary>
+        public static string NetipCommunicationIp = "224.0.23.12";
+        public static int NetipCommunicationPort = 3671;
+
+        /// <summary>
+        /// 单点下载所选路由器IP
+        /// </summary>
+        public static string NetipPtoPCommunicationIP = "";
+
+        /// <summary>
+        /// USB 通讯设备的VID/PID(十六进制字符串)
+        /// </summary>
+        public static string UsbCommunicationVid = "";
+        public static string UsbCommunicationPid = "";
+
+        /// <summary>
+        /// 网络通讯初始化是否成功
+        /// </summary>
+        public static bool NetworkCommunicationIni = true;
        
 
         /// <summary>
