@@ -23,16 +23,16 @@ namespace EnviorEib3._5
             InitializeComponent();
 
             PublicFunction.ReadProgramNameAndVersion();
-            // The title is built only after ProgramName may be replaced for the SELDEREN or Obvovik
+            // The title is built only after ProgramName may be replaced for the SELDEREN or Acematic
             // builds, so those builds show their own name.
             Localization.ReadLanguage(this);
             if (PublicVariable.isSELDEREN)
             {
                 PublicVariable.ProgramName = PublicVariable.SELDEREN_Version;
             }
-            else if(PublicVariable.isObvovik)
+            else if(PublicVariable.isAcematic)
             {
-                PublicVariable.ProgramName = PublicVariable.Obvovik_Version;
+                PublicVariable.ProgramName = PublicVariable.Acematic_Version;
             }
             Text = PublicVariable.ProgramName + " " + PublicVariable.ProgramVersion;
             if (PublicVariable.ProgramLanguage == PublicVariable.constChanese)
@@ -116,8 +116,8 @@ namespace EnviorEib3._5
             // index, 1 address, 2 model, 3 remark, 4 ID, 5 editing flag.
             if (PublicVariable.isSELDEREN)
                 DeviceInfo.ReadDeviceListToDatagridViewForSELDEREN(this.dgvDeviceList);
-            else if (PublicVariable.isObvovik)
-                DeviceInfo.ReadDeviceListToDatagridViewForObvovik(this.dgvDeviceList);
+            else if (PublicVariable.isAcematic)
+                DeviceInfo.ReadDeviceListToDatagridViewForAcematic(this.dgvDeviceList);
             else
                 DeviceInfo.ReadDeviceListToDatagridView(this.dgvDeviceList);
             // SetSkin blanks the system menu captions whenever a skin file is chosen. SetSkinTest
@@ -327,8 +327,8 @@ namespace EnviorEib3._5
                     int iDeviceType = 2;
                     if (PublicVariable.isSELDEREN)
                         iDeviceType = DeviceInfo.GetDevieTypeIDFromNameForSELDEREN(dgvDeviceList[2, iRow].Value.ToString());
-                    else if (PublicVariable.isObvovik)
-                        iDeviceType = DeviceInfo.GetDevieTypeIDFromNameForObvovik(dgvDeviceList[2, iRow].Value.ToString());
+                    else if (PublicVariable.isAcematic)
+                        iDeviceType = DeviceInfo.GetDevieTypeIDFromNameForAcematic(dgvDeviceList[2, iRow].Value.ToString());
                     else
                         iDeviceType = DeviceInfo.GetDevieTypeIDFromName(dgvDeviceList[2, iRow].Value.ToString());
                     // Types 0, 3 and 5 are removed through DeviceInfo.Delete with a flag of 0, and
@@ -440,8 +440,8 @@ namespace EnviorEib3._5
                 int iDeviceType = 2;
                 if (PublicVariable.isSELDEREN)
                     iDeviceType = DeviceInfo.GetDevieTypeIDFromNameForSELDEREN(sType);
-                else if (PublicVariable.isObvovik)
-                    iDeviceType = DeviceInfo.GetDevieTypeIDFromNameForObvovik(sType);
+                else if (PublicVariable.isAcematic)
+                    iDeviceType = DeviceInfo.GetDevieTypeIDFromNameForAcematic(sType);
                 else
                     iDeviceType = DeviceInfo.GetDevieTypeIDFromName(sType);
                 string sReMark = dgvDeviceList[3, iRow].Value.ToString();
