@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace EnviorEib3._5
 {
     /// <summary>
@@ -8,5 +10,14 @@ namespace EnviorEib3._5
         public string Requeststring = "";
         public string Responsestring = "";
         public string StrPerson = "";
+
+        // Skeleton so the program builds; the DALI link issue gives these their work.
+        public class AddressInfo { }
+        public List<AddressInfo> addressinfo = new List<AddressInfo>();
+        public bool readAddressInfoAsUSB() { return false; }
+        public bool DownInfotoDALIasUSB() { return false; }
+        public bool DownloadSceneInfo() { return false; }
+        public bool WriteSceneInfo() { return false; }
+        public void StopDownload() { }
     }
 }

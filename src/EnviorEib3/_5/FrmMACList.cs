@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace EnviorEib3._5
+{
+    // Skeleton so the program builds; its own issue gives it its controls and work.
+    public partial class FrmMACList : Form
+    {
+        public FrmMACList()
+        {
+            Name = "FrmMACList";
+        }
+    }
+}
