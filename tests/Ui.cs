@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EnviorEib3.Tests
+{
+    /// <summary>
+    /// Drives the program's windows the way a person would, on the test's own thread.
+    /// </summary>
+    public static class Ui
+    {
+        private static readonly FieldInfo MessageText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
+            .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>
+        /// Runs action. Each message box shown meanwhile is answered with answer and its text is
+        /// returned; each other window that opens is handed once to onForm (a modal one must be
+        /// closed there).
+        /// </summary>
+        public static List<string> Run(Action action, DialogResult answer = DialogResult.OK, Action<Form> onForm = null)
+        {
+            var texts = new List<string>();
+            var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (!seen.Add(f))
+                        continue;
+                    if (f.GetType().DeclaringType == typeof(MessageBox))
+                    {
+                        texts.Add((string)MessageText.GetValue(f));
+                        f.DialogResult = answer;
+                    }
+                    else if (onForm != null)
+                        onForm(f);
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            return texts;
+        }
+
+        /// <summary>
+        /// A control of the form by its name, as the designer named it.
+        /// </summary>
+        public static T Get<T>(Form form, string name) where T : class
+        {
+            return form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form) as T;
+        }
+
+        /// <summary>
+        /// Calls a form's event handler by name, as a click on its control would.
+        /// </summary>
+        public static void Click(Form form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                .Invoke(form, new object[] { form, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A language text as the program reads it.
+        /// </summary>
+        public static string Text(string file, string section, string key)
+        {
+            return new EnviorEib3._5.IniReaderWriter(Path.Combine(Application.StartupPath, "Language", file)).ReadValue(section, key);
+        }
+    }
+}
