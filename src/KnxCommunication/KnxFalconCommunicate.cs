@@ -142,17 +142,17 @@ namespace KnxCommunication
         {
             if (_ptrMemoryAccess2 != null)
             {
-                Marshal.ReleaseComObject(_ptrMemoryAccess2);
+                if (Marshal.IsComObject(_ptrMemoryAccess2)) Marshal.ReleaseComObject(_ptrMemoryAccess2);
                 _ptrMemoryAccess2 = null;
             }
             if (_ptrMemoryAccess != null)
             {
-                Marshal.ReleaseComObject(_ptrMemoryAccess);
+                if (Marshal.IsComObject(_ptrMemoryAccess)) Marshal.ReleaseComObject(_ptrMemoryAccess);
                 _ptrMemoryAccess = null;
             }
             if (idevice != null)
             {
-                Marshal.ReleaseComObject(idevice);
+                if (Marshal.IsComObject(idevice)) Marshal.ReleaseComObject(idevice);
                 idevice = null;
             }
             GlobalClass.IsDownloadReturn = true;
@@ -287,22 +287,22 @@ namespace KnxCommunication
                                         resultValue = false;
                                         if (_ptrMemoryAccess2 != null)
                                         {
-                                            Marshal.ReleaseComObject(_ptrMemoryAccess2);
+                                            if (Marshal.IsComObject(_ptrMemoryAccess2)) Marshal.ReleaseComObject(_ptrMemoryAccess2);
                                             _ptrMemoryAccess2 = null;
                                         }
                                         if (_ptrMemoryAccess != null)
                                         {
-                                            Marshal.ReleaseComObject(_ptrMemoryAccess);
+                                            if (Marshal.IsComObject(_ptrMemoryAccess)) Marshal.ReleaseComObject(_ptrMemoryAccess);
                                             _ptrMemoryAccess = null;
                                         }
                                         if (idevice != null)
                                         {
-                                            Marshal.ReleaseComObject(idevice);
+                                            if (Marshal.IsComObject(idevice)) Marshal.ReleaseComObject(idevice);
                                             idevice = null;
                                         }
                                         if (connection != null)
                                         {
-                                            Marshal.ReleaseComObject(connection);
+                                            if (Marshal.IsComObject(connection)) Marshal.ReleaseComObject(connection);
                                             connection = null;
                                         }
                                         MessageBox.Show(PublicVariable.iniOthers.ReadValue("Public", "00013"),
@@ -646,7 +646,7 @@ namespace KnxCommunication
                                     // The connection is released here, but the variable is not
                                     // cleared. The cleanup below then calls ReleaseComObject on it
                                     // a second time.
-                                    Marshal.ReleaseComObject(connection);
+                                    if (Marshal.IsComObject(connection)) Marshal.ReleaseComObject(connection);
                                     calculationWorker.ReportProgress(100, tempStr);
                                 }
                             }
@@ -660,22 +660,22 @@ namespace KnxCommunication
             }
             if (_ptrMemoryAccess2 != null)
             {
-                Marshal.ReleaseComObject(_ptrMemoryAccess2);
+                if (Marshal.IsComObject(_ptrMemoryAccess2)) Marshal.ReleaseComObject(_ptrMemoryAccess2);
                 _ptrMemoryAccess2 = null;
             }
             if (_ptrMemoryAccess != null)
             {
-                Marshal.ReleaseComObject(_ptrMemoryAccess);
+                if (Marshal.IsComObject(_ptrMemoryAccess)) Marshal.ReleaseComObject(_ptrMemoryAccess);
                 _ptrMemoryAccess = null;
             }
             if (idevice != null)
             {
-                Marshal.ReleaseComObject(idevice);
+                if (Marshal.IsComObject(idevice)) Marshal.ReleaseComObject(idevice);
                 idevice = null;
             }
             if (connection != null)
             {
-                Marshal.ReleaseComObject(connection);
+                if (Marshal.IsComObject(connection)) Marshal.ReleaseComObject(connection);
                 connection = null;
             }
             e.Result = resultValue;

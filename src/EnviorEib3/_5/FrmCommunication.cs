@@ -61,7 +61,7 @@ namespace EnviorEib3._5
             // This sits outside the try so the COM object is released even when saving throws.
             if (ptrConnectionManager != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(ptrConnectionManager);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(ptrConnectionManager)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ptrConnectionManager);
                 ptrConnectionManager = null;
             }
         }
@@ -98,7 +98,7 @@ namespace EnviorEib3._5
             catch { }
             if (ptrConnectionManager != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(ptrConnectionManager);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(ptrConnectionManager)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ptrConnectionManager);
                 ptrConnectionManager = null;
             }
         }
@@ -166,7 +166,7 @@ namespace EnviorEib3._5
             catch { }
             if (ptrConnectionManager != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(ptrConnectionManager);
+                if (System.Runtime.InteropServices.Marshal.IsComObject(ptrConnectionManager)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ptrConnectionManager);
                 ptrConnectionManager = null;
             }
             // The list is reloaded so connections added or renamed in the configure dialog appear.
@@ -197,7 +197,7 @@ namespace EnviorEib3._5
                 }
                 if (conn != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(conn);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(conn)) System.Runtime.InteropServices.Marshal.ReleaseComObject(conn);
                     conn = null;
                 }
             }

@@ -132,7 +132,7 @@ namespace EnviorEib3._5
                                 // read reaches this line.
                                 OldSeqNo = OldSeqNo.Substring(0, OldSeqNo.Length - 1);
                                 boolRead = true;
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
                             }
                         }
                     }
@@ -144,12 +144,12 @@ namespace EnviorEib3._5
             {
                 if (_ptrMemoryAccess != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrMemoryAccess);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrMemoryAccess)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrMemoryAccess);
                     _ptrMemoryAccess = null;
                 }
                 if (_ptrConnection != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
                     _ptrConnection = null;
                 }
                 if (!boolRead)
@@ -267,7 +267,7 @@ namespace EnviorEib3._5
                             if (!_ptrMemoryAccess.Equals(null))
                             {
                                 _ptrMemoryAccess.Write(0, 11, EibPropertyDataType.PDT_GENERIC_06, 1, 1, Seq, false);
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
                                 boolRead = true;
 
                                 // History and the last-written record are updated only after the
@@ -298,12 +298,12 @@ namespace EnviorEib3._5
             {
                 if (_ptrMemoryAccess != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrMemoryAccess);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrMemoryAccess)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrMemoryAccess);
                     _ptrMemoryAccess = null;
                 }
                 if (_ptrConnection != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
                     _ptrConnection = null;
                 }
                 if (!boolRead) MessageBox.Show(PublicVariable.iniOthers.ReadValue("Public", "00006"), PublicVariable.StrInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -486,7 +486,7 @@ namespace EnviorEib3._5
                             if (!_ptrMemoryAccess.Equals(null))
                             {
                                 _ptrMemoryAccess.Write(0, 11, EibPropertyDataType.PDT_GENERIC_06, 1, 1, Seq, false);
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                                if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
                                 boolRead = true;
 
                                 SaveToDB(txtHex3.Text.Trim(), txtInt3.Text.Trim());
@@ -501,12 +501,12 @@ namespace EnviorEib3._5
             {
                 if (_ptrMemoryAccess != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrMemoryAccess);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrMemoryAccess)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrMemoryAccess);
                     _ptrMemoryAccess = null;
                 }
                 if (_ptrConnection != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
                     _ptrConnection = null;
                 }
                 if (!boolRead) MessageBox.Show(PublicVariable.iniOthers.ReadValue("Public", "00006"), PublicVariable.StrInformation, MessageBoxButtons.OK, MessageBoxIcon.Information);
