@@ -2,19 +2,19 @@ using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 
-namespace KnxCommunication
+namespace EnviorEib3._5
 {
     /// <summary>
     /// 数据库访问辅助类
     /// </summary>
-    public class KnxUSBDevList
+    public class OledbHelper
     {
         /// <summary>
         /// 执行SQL语句，如增删改操作
         /// </summary>
         /// <param name="cmdText">SQL语句</param>
-        /// <returns>操作是否成功</returns>
-        public static bool ExecuteNonQuery(string cmdText, params OleDbParameter[] cmdParms)
+        /// <returns>受影响的行数</returns>
+        public static int ExecuteNonQuery(string cmdText, params OleDbParameter[] cmdParms)
         {
             // The using block closes the connection. Exceptions from opening or executing
             // propagate to the caller.
@@ -24,11 +24,8 @@ namespace KnxCommunication
                 PrepareCommand(cmd, conn, cmdText, cmdParms);
                 int val = cmd.ExecuteNonQuery();
                 cmd.Parameters.Clear();
-                // True only when at least one row was affected. A statement that matches nothing
-                // returns false.
-                if (val > 0)
-                    return true;
-                return false;
+                // The number of rows affected. A statement that matches nothing returns 0.
+                return val;
             }
         }
 
@@ -40,8 +37,16 @@ namespace KnxCommunication
         /// <returns>OleDbDataReader对象</returns>
         public static OleDbDataReader ExecuteReader(string cmdText, params OleDbParameter[] cmdparms)
         {
+            return ExecuteReader(cmdText, DbConnString, cmdparms);
+        }
+
+        /// <summary>
+        /// 在指定连接字符串的数据库上执行sql语句返回查询结果集
+        /// </summary>
+        public static OleDbDataReader ExecuteReader(string cmdText, string connString, params OleDbParameter[] cmdparms)
+        {
             OleDbCommand cmd = new OleDbCommand();
-            OleDbConnection con = new OleDbConnection(DbConnString);
+            OleDbConnection con = new OleDbConnection(connString);
             try
             {
                 PrepareCommand(cmd, con, cmdText, cmdparms);
@@ -85,7 +90,7 @@ namespace KnxCommunication
         /// </summary>
         /// <param name="cmdText">查询命令字符串</param>
         /// <returns>查询结果，object对象类型，用来转换成对应对象的类型</returns>
-        public static object ExecuteScalar(string cmdText)
+        public static object ExecuteScalar(string cmdText, params OleDbParameter[] cmdParms)
         {
             OleDbCommand cmd = new OleDbCommand();
             OleDbConnection con = new OleDbConnection(DbConnString);
@@ -95,6 +100,9 @@ namespace KnxCommunication
                     con.Open();
                 cmd.Connection = con;
                 cmd.CommandText = cmdText;
+                if (cmdParms != null)
+                    foreach (OleDbParameter parm in cmdParms)
+                        cmd.Parameters.Add(parm);
                 // ExecuteScalar gives null when no row comes back, and errors also return null, so
                 // callers cannot tell the two apart.
                 object result = cmd.ExecuteScalar();
@@ -103,9 +111,19 @@ namespace KnxCommunication
             }
             catch { return null; }
         }
+
+        /// <summary>
+        /// 在另一个Access数据库文件(如红外码库)上执行查询, 失败时返回null
+        /// </summary>
+        /// <param name="cmdText">SQL语句</param>
+        /// <param name="dbPath">数据库文件路径</param>
+        public static OleDbDataReader SearchAResultSQLDB(string cmdText, string dbPath)
+        {
+            return ExecuteReader(cmdText, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + dbPath, null);
+        }
         /// <summary>
         /// The database file is looked up in the db folder under the application's startup path.
         /// </summary>
-        private static string DbConnString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Application.StartupPath + "\\db\\EibDB.mdb;Persist Security Info=True;Jet OLEDB:Database Password=";
+        public static string DbConnString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Application.StartupPath + "\\db\\EibDB.mdb;Persist Security Info=True;Jet OLEDB:Database Password=";
     }
 }
