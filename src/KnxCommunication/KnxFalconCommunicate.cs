@@ -180,7 +180,7 @@ namespace KnxCommunication
         /// default one if no name matches. For types 4 to 8 and 10 it reads 5 bytes of device
         /// memory and checks the first four against the expected values. It then sends the data or
         /// images, resets the device if everything went through, and releases all COM objects.
-        /// e.Result is false on a type mismatch or on any exception.
+        /// e.Result is false when the interface cannot be opened, on a type mismatch or on any exception.
         /// </summary>
         private void calculationWorker_DoWork(object sender, DoWorkEventArgs e)
         {
@@ -651,6 +651,7 @@ namespace KnxCommunication
                                 }
                             }
                         }
+                        else resultValue = false;
                     }
                 }
             }

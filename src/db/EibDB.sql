@@ -29,7 +29,8 @@ create table ImageListForMPTLC(ID INTEGER PRIMARY KEY AUTOINCREMENT, DeviceIndex
     ShowMode INT, ButtonID INT, ImageIndex INT, ImagePosition INT, ImageName TEXT, Width INT, Height INT, ImagePic BLOB);
 
 -- Picture packages: BagLink (0 ID) names a package, BagFileList holds its pictures under [Index] = BagLink.ID.
-create table BagLink(ID INTEGER PRIMARY KEY AUTOINCREMENT, Address TEXT, BagType INT);
+-- BagType 1: a device's own saved list (Address = the device's Index); BagType 0: a package named BagName.
+create table BagLink(ID INTEGER PRIMARY KEY AUTOINCREMENT, Address TEXT, BagType INT, BagName TEXT);
 create table BagFileList([Index] INT, [Mode] INT, ButtonMode INT, ButtonID INT, ImageIndex INT, ImagePic TEXT, Remark TEXT,
     Width INT, Height INT, ButtonModeStr TEXT, ButtonIDStr TEXT, DeviceType INT);
 
@@ -123,3 +124,21 @@ insert into ButtonList(ID,[Name]) values(4,'Button 5');
 insert into ButtonList(ID,[Name]) values(5,'Button 6');
 insert into ButtonList(ID,[Name]) values(6,'Button 7');
 insert into ButtonList(ID,[Name]) values(7,'Button 8');
+
+-- Picture slots (show mode, work mode, image index on the device, name, size), a few per show mode.
+-- ImagePosition: types 0 and 3 (show modes 0-1).
+insert into ImagePosition(ShowMode,WorkMode,ImageIndex,ImageName,Width,Height) values
+    (0,1,1,'Background',64,32), (1,1,2,'Off',16,16), (1,1,3,'On',16,16), (1,2,4,'Level',32,16);
+-- ImagePositionForMPT: type 5 (show modes 0-5); types 7, 10 and 11 (17-25; type 11 takes Width2*Height2);
+-- type 8 (26-32 with work modes 34-40, colour pictures).
+insert into ImagePositionForMPT(ShowMode,WorkMode,ImageIndex,ImageName,Width,Height) values
+    (0,1,1,'Background',64,32), (1,1,2,'Off',16,16), (1,1,3,'On',16,16), (1,2,4,'Level',32,16),
+    (2,1,5,'Icon',16,16), (3,1,6,'Icon',16,16), (4,1,7,'Icon',16,16), (5,1,8,'Icon',16,16);
+insert into ImagePositionForMPT(ShowMode,WorkMode,ImageIndex,ImageName,Width,Height,Width2,Height2) values
+    (17,1,1,'Icon',32,16,24,16), (18,1,1,'Icon',32,16,24,16), (19,1,1,'Icon',32,16,24,16),
+    (20,1,1,'Off',32,16,24,16), (20,1,2,'On',32,16,24,16), (20,2,3,'Level',32,16,24,16),
+    (21,1,1,'Icon',32,16,24,16), (22,1,1,'Icon',32,16,24,16), (23,1,1,'Icon',32,16,24,16),
+    (24,1,1,'Icon',32,16,24,16), (25,1,1,'Icon',32,16,24,16);
+insert into ImagePositionForMPT(ShowMode,WorkMode,ImageIndex,ImageName,Width,Height) values
+    (26,34,1,'Icon',16,16), (26,35,2,'Pressed',16,16), (27,34,1,'Icon',16,16), (28,34,1,'Icon',16,16),
+    (29,34,1,'Icon',16,16), (30,34,1,'Icon',16,16), (31,34,1,'Icon',16,16), (32,34,1,'Icon',16,16);
