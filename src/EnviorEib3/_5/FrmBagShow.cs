@@ -203,15 +203,18 @@ namespace EnviorEib3._5
                     {
                         PicInfo picAdd = new PicInfo();
                         picAdd.ModeStr = dgvPicList[1, i].Value.ToString();
-                        // For mode 20, column 2 must hold three '/'-separated parts and column 3
-                        // two, or indexing the Split result throws.
+                        // For mode 20, column 2 must hold three '/'-separated parts (two for
+                        // device type 11, column 8) and column 3 two, or indexing the Split
+                        // result throws.
                         if (picAdd.Mode == 20)
                         {
                             string buttonStr = dgvPicList[2, i].Value.ToString();
                             string ModeStr = dgvPicList[3, i].Value.ToString();
+                            picAdd.DeviceType = Convert.ToUInt32(dgvPicList[8, i].Value.ToString());
                             picAdd.PageIDStr = buttonStr.Split('/')[0].ToString();
                             picAdd.ButtonIDStr = buttonStr.Split('/')[1].ToString();
-                            picAdd.LeftorRightStr = buttonStr.Split('/')[2].ToString();
+                            if (picAdd.DeviceType != 11)//DLP08.1
+                                picAdd.LeftorRightStr = buttonStr.Split('/')[2].ToString();
                             picAdd.ButtonModeStr = ModeStr.Split('/')[0].ToString();
                             picAdd.SingleorCombinStr = ModeStr.Split('/')[1].ToString();
                         }

@@ -265,7 +265,7 @@ namespace EnviorEib3._5
                         }
                     }
                     //检测到更动Device，需要提示保存原来Device存储的指令行
-                    if (IsNeedSave && DeviceID != downIndex&&downIndex>0)
+                    if (IsNeedSave && DeviceID == downIndex&&downIndex>0)
                     {
                         if(MessageBox.Show(string.Format(PublicVariable.iniOthers.ReadValue(strSection, "00000"), DeviceAddress), PublicVariable.StrInformation, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                         {
