@@ -20,8 +20,8 @@ namespace EnviorEib3.Tests
 
         /// <summary>
         /// Runs action. Each message box shown meanwhile is answered with answer and its text is
-        /// returned; each other window that opens is handed once to onForm (a modal one must be
-        /// closed there).
+        /// returned; each other window that opens is handed once to onForm, from the message loop
+        /// (a modal one must be closed there).
         /// </summary>
         public static List<string> Run(Action action, DialogResult answer = DialogResult.OK, Action<Form> onForm = null)
         {
@@ -40,7 +40,7 @@ namespace EnviorEib3.Tests
                         f.DialogResult = answer;
                     }
                     else if (onForm != null)
-                        onForm(f);
+                        f.BeginInvoke((Action)(() => onForm(f)));
                 }
             };
             timer.Start();
