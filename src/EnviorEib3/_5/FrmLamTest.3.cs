@@ -639,14 +639,5 @@ namespace EnviorEib3._5
             // whichever control raised the event.
             isShowRemark = chbRemarkvalue.Checked;
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && components != null)
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -378,7 +378,6 @@ namespace EnviorEib3._5
         private int SetVisibleIndex = 0;
         private Label tsllball;
         private ComboBox tslcbAll;
-        private IContainer components = null;
         private Button btnAll;
         #endregion
 
