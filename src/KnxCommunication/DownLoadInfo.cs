@@ -58,6 +58,14 @@ namespace KnxCommunication
             get { return VendorID + "_" + ProductID; }
         }
 
+        /// <summary>
+        /// 设备列表中显示的名称
+        /// </summary>
+        public string DeviceName
+        {
+            get { return VendorID_ProductID; }
+        }
+
         public int VendorIDInt
         {
             // The ID strings are read as hex, and a non-hex string throws FormatException.

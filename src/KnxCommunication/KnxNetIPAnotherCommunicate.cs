@@ -12,15 +12,15 @@ namespace KnxCommunication
     /// Downloads memory to one bus device through a KNXnet/IP router. Most state is static and
     /// shared with the receive thread, so only one download at a time can use it consistently.
     /// </summary>
-    public class KnxNetIPAnotherCommunicate : IKnxCommunicate
+    public class KnxNetIPAnotherCommunicate
     {
-        public static string DownloadIP = "224.0.23.12";
-        public static int DownloadPort = 3671;
+        public static string DownloadIP = EnviorEib3._5.PublicVariable.NetipCommunicationIp;
+        public static int DownloadPort = EnviorEib3._5.PublicVariable.NetipCommunicationPort;
         public static bool isconnsurver = false;
         public static bool isconndev = false;
         public static bool ContinueThd = true;
         public static Thread UDPReceiveThd = null;
-        public static string RouterIP = "192.168.10.250";
+        public static string RouterIP = EnviorEib3._5.PublicVariable.NetipCommunicationIp;
         public static string SelectRouterIP = "";
         public static List<string> RouterIPList = new List<string>();
         public static byte[] ReceiveData = null;
@@ -56,7 +56,7 @@ namespace KnxCommunication
             DownloadPort = downloadPort;
             DownloadParams param = new DownloadParams();
             param.SrcAddress = srcAddress;
-            param.DstAddress = dstAddress;
+            param.DstAddress = dstAddress.ToString();
             param.DownloadData = downloadData;
             param.DownloadIP = downloadIP;
             param.DownloadPort = downloadPort;
@@ -143,7 +143,7 @@ namespace KnxCommunication
                     KnxNetIPCommunicate.ipcommunicateway = 2;
                     if (isconnsurver == true)
                     {
-                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, getParam.DstAddress,true,0));
+                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress),true,0));
                         Thread.Sleep(500);
                     }
                     calculationWorker.ReportProgress(0);
@@ -179,7 +179,7 @@ namespace KnxCommunication
                             // writefailurenumber is the index of the chunk, not a failure count.
                             // It moves on only after a chunk succeeds, because any failure ends
                             // the loop.
-                            bool isSendSucceed = WirteOneInfoToDevice(sendData, getParam.SrcAddress, getParam.DstAddress, ref number, getParam.StartAddress, isEndFlag, false, udpClient, sendnetip,ref SeqNum);
+                            bool isSendSucceed = WirteOneInfoToDevice(sendData, getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), ref number, getParam.StartAddress, isEndFlag, false, udpClient, sendnetip,ref SeqNum);
                             if (isSendSucceed == true)
                             {
                                 // The tunnel sequence counter wraps from 255 to 0.
@@ -204,15 +204,15 @@ namespace KnxCommunication
                                     // current counter. With reset enabled, three more frames
                                     // follow using counter+1 to counter+3, which are not wrapped
                                     // at 255.
-                                    udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, getParam.DstAddress, false, SeqNum));
+                                    udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), false, SeqNum));
                                     if (getParam.IsSendReset)
                                     {
                                         Thread.Sleep(20);
-                                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, getParam.DstAddress, true, SeqNum+1));
+                                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), true, SeqNum+1));
                                         Thread.Sleep(20);
-                                        udpClient.Sendmore(sendnetip.SendResetWithTUNNLING(getParam.SrcAddress,getParam.DstAddress,SeqNum+2));
+                                        udpClient.Sendmore(sendnetip.SendResetWithTUNNLING(getParam.SrcAddress,Convert.ToInt32(getParam.DstAddress),SeqNum+2));
                                         Thread.Sleep(20);
-                                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, getParam.DstAddress, false, SeqNum + 3));
+                                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), false, SeqNum + 3));
                                         // 100 percent is reported only on the reset path.
                                         // Otherwise the last progress value is the one from the
                                         // final chunk.
@@ -278,7 +278,7 @@ namespace KnxCommunication
                     Thread.Sleep(500);
                     if (isconnsurver == true)
                     {
-                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, getParam.DstAddress, true, 0));
+                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), true, 0));
                         Thread.Sleep(500);
                     }
                     calculationWorker.ReportProgress(0);
@@ -306,7 +306,7 @@ namespace KnxCommunication
                                 sendData = downloadData.Substring(writefailurenumber * 24);
                                 isEndFlag = true;
                             }
-                            bool isSendSucceed = WirteOneInfoToDevice(sendData, getParam.SrcAddress, getParam.DstAddress, ref number, getParam.StartAddress, isEndFlag, false, udpClient, sendnetip,ref SeqNum);
+                            bool isSendSucceed = WirteOneInfoToDevice(sendData, getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), ref number, getParam.StartAddress, isEndFlag, false, udpClient, sendnetip,ref SeqNum);
                             if (isSendSucceed == true)
                             {
                                 SeqNum = SeqNum + 1;
@@ -319,15 +319,15 @@ namespace KnxCommunication
                                 if (isEndFlag == true)
                                 {
                                     Thread.Sleep(20);
-                                    udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, getParam.DstAddress, false, SeqNum));
+                                    udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), false, SeqNum));
                                     if (getParam.IsSendReset)
                                     {
                                         Thread.Sleep(20);
-                                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, getParam.DstAddress, true, SeqNum + 1));
+                                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), true, SeqNum + 1));
                                         Thread.Sleep(20);
-                                        udpClient.Sendmore(sendnetip.SendResetWithTUNNLING(getParam.SrcAddress, getParam.DstAddress, SeqNum + 2));
+                                        udpClient.Sendmore(sendnetip.SendResetWithTUNNLING(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), SeqNum + 2));
                                         Thread.Sleep(20);
-                                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, getParam.DstAddress, false, SeqNum + 3));
+                                        udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), false, SeqNum + 3));
                                         calculationWorker.ReportProgress(100, sendData);
                                     }
                                     break;
@@ -364,7 +364,7 @@ namespace KnxCommunication
             e.Result = result;
         }
 
-        private void calculationWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void calculationWorker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             OnWriteChange(100, e.ProgressPercentage, e.UserState);
         }
@@ -579,8 +579,8 @@ namespace KnxCommunication
                 if (ContinueThd)
                 {
                     UDPReceiveProc();
-                    Thread.Sleep(1);
                 }
+                Thread.Sleep(1);
             }
             #endregion
         }
@@ -829,13 +829,14 @@ namespace KnxCommunication
             try
             {
                 KnxNetIPCommunicate.ipcommunicateway = 1;
+                EnviorEib3._5.DALI.StartNetIPReceive();
                 ContinueThd = true;
                 DateTime dt = DateTime.Now;
                 DateTime dtnow = DateTime.Now;
                 RouterIPList = new List<string>();
                 Send.ipaddr = GlobalClass.GetIPAddress();
                 issearch = true;
-                UDPSend udpClient = new UDPSend(3671, "224.0.23.12");
+                UDPSend udpClient = new UDPSend(EnviorEib3._5.PublicVariable.NetipCommunicationPort, EnviorEib3._5.PublicVariable.NetipCommunicationIp);
                 Send sendnetip = new Send();
                 udpClient.Sendmore(sendnetip.SearchRequest());
                 int mycountdup = 0;

@@ -8,15 +8,15 @@ namespace KnxCommunication
     /// <summary>
     /// KNXNET/IP通信协议下载
     /// </summary>
-    public class KnxNetIPCommunicate : IKnxCommunicate
+    public class KnxNetIPCommunicate
     {
         private bool isSendReset = false;
         /// <summary>
         /// Static, so every instance shares the target set by the most recent DownloadInfoToDevice
         /// call.
         /// </summary>
-        public static string DownloadIP = "224.0.23.12";
-        public static int DownloadPort = 3671;
+        public static string DownloadIP = EnviorEib3._5.PublicVariable.NetipCommunicationIp;
+        public static int DownloadPort = EnviorEib3._5.PublicVariable.NetipCommunicationPort;
 
         public static Byte ipcommunicateway = 0;
 
@@ -73,7 +73,7 @@ namespace KnxCommunication
 
             DownloadParams downloadParams = new DownloadParams();
             downloadParams.SrcAddress = srcAddress;
-            downloadParams.DstAddress = dstAddress;
+            downloadParams.DstAddress = dstAddress.ToString();
             downloadParams.DownloadData = downloadData;
             downloadParams.DownloadIP = downloadIP;
             downloadParams.DownloadPort = downloadPort;
@@ -143,7 +143,7 @@ namespace KnxCommunication
                 {
                     Send send = new Send();
 
-                    udpSend.Send(send.SendConn(downloadParams.SrcAddress, downloadParams.DstAddress, true));
+                    udpSend.Send(send.SendConn(downloadParams.SrcAddress, Convert.ToInt32(downloadParams.DstAddress), true));
                     System.Threading.Thread.Sleep(20);
                     // 0 is reported only after the connect frame is sent and the 20 ms pause is
                     // over.
@@ -175,7 +175,7 @@ namespace KnxCommunication
                             isLastData = true;
                         }
 
-                        if (WirteOneInfoToDevice(writeData, downloadParams.SrcAddress, downloadParams.DstAddress, ref number, downloadParams.StartAddress, isLastData, false, udpSend, send))
+                        if (WirteOneInfoToDevice(writeData, downloadParams.SrcAddress, Convert.ToInt32(downloadParams.DstAddress), ref number, downloadParams.StartAddress, isLastData, false, udpSend, send))
                         {
                             // The divisor is the count of whole chunks; with fewer than 12 bytes
                             // it is 0 and throws, and the catch turns that into a failed result.
@@ -198,15 +198,15 @@ namespace KnxCommunication
                         i++;
                     }
                     // The disconnect is sent after success, failure and cancel alike.
-                    udpSend.Send(send.SendConn(downloadParams.SrcAddress, downloadParams.DstAddress, false));
+                    udpSend.Send(send.SendConn(downloadParams.SrcAddress, Convert.ToInt32(downloadParams.DstAddress), false));
 
                     if (downloadParams.IsSendReset)
                     {
                         // The reset is sent inside its own connection, so it is not carried on the
                         // link that was just closed.
-                        udpSend.Send(send.SendConn(downloadParams.SrcAddress, downloadParams.DstAddress, true));
-                        udpSend.Send(send.SendReset(downloadParams.SrcAddress, downloadParams.DstAddress));
-                        udpSend.Send(send.SendConn(downloadParams.SrcAddress, downloadParams.DstAddress, false));
+                        udpSend.Send(send.SendConn(downloadParams.SrcAddress, Convert.ToInt32(downloadParams.DstAddress), true));
+                        udpSend.Send(send.SendReset(downloadParams.SrcAddress, Convert.ToInt32(downloadParams.DstAddress)));
+                        udpSend.Send(send.SendConn(downloadParams.SrcAddress, Convert.ToInt32(downloadParams.DstAddress), false));
                     }
                 }
                 catch

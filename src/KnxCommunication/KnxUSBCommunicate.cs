@@ -12,7 +12,7 @@ namespace KnxCommunication
     /// Downloads data over USB on a BackgroundWorker: reset, connect, write 12-byte blocks with
     /// acknowledgement, disconnect and optionally restart.
     /// </summary>
-    public class KnxUSBCommunicate : IKnxCommunicate
+    public class KnxUSBCommunicate
     {
         //数据回复列
         public static int AckIndex = 20;
@@ -70,7 +70,7 @@ namespace KnxCommunication
 
             DownloadParams param = new DownloadParams();
             param.SrcAddress = srcAddress;
-            param.DstAddress = dstAddress;
+            param.DstAddress = dstAddress.ToString();
             param.DownloadData = downloadData;
             param.DownloadIP = downloadIP;
             param.DownloadPort = downloadPort;
@@ -126,7 +126,7 @@ namespace KnxCommunication
                     string dataStr = GlobalClass.ByteToHex(param.DownloadData);
                     byte[] data = null;
                     //建立连接
-                    if (UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, param.DstAddress, true)))
+                    if (UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, Convert.ToInt32(param.DstAddress), true)))
                     {
                         Thread.Sleep(100);
                         int number = 0;
@@ -157,7 +157,7 @@ namespace KnxCommunication
                                 isSendOver = true;
                             }
 
-                            if (WriteOneDataToDevice(oneDataArray, param.DownloadIP, param.SrcAddress, param.DstAddress, ref number, param.StartAddress, isSendOver,false,send))
+                            if (WriteOneDataToDevice(oneDataArray, param.DownloadIP, param.SrcAddress, Convert.ToInt32(param.DstAddress), ref number, param.StartAddress, isSendOver,false,send))
                             {
                                 // Progress is the block index over the block count. With 60
                                 // characters, the blocks report 0, 50 and 100, and then 100 again
@@ -182,7 +182,7 @@ namespace KnxCommunication
                         }
                         // The connection is closed even after a failed or cancelled write, so the
                         // device isn't left connected.
-                        UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, param.DstAddress, false));
+                        UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, Convert.ToInt32(param.DstAddress), false));
                     }
                     else
                     {
@@ -194,9 +194,9 @@ namespace KnxCommunication
                         if (param.IsSendReset)
                         {
                             //重启设备
-                            UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, param.DstAddress, true));
-                            UsbSendReceive.WriteInfo(send.SendReset(param.SrcAddress, param.DstAddress));
-                            UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, param.DstAddress, false));
+                            UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, Convert.ToInt32(param.DstAddress), true));
+                            UsbSendReceive.WriteInfo(send.SendReset(param.SrcAddress, Convert.ToInt32(param.DstAddress)));
+                            UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, Convert.ToInt32(param.DstAddress), false));
                         }
                     }
                 }
@@ -310,7 +310,7 @@ namespace KnxCommunication
 
             return result;
         }
-        void calculationWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        void calculationWorker_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
             OnWriteChange(100, e.ProgressPercentage, e.UserState);
         }
