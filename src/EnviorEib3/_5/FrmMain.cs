@@ -23,6 +23,7 @@ namespace EnviorEib3._5
             InitializeComponent();
 
             PublicFunction.ReadProgramNameAndVersion();
+            PublicFunction.ReadCommunicationInfo();
             // The title is built only after ProgramName may be replaced for the SELDEREN or Acematic
             // builds, so those builds show their own name.
             Localization.ReadLanguage(this);

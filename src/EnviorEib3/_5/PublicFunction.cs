@@ -357,6 +357,51 @@ namespace EnviorEib3._5
         }
         #endregion
 
+        #region 通讯方式设置
+        /// <summary>
+        /// 保存通讯方式设置到 ConfigureInfo\CommunicationMode.ini 的 [Communication] 节
+        /// </summary>
+        public static void SaveCommunicationInfo()
+        {
+            IniReaderWriter ini = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
+            ini.WriteValue("Communication", "Mode", PublicVariable.CommunicateMode.ToString());
+            ini.WriteValue("Communication", "UsbVid", PublicVariable.UsbCommunicationVid);
+            ini.WriteValue("Communication", "UsbPid", PublicVariable.UsbCommunicationPid);
+            ini.WriteValue("Communication", "NetipIP", PublicVariable.NetipCommunicationIp);
+            ini.WriteValue("Communication", "NetipPort", PublicVariable.NetipCommunicationPort.ToString());
+            ini.WriteValue("Communication", "NetipWays", PublicVariable.netipdownloadways.ToString());
+            ini.WriteValue("Communication", "NetipPtoPIP", PublicVariable.NetipPtoPCommunicationIP);
+        }
+
+        /// <summary>
+        /// 启动时读取通讯方式设置; 没有的值保持程序中的默认值
+        /// </summary>
+        public static void ReadCommunicationInfo()
+        {
+            IniReaderWriter ini = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
+            string value = ini.ReadValue("Communication", "Mode");
+            if (value != "")
+                PublicVariable.CommunicateMode = (CommunicationMode)Enum.Parse(typeof(CommunicationMode), value);
+            PublicVariable.UsbCommunicationVid = ini.ReadValue("Communication", "UsbVid");
+            PublicVariable.UsbCommunicationPid = ini.ReadValue("Communication", "UsbPid");
+            value = ini.ReadValue("Communication", "NetipIP");
+            if (value != "")
+                PublicVariable.NetipCommunicationIp = value;
+            value = ini.ReadValue("Communication", "NetipPort");
+            if (value != "")
+                PublicVariable.NetipCommunicationPort = int.Parse(value);
+            value = ini.ReadValue("Communication", "NetipWays");
+            if (value != "")
+                PublicVariable.netipdownloadways = (NetipDownLoadWays)Enum.Parse(typeof(NetipDownLoadWays), value);
+            PublicVariable.NetipPtoPCommunicationIP = ini.ReadValue("Communication", "NetipPtoPIP");
+            KnxCommunication.KnxNetIPAnotherCommunicate.SelectRouterIP = PublicVariable.NetipPtoPCommunicationIP;
+            // 上次DALI通讯所用的接口格式(FrmDownloadShowForDALI 写入)
+            value = ini.ReadValue("Others", "EmiID");
+            if (value != "" && value != "0")
+                SendRecive.EmiID = int.Parse(value);
+        }
+        #endregion
+
         #region 读取电视类型取文件
         /// <summary>
         /// Fills the combo with device names in reader order and collects every key code of each
