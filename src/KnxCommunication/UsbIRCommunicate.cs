@@ -105,14 +105,14 @@ namespace KnxCommunication
             calculationWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(calculationWorker_DoWork);
             calculationWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(calculationWorker_ProgressChanged);
             calculationWorker.WorkerReportsProgress = true;
+            calculationWorker.WorkerSupportsCancellation = true;
             calculationWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(calculationWorker_RunWorkerCompleted);
             calculationWorker.RunWorkerAsync();
         }
 
         public void StopReceive()
         {
-            // The worker is not created with WorkerSupportsCancellation, so CancelAsync throws.
-            // DoWork never checks for cancellation either.
+            // DoWork checks for it before each further request.
             calculationWorker.CancelAsync();
         }
 
@@ -170,6 +170,11 @@ namespace KnxCommunication
                     totalLength = totalLength - 12;
                     while (totalLength > 0)
                     {
+                        if (calculationWorker.CancellationPending)
+                        {
+                            e.Result = false;
+                            return;
+                        }
                         UsbIRSendReceive.resetIRUSB.Reset();
                         if (!UsbIRSendReceive.WriteInfo("01 F2 04"))
                         {

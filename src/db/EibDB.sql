@@ -39,6 +39,9 @@ create table MACList(MAC TEXT, [Hex] TEXT, Address TEXT, [Time] TEXT, Remark TEX
 -- KNX USB interfaces found in the Falcon driver folder.
 create table KnxUSBDevList(DevID INT, DevName TEXT, DevVID TEXT, DevPID TEXT, DevDES TEXT);
 
+-- IR codes learned for a device of type 1 or 4 (FrmIRLearner); KeyID is tblRemoteCode.ID of db\IRLib.mdb.
+create table IRCodeList(DeviceIndex INT, KeyID INT, Codes TEXT, IRLength INT);
+
 
 insert into DeviceType(ID,[Name],StartAddress) values(0,'Panel 0','5000');
 insert into DeviceType(ID,[Name],StartAddress) values(1,'IR learner','5000');

@@ -11,10 +11,11 @@ namespace EnviorEib3._5
     public class IrCodeClass
     {
         /// <summary>
-        /// 删除一个设备及其图片包, 返回是否删除了设备记录
+        /// 删除一个设备及其图片包、学习的红外码, 返回是否删除了设备记录
         /// </summary>
         public static bool DeleteDevice(int index)
         {
+            OledbHelper.ExecuteNonQuery("delete from IRCodeList where DeviceIndex=@DeviceIndex", new OleDbParameter("@DeviceIndex", index));
             // BagLink.Address 存设备序号的文本, 与 DeviceInfo.Delete 相同
             OleDbParameter parm1 = new OleDbParameter("@Address", index.ToString());
             OledbHelper.ExecuteNonQuery("delete from BagFileList where [Index] in (select ID from BagLink where BagType=1 and Address=@Address)", parm1);
