@@ -113,12 +113,14 @@ namespace EnviorEib3._5
         {
             byte[] buff = (byte[])e.SrcInfo;
             int start = 3;
+            int count = 14;
             if (learnLength == 0)
             {
                 learnLength = buff[3] * 256 + buff[4];
                 start = 5;
+                count = 12;
             }
-            for (int i = start; i < buff.Length && learnBytes.Count < learnLength; i++)
+            for (int i = start; i < start + count && learnBytes.Count < learnLength; i++)
                 learnBytes.Add(buff[i]);
             pbLearn.Maximum = learnLength;
             pbLearn.Value = learnBytes.Count;
