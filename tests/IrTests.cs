@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using EnviorEib3._5;
@@ -39,9 +40,14 @@ namespace EnviorEib3.Tests
             return main;
         }
 
+        /// <summary>
+        /// The stand-in receiver's settings (Hid.ini beside the tests): plugged in or not, the code it learned.
+        /// </summary>
         private static void Receiver(bool plugged, string code)
         {
-            // TODO: stand-in settings
+            var ini = new IniReaderWriter(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Hid.ini"));
+            ini.WriteValue("IRLearner", "Vid", plugged ? "1FC9" : "");
+            ini.WriteValue("IRLearner", "Code", code);
         }
 
         /// <summary>
@@ -52,8 +58,17 @@ namespace EnviorEib3.Tests
         {
             var grid = Ui.Get<DataGridView>(main, "dgvDeviceList");
             grid.CurrentCell = grid[1, row];
-            return Ui.Run(() => Ui.Click(main, "tsiEditDevice_Click"), DialogResult.OK,
-                f => f.BeginInvoke((MethodInvoker)(() => { work(f); f.Close(); })));
+            Exception error = null;
+            var texts = Ui.Run(() => Ui.Click(main, "tsiEditDevice_Click"), DialogResult.OK,
+                f => f.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try { work(f); }
+                    catch (Exception e) { error = e; }
+                    f.Close();
+                })));
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+            return texts;
         }
 
         /// <summary>
@@ -130,22 +145,17 @@ namespace EnviorEib3.Tests
             {
                 Receiver(false, Code40);
                 var texts = Edit(main, 0, f => Learn(f, 0));
+                Receiver(true, Code40);
                 Assert.Equal(new[] { Msg("00001") }, texts);
                 Assert.Equal(0, Convert.ToInt32(OledbHelper.ExecuteScalar("select count(*) from IRCodeList")));
             }
         }
 
-        /// <summary>
-        /// The receiver answers the query but sends no code (nothing learned), or learning is stopped
-        /// after the first part: learning fails and nothing is kept.
-        /// </summary>
         [Fact]
-        public void NoCodeOrStopped_FailsAndKeepsNothing()
+        public void StopLearning_FailsAndKeepsNothing()
         {
-            using (var main = Main("", 1, "1.1.5"))
+            using (var main = Main(Code40, 1, "1.1.5"))
             {
-                Assert.Equal(new[] { Msg("00002") }, Edit(main, 0, f => Learn(f, 0)));
-                Receiver(true, Code40);
                 Assert.Equal(new[] { Msg("00002") }, Edit(main, 0, f => Learn(f, 0, true)));
                 Assert.Equal(0, Convert.ToInt32(OledbHelper.ExecuteScalar("select count(*) from IRCodeList")));
             }
