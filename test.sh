@@ -3,6 +3,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build tests/EnviorEib3.Tests.csproj -nologo -v q
+dotnet build stubs/KnxIpGateway/KnxIpGateway.csproj -nologo -v q
 out=tests/bin/Debug/net48
 export MONO_IOMAP=all
 rm -f "$out/db/EibDB.mdb"

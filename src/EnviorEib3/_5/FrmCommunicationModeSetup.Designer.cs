@@ -241,6 +241,8 @@ namespace EnviorEib3._5
             this.cbServer.Size = new System.Drawing.Size(121, 21);
             this.cbServer.TabIndex = 1;
             this.cbServer.TextChanged += new System.EventHandler(this.cbServer_TextChanged);
+            // Mono raises no TextChanged when a DropDownList item is selected
+            this.cbServer.SelectedIndexChanged += new System.EventHandler(this.cbServer_TextChanged);
             // 
             // lbsever
             // 
