@@ -123,3 +123,11 @@ insert into ButtonList(ID,[Name]) values(4,'Button 5');
 insert into ButtonList(ID,[Name]) values(5,'Button 6');
 insert into ButtonList(ID,[Name]) values(6,'Button 7');
 insert into ButtonList(ID,[Name]) values(7,'Button 8');
+
+-- MPTLC templates. Type 0: the buttons of each work mode 1-14 (ButtonID, Width*Height, ImagePosition
+-- as the base of the button's picture positions). Type 1: the pictures of a button in each work mode
+-- (ImageName, ImageIndex, ImagePosition added to the button's), each a blank 48*48 PNG.
+insert into ImageForMPTLC(ImageName,ImagePosition,ButtonID,Width,Height,ImageIndex,WorkMode,Type) select 'Button 1',0,0,48,48,0,ID,0 from WorkMode where ID<=14 order by ID;
+insert into ImageForMPTLC(ImageName,ImagePosition,ButtonID,Width,Height,ImageIndex,WorkMode,Type) select 'Button 2',100,1,48,48,0,ID,0 from WorkMode where ID<=14 order by ID;
+insert into ImageForMPTLC(ImageName,ImagePosition,ButtonID,Width,Height,ImagePic,ImageIndex,WorkMode,Type) select 'Picture 1',1,0,48,48,X'89504e470d0a1a0a0000000d49484452000000300000003001000000007f79c42a000000104944415418d363f80f060ca3147528004f541ef0cf139a180000000049454e44ae426082',1,ID,1 from WorkMode where ID<=14 order by ID;
+insert into ImageForMPTLC(ImageName,ImagePosition,ButtonID,Width,Height,ImagePic,ImageIndex,WorkMode,Type) select 'Picture 2',2,0,48,48,X'89504e470d0a1a0a0000000d49484452000000300000003001000000007f79c42a000000104944415418d363f80f060ca3147528004f541ef0cf139a180000000049454e44ae426082',2,ID,1 from WorkMode where ID<=14 order by ID;
