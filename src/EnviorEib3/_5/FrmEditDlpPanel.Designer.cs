@@ -378,7 +378,6 @@ namespace EnviorEib3._5
             this.tsmiBagManage.Name = "tsmiBagManage";
             this.tsmiBagManage.Size = new System.Drawing.Size(149, 22);
             this.tsmiBagManage.Text = "Picture management";
-            this.tsmiBagManage.Visible = false;
             this.tsmiBagManage.Click += new System.EventHandler(this.tsmiBagManage_Click);
             // 
             // tcDLPPanel
