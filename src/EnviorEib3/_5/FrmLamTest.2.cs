@@ -235,10 +235,10 @@ namespace EnviorEib3._5
             isShowRemark = false;
             chbRemarkvalue.Checked = false;
             SetVisibleIndex = 0;
-            tslVisible.Image = Image.FromFile(Application.StartupPath + "\\tuqi.png");
+            tslVisible.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "tuqi.png"));
             //锁定按钮初始化
             islock = false;
-            tsbLock.Image = Image.FromFile(Application.StartupPath + "\\lock.png");
+            tsbLock.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "lock.png"));
             // The tooltip text comes from the ini section under key "00000", which is the same key
             // used for the unlocked state in tsbLock_Click.
             tsbLock.ToolTipText = PublicVariable.iniOthers.ReadValue(strSection, "00000");
@@ -326,10 +326,10 @@ namespace EnviorEib3._5
             for (int i = 1; i <= 16; i++)
             {
                 Button btn = (Button)this.Controls.Find("btnGroup" + Convert.ToString(i), true)[0];
-                btn.Image = Image.FromFile(Application.StartupPath + "\\groupnoselect.png");
+                btn.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "groupnoselect.png"));
             }
             Button btn1 = (Button)this.Controls.Find("btnGroup" + Convert.ToString(GroupID + 1), true)[0];
-            btn1.Image = Image.FromFile(Application.StartupPath + "\\groupselect.png");
+            btn1.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "groupselect.png"));
 
 
 
@@ -388,13 +388,13 @@ namespace EnviorEib3._5
                 {
                     BasiAddress[i] = 1;
                     PictureBox pic = (PictureBox)this.Controls.Find("picA" + Convert.ToString(i + 1), true)[0];
-                    pic.Image = Image.FromFile(Application.StartupPath + "\\green.png");
+                    pic.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "green.png"));
                     pic.Image.Tag = 1;
                 }
                 else
                 {
                     PictureBox pic = (PictureBox)this.Controls.Find("picA" + Convert.ToString(i + 1), true)[0];
-                    pic.Image = Image.FromFile(Application.StartupPath + "\\black.png");
+                    pic.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "black.png"));
                     pic.Image.Tag = 0;
                 }
             }
@@ -410,13 +410,13 @@ namespace EnviorEib3._5
                 if (PublicVariable.groupAddressInfo[GroupID, i] == 1)
                 {
                     PictureBox pic = (PictureBox)this.Controls.Find("picA" + Convert.ToString(i + 1), true)[0];
-                    pic.Image = Image.FromFile(Application.StartupPath + "\\green.png");
+                    pic.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "green.png"));
                     pic.Image.Tag = 1;
                 }
                 else
                 {
                     PictureBox pic = (PictureBox)this.Controls.Find("picA" + Convert.ToString(i + 1), true)[0];
-                    pic.Image = Image.FromFile(Application.StartupPath + "\\black.png");
+                    pic.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "black.png"));
                     pic.Image.Tag = 0;
                 }
             }
@@ -436,14 +436,14 @@ namespace EnviorEib3._5
             // two stay in step. AddressID comes from the last right mouse-down.
             if (Convert.ToInt32(pic.Image.Tag) == 0)
             {
-                pic.Image = Image.FromFile(Application.StartupPath + "\\green.png");
+                pic.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "green.png"));
                 pic.Image.Tag = 1;
                 PublicVariable.groupAddressInfo[GroupID, AddressID] = 1;
 
             }
             else if (Convert.ToInt32(pic.Image.Tag) == 1)
             {
-                pic.Image = Image.FromFile(Application.StartupPath + "\\black.png");
+                pic.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "black.png"));
                 pic.Image.Tag = 0;
                 PublicVariable.groupAddressInfo[GroupID, AddressID] = 0;
             }
@@ -465,7 +465,7 @@ namespace EnviorEib3._5
                 //如果为不可见的，将无法影响其中
                 if (pic.Visible)
                 {
-                    pic.Image = Image.FromFile(Application.StartupPath + "\\green.png");
+                    pic.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "green.png"));
                     pic.Image.Tag = 1;
                     PublicVariable.groupAddressInfo[GroupID, i] = 1;
                 }
@@ -482,7 +482,7 @@ namespace EnviorEib3._5
                 // Unlike switching all on, this clears every one of the 64 addresses, including
                 // hidden ones.
                 PictureBox pic = (PictureBox)this.Controls.Find("picA" + Convert.ToString(i + 1), true)[0];
-                pic.Image = Image.FromFile(Application.StartupPath + "\\black.png");
+                pic.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "black.png"));
                 pic.Image.Tag = 0;
                 PublicVariable.groupAddressInfo[GroupID, i] = 0;
             }
@@ -815,7 +815,7 @@ namespace EnviorEib3._5
                     grp.Enabled = false;
 
                 }
-                tsbLock.Image = Image.FromFile(Application.StartupPath + "\\unlock.png");
+                tsbLock.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "unlock.png"));
                 islock = true;
                 tsbLock.ToolTipText = PublicVariable.iniOthers.ReadValue(strSection, "00001");
             }
@@ -827,7 +827,7 @@ namespace EnviorEib3._5
                     grp.Enabled = true;
 
                 }
-                tsbLock.Image = Image.FromFile(Application.StartupPath + "\\lock.png");
+                tsbLock.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "lock.png"));
                 tsbLock.ToolTipText = PublicVariable.iniOthers.ReadValue(strSection, "00000");
                 islock = false;
             }

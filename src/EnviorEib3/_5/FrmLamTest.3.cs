@@ -574,7 +574,7 @@ namespace EnviorEib3._5
                         // The image is loaded from the startup folder on every existing slot, so a
                         // missing file throws here. If no slot exists, the tooltip and image are
                         // left unchanged.
-                        tslVisible.Image = Image.FromFile(Application.StartupPath + "\\anxia.png"); 
+                        tslVisible.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "anxia.png")); 
                     }
                     else
                     {
@@ -588,7 +588,7 @@ namespace EnviorEib3._5
                         {
                             tslVisible.ToolTipText = "Only show selected devices";
                         }
-                        tslVisible.Image = Image.FromFile(Application.StartupPath + "\\tuqi.png");
+                        tslVisible.Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "tuqi.png"));
                     }
                 }
             }

@@ -432,7 +432,7 @@ namespace EnviorEib3._5
             // Only 0 and 1 are handled. An image whose Tag is anything else ignores the click.
             if (Convert.ToInt32(((PictureBox)sender).Image.Tag) == 0)
             {
-                ((PictureBox)sender).Image = Image.FromFile(Application.StartupPath + @"\green.png");
+                ((PictureBox)sender).Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "green.png"));
                 ((PictureBox)sender).Image.Tag = 1;
                 // The group table is updated before any output is attempted. The selection is kept
                 // even when live output is off or the send fails.
@@ -452,7 +452,7 @@ namespace EnviorEib3._5
             }
             else if (Convert.ToInt32(((PictureBox)sender).Image.Tag) == 1)
             {
-                ((PictureBox)sender).Image = Image.FromFile(Application.StartupPath + @"\black.png");
+                ((PictureBox)sender).Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "black.png"));
                 ((PictureBox)sender).Image.Tag = 0;
                 PublicVariable.groupAddressInfo[GroupID, TagNum] = 0;
                 if (chbOutput.Checked)
