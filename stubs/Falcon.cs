@@ -3,7 +3,10 @@
 // program calls, as plain managed classes. The interfaces the connection manager lists and the
 // devices on the bus come from Falcon.ini beside the program's .exe (see that file for its format).
 // Memory and property writes are kept by the simulated device for the run, and a read returns what
-// was written or what Falcon.ini holds. Group writes are recorded in FalconBus.GroupWrites.
+// was written or what Falcon.ini holds. Group writes are recorded in FalconBus.GroupWrites and reach
+// the DALI gateway on the bus: the one behind the USB interface stand-in (Hid.OnBusGroupWrite) and,
+// as a KNXnet/IP routing indication, the KNXnet/IP gateway stand-in at the address of
+// DaliGateway.ini; each answers on the receive path of its own link.
 // The licence string a caller passes to CreateInstanceLic is passed on to the object, not checked.
 using System;
 using System.Collections.Generic;
@@ -373,6 +376,7 @@ namespace EIBA.Interop.Falcon
             write.Data = FalconBus.ToBytes(data);
             lock (FalconBus.SyncRoot)
                 FalconBus.GroupWrites.Add(write);
+            FalconBus.ToDaliGateways(write);
         }
     }
 
@@ -505,6 +509,38 @@ namespace EIBA.Interop.Falcon
                     return device;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Hands a group write to the DALI gateway stand-ins (stubs/DaliGateway.cs).
+        /// </summary>
+        internal static void ToDaliGateways(FalconGroupWrite write)
+        {
+            int dst = DaliGateway.ParseGroupAddress(write.GroupAddress);
+            Hid.OnBusGroupWrite(dst, write.Data);
+            // cEMI L_Data.ind: 29 00 ctrl(BC E0) src(0000) dst length(data + 1) TPCI APCI(00 80) data
+            byte[] cemi = new byte[11 + write.Data.Length];
+            cemi[0] = 0x29;
+            cemi[2] = 0xBC;
+            cemi[3] = 0xE0;
+            cemi[6] = (byte)(dst >> 8);
+            cemi[7] = (byte)dst;
+            cemi[8] = (byte)(write.Data.Length + 1);
+            cemi[10] = 0x80;
+            Array.Copy(write.Data, 0, cemi, 11, write.Data.Length);
+            byte[] frame = new byte[6 + cemi.Length];
+            frame[0] = 0x06;
+            frame[1] = 0x10;
+            frame[2] = 0x05;
+            frame[3] = 0x30;
+            frame[4] = (byte)(frame.Length >> 8);
+            frame[5] = (byte)frame.Length;
+            Array.Copy(cemi, 0, frame, 6, cemi.Length);
+            EnviorEib3._5.IniReaderWriter ini = new EnviorEib3._5.IniReaderWriter(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DaliGateway.ini"));
+            using (System.Net.Sockets.UdpClient udp = new System.Net.Sockets.UdpClient())
+            {
+                udp.Send(frame, frame.Length, ini.ReadValue("KNXnetIP", "Address"), int.Parse(ini.ReadValue("KNXnetIP", "Port")));
+            }
         }
 
         internal static string NormalizeAddress(string address)

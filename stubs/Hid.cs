@@ -8,6 +8,8 @@
 // - the USB IR learner: answers 01 F2 with 01 84 01, and 01 F2 03 / 01 F2 04 with the learned code
 //   from its settings: 01 84 03 length(2) and the first 12 bytes, then 01 84 04 and the next 14.
 // Reports are delivered on a thread of their own, 64 bytes each, report ID 01 as byte 0.
+// Group writes other devices put on the bus (the Falcon stand-in's) reach the same DALI gateway
+// through OnBusGroupWrite; its replies come to every open KNX USB interface as L_Data.ind reports.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -43,6 +45,11 @@ public class Hid
             }
         }
     }
+
+    /// <summary>
+    /// The KNX USB interfaces open now
+    /// </summary>
+    private static List<Hid> openKnxUsb = new List<Hid>();
 
     private Role role = Role.None;
     private BlockingCollection<byte[]> reports;
@@ -104,12 +111,23 @@ public class Hid
         });
         thread.IsBackground = true;
         thread.Start();
+        if (role == Role.KnxUsb)
+        {
+            lock (openKnxUsb)
+            {
+                openKnxUsb.Add(this);
+            }
+        }
         return HID_RETURN.SUCCESS;
     }
 
     public void CloseDevice()
     {
         role = Role.None;
+        lock (openKnxUsb)
+        {
+            openKnxUsb.Remove(this);
+        }
         if (reports != null)
         {
             reports.CompleteAdding();
@@ -125,6 +143,12 @@ public class Hid
             return HID_RETURN.NO_DEVICE_CONECTED;
         }
         List<byte[]> answers = role == Role.KnxUsb ? OnKnxReport(r.reportBuff) : OnIRReport(r.reportBuff);
+        Deliver(queue, answers);
+        return HID_RETURN.SUCCESS;
+    }
+
+    private static void Deliver(BlockingCollection<byte[]> queue, List<byte[]> answers)
+    {
         try
         {
             foreach (byte[] answer in answers)
@@ -138,7 +162,47 @@ public class Hid
         {
             // closed meanwhile
         }
-        return HID_RETURN.SUCCESS;
+    }
+
+    /// <summary>
+    /// A group write (data after the APCI byte) another device put on the bus: the DALI gateway
+    /// handles it, and its replies reach the open KNX USB interfaces.
+    /// </summary>
+    public static void OnBusGroupWrite(int dst, byte[] data)
+    {
+        List<byte[]> answers = new List<byte[]>();
+        foreach (byte[] reply in Gateway.OnGroupWrite(dst, data))
+        {
+            answers.Add(GetIndication(reply));
+        }
+        lock (openKnxUsb)
+        {
+            foreach (Hid hid in openKnxUsb)
+            {
+                Deliver(hid.reports, answers);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The report of a DALI gateway reply: L_Data.ind in the EMI type of the interface
+    /// </summary>
+    private static byte[] GetIndication(byte[] reply)
+    {
+        int emi = GetEmi();
+        byte[] ind = Gateway.GetCemiIndication(reply);
+        if (emi != 3)
+        {
+            // 29 ctrl src(2) dst(2) npci tpci apci data
+            byte[] e = new byte[ind.Length - 2];
+            e[0] = (byte)(emi == 1 ? 0x49 : 0x29);
+            e[1] = ind[2];
+            Array.Copy(ind, 4, e, 2, 4);
+            e[6] = (byte)(0xE0 | ind[8]);
+            Array.Copy(ind, 9, e, 7, ind.Length - 9);
+            ind = e;
+        }
+        return GetReport(0x01, (byte)emi, ind);
     }
 
     /// <summary>
@@ -216,19 +280,7 @@ public class Hid
         {
             foreach (byte[] reply in Gateway.OnGroupWrite(dst, data))
             {
-                byte[] ind = Gateway.GetCemiIndication(reply);
-                if (emi != 3)
-                {
-                    // 29 ctrl src(2) dst(2) npci tpci apci data
-                    byte[] e = new byte[ind.Length - 2];
-                    e[0] = (byte)(emi == 1 ? 0x49 : 0x29);
-                    e[1] = ind[2];
-                    Array.Copy(ind, 4, e, 2, 4);
-                    e[6] = (byte)(0xE0 | ind[8]);
-                    Array.Copy(ind, 9, e, 7, ind.Length - 9);
-                    ind = e;
-                }
-                answers.Add(GetReport(0x01, (byte)emi, ind));
+                answers.Add(GetIndication(reply));
             }
         }
         return answers;
