@@ -202,14 +202,14 @@ namespace EnviorEib3.Tests
         {
             Reset("");
             FalconDevice device = FalconBus.FindDevice("1.1.7");
-            int writes = device.MemoryWrites.Count;
+            int writes = device.MemoryWrites.Count, resets = device.ResetCount;
 
             // 1.1.7 carries the type 7 signature, so a type 10 download is refused.
             CompleteStatus? result;
             Assert.Equal(new[] { Msg("Public", "00013") }, Download("KNXnet/IP 127.0.0.1", "1.1.7", 10, out result));
             Assert.Equal(CompleteStatus.Error, result);
             Assert.Equal(writes, device.MemoryWrites.Count);
-            Assert.Equal(0, device.ResetCount);
+            Assert.Equal(resets, device.ResetCount);
 
             // Through the named interface that does not open, the device is not reached at all.
             Assert.Empty(Download("USB Interface (unplugged)", "1.1.7", 10, out result));
