@@ -408,6 +408,10 @@ namespace EIBA.Interop.Falcon
         public Dictionary<string, byte[]> Properties = new Dictionary<string, byte[]>();
         public List<KeyValuePair<int, byte[]>> MemoryWrites = new List<KeyValuePair<int, byte[]>>();
         public int ResetCount;
+        /// <summary>
+        /// Milliseconds one memory write takes on the bus (settings key WriteTime).
+        /// </summary>
+        public int WriteTime;
 
         public byte[] ReadMemory(int address, int length)
         {
@@ -425,6 +429,7 @@ namespace EIBA.Interop.Falcon
 
         public void WriteMemory(int address, byte[] data)
         {
+            System.Threading.Thread.Sleep(WriteTime);
             lock (FalconBus.SyncRoot)
             {
                 for (int i = 0; i < data.Length; i++)
@@ -683,6 +688,8 @@ namespace EIBA.Interop.Falcon
                     string[] keyParts = key.Split('.');
                     if (key.Equals("Address", StringComparison.OrdinalIgnoreCase))
                         device.Address = value;
+                    else if (key.Equals("WriteTime", StringComparison.OrdinalIgnoreCase))
+                        device.WriteTime = int.Parse(value, CultureInfo.InvariantCulture);
                     else if (keyParts.Length == 2 && keyParts[0].Equals("Memory", StringComparison.OrdinalIgnoreCase))
                     {
                         int address = int.Parse(keyParts[1], CultureInfo.InvariantCulture);

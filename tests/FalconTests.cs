@@ -215,5 +215,29 @@ namespace EnviorEib3.Tests
             Assert.Empty(Download("USB Interface (unplugged)", "1.1.7", 10, out result));
             Assert.Equal(writes, device.MemoryWrites.Count);
         }
+
+        [Fact]
+        public void Download_StopCancelsWithoutReset()
+        {
+            Reset("");
+            OledbHelper.ExecuteNonQuery("delete from DeviceList");
+            DeviceInfo.Add("1.1.5", DeviceInfo.ReadDeviceType()[5], "");
+            FalconDevice device = FalconBus.FindDevice("1.1.5");
+            int writes = device.MemoryWrites.Count, resets = device.ResetCount;
+            using (var frm = new FrmDownloadShow("1.1.5", new byte[600], new List<PicInfo>()))
+            {
+                frm.Show();
+                var watch = Stopwatch.StartNew();
+                while (Ui.Get<ProgressBar>(frm, "probStatus").Value == 0 && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                Ui.Click(frm, "btnStop_Click");
+                var result = Ui.Get<Label>(frm, "lblDownloadResult");
+                while (!result.Visible && watch.ElapsedMilliseconds < 10000)
+                    Application.DoEvents();
+                Assert.Equal(Msg("FrmDownloadShow", "00002"), result.Text);
+            }
+            Assert.InRange(device.MemoryWrites.Count - writes, 1, 40);
+            Assert.Equal(resets, device.ResetCount);
+        }
     }
 }
