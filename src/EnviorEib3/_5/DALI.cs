@@ -154,10 +154,9 @@ namespace EnviorEib3._5
         /// </summary>
         private bool ReadAddressInfo(Link l)
         {
-            bool result = false;
-            try
+            return Transfer(l, () =>
             {
-                result = Open(l);
+                bool result = true;
                 List<AddressInfo> list = new List<AddressInfo>();
                 for (int i = 0; result && i < 64; i++)
                 {
@@ -190,17 +189,8 @@ namespace EnviorEib3._5
                 {
                     addressinfo = list;
                 }
-            }
-            catch (Exception ex)
-            {
-                System.Diagnostics.Debug.WriteLine(ex.ToString());
-                result = false;
-            }
-            finally
-            {
-                Close();
-            }
-            return result;
+                return result;
+            });
         }
 
         /// <summary>
@@ -208,10 +198,9 @@ namespace EnviorEib3._5
         /// </summary>
         private bool WriteAddressInfo(Link l)
         {
-            bool result = false;
-            try
+            return Transfer(l, () =>
             {
-                result = Open(l);
+                bool result = true;
                 for (int i = 0; result && i < addressinfo.Count; i++)
                 {
                     AddressInfo ai = addressinfo[i];
@@ -230,17 +219,8 @@ namespace EnviorEib3._5
                     }
                     ReportProgress((i + 1) * 100 / addressinfo.Count);
                 }
-            }
-            catch (Exception ex)
-            {
-                System.Diagnostics.Debug.WriteLine(ex.ToString());
-                result = false;
-            }
-            finally
-            {
-                Close();
-            }
-            return result;
+                return result;
+            });
         }
         #endregion
 
@@ -250,10 +230,9 @@ namespace EnviorEib3._5
         /// </summary>
         public bool DownloadSceneInfo()
         {
-            bool result = false;
-            try
+            return Transfer(CurrentLink(), () =>
             {
-                result = Open(CurrentLink());
+                bool result = true;
                 for (int i = 0; result && i < addressinfo.Count; i++)
                 {
                     AddressInfo ai = addressinfo[i];
@@ -269,17 +248,8 @@ namespace EnviorEib3._5
                     }
                     ReportProgress((i + 1) * 100 / addressinfo.Count);
                 }
-            }
-            catch (Exception ex)
-            {
-                System.Diagnostics.Debug.WriteLine(ex.ToString());
-                result = false;
-            }
-            finally
-            {
-                Close();
-            }
-            return result;
+                return result;
+            });
         }
 
         /// <summary>
@@ -287,10 +257,9 @@ namespace EnviorEib3._5
         /// </summary>
         public bool WriteSceneInfo()
         {
-            bool result = false;
-            try
+            return Transfer(CurrentLink(), () =>
             {
-                result = Open(CurrentLink());
+                bool result = true;
                 for (int i = 0; result && i < addressinfo.Count; i++)
                 {
                     if (addressinfo[i].IsExsit)
@@ -299,17 +268,8 @@ namespace EnviorEib3._5
                     }
                     ReportProgress((i + 1) * 100 / addressinfo.Count);
                 }
-            }
-            catch (Exception ex)
-            {
-                System.Diagnostics.Debug.WriteLine(ex.ToString());
-                result = false;
-            }
-            finally
-            {
-                Close();
-            }
-            return result;
+                return result;
+            });
         }
 
         /// <summary>
@@ -317,10 +277,20 @@ namespace EnviorEib3._5
         /// </summary>
         public bool WriteSceneInfo(byte address)
         {
+            bool result = Transfer(CurrentLink(), () => WriteScene(address));
+            PublicVariable.IsManageScenesInfoSuccess = result;
+            return result;
+        }
+
+        /// <summary>
+        /// 打开链路后执行一次传输, 出错为 false, 最后总是关闭链路
+        /// </summary>
+        private bool Transfer(Link l, Func<bool> work)
+        {
             bool result = false;
             try
             {
-                result = Open(CurrentLink()) && WriteScene(address);
+                result = Open(l) && work();
             }
             catch (Exception ex)
             {
@@ -331,7 +301,6 @@ namespace EnviorEib3._5
             {
                 Close();
             }
-            PublicVariable.IsManageScenesInfoSuccess = result;
             return result;
         }
 
