@@ -96,13 +96,7 @@ namespace EnviorEib3._5
             OleDbConnection con = new OleDbConnection(DbConnString);
             try
             {
-                if (con.State == ConnectionState.Closed)
-                    con.Open();
-                cmd.Connection = con;
-                cmd.CommandText = cmdText;
-                if (cmdParms != null)
-                    foreach (OleDbParameter parm in cmdParms)
-                        cmd.Parameters.Add(parm);
+                PrepareCommand(cmd, con, cmdText, cmdParms);
                 // ExecuteScalar gives null when no row comes back, and errors also return null, so
                 // callers cannot tell the two apart.
                 object result = cmd.ExecuteScalar();
