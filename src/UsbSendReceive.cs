@@ -64,6 +64,7 @@ internal class UsbSendReceive
     /// </summary>
     public static void EndReceive()
     {
+        hid.DataReceived -= new EventHandler<Report>(hid_DataReceived);
         hid.CloseDevice();
     }
 

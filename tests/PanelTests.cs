@@ -326,6 +326,36 @@ namespace EnviorEib3.Tests
         }
 
         [Fact]
+        public void PackageAll_StoresEveryPictureOfTheList()
+        {
+            int[] ids = Devices("1.1.1:0:Hall");
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                FrmEditDlpPanel editor = Editor(main, 0, ids[0], "1.1.1", "Hall");
+                bool asked = false;
+                Func<List<string>> packageAll = () => Ui.Run(() => Ui.Click(editor, "tsmiBagAll_Click"), DialogResult.OK, f =>
+                {
+                    if (f is FrmInputBagName)
+                        Later(f, () =>
+                        {
+                            asked = true;
+                            Ui.Get<TextBox>(f, "txtBagName").Text = "Hall all";
+                            Ui.Click(f, "btnOK_Click");
+                        });
+                });
+                Assert.Empty(packageAll());
+                Assert.False(asked);
+                AddPictures(editor, Picture(64, 32, ImageFormat.Bmp), "Back", "Work mode 1");
+                AddPictures(editor, Picture(16, 16, ImageFormat.Bmp), "Dimming", "Work mode 1", "Button 2");
+                Assert.Equal(new[] { Eng("FrmEditDlpPanel", "00007") }, packageAll());
+                object bag = OledbHelper.ExecuteScalar("select ID from BagLink where BagName='Hall all'");
+                Assert.Equal(3, DeviceInfo.ShowBagFileForDatabase(Convert.ToInt32(bag), 0, false).Count);
+                Close(editor);
+            }
+        }
+
+        [Fact]
         public void GetDataForPicList_BuildsTheFramesOfEachPictureFormat()
         {
             Image img = Picture(16, 8, ImageFormat.Bmp);

@@ -5,8 +5,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: EnviorEib3.Tests.UiThread]
 
 namespace EnviorEib3.Tests
 {
@@ -72,6 +74,26 @@ namespace EnviorEib3.Tests
         public static string Text(string file, string section, string key)
         {
             return new EnviorEib3._5.IniReaderWriter(Path.Combine(Application.StartupPath, "Language", file)).ReadValue(section, key);
+        }
+    }
+
+    /// <summary>
+    /// Mono's WindowsFormsSynchronizationContext hands every BackgroundWorker report to one control,
+    /// made on the first thread that used it, while xunit may run a later test on another pool thread
+    /// whose message loop never sees them. Before each test that control is made on the test's
+    /// thread, as the program has its one UI thread.
+    /// </summary>
+    public class UiThreadAttribute : BeforeAfterTestAttribute
+    {
+        public override void Before(MethodInfo methodUnderTest)
+        {
+            FieldInfo field = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            if (((Control)field.GetValue(null)).InvokeRequired)
+            {
+                var control = new Control();
+                control.CreateControl();
+                field.SetValue(null, control);
+            }
         }
     }
 }

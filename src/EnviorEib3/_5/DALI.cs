@@ -473,7 +473,8 @@ namespace EnviorEib3._5
                 {
                     return null;
                 }
-                ArmReceive(address);
+                // 发送前已有的回复不算; 回复字段只由接收线程写入
+                byte[] stale = ArmReceive(address);
                 if (!SendData(data))
                 {
                     return null;
@@ -486,7 +487,7 @@ namespace EnviorEib3._5
                         return null;
                     }
                     byte[] frame = link == Link.USB ? UsbSendReceive.ReceiveDataForDALI : ReceiveDataForDALI;
-                    if (frame != null)
+                    if (frame != null && frame != stale)
                     {
                         // USB: cEMI 数据从22起, EMI 从20起; 路由帧从17起, 隧道帧从21起
                         int offset = link == Link.USB ? (UsbSendReceive.EmiID == 3 ? 22 : 20) : (frame[2] == 0x04 ? 21 : 17);
@@ -494,7 +495,7 @@ namespace EnviorEib3._5
                         {
                             return GlobalClass.ByteToByte(frame, offset, 14);
                         }
-                        // 不是所等的回复, 继续等待
+                        // 不是所等的回复(或尚未复制完), 继续等待
                         ArmReceive(address);
                     }
                     Thread.Sleep(10);
@@ -503,19 +504,18 @@ namespace EnviorEib3._5
             return null;
         }
 
-        private void ArmReceive(int address)
+        private byte[] ArmReceive(int address)
         {
             if (link == Link.USB)
             {
-                UsbSendReceive.ReceiveDataForDALI = null;
                 UsbSendReceive.isReadNext = true;
-                return;
+                return UsbSendReceive.ReceiveDataForDALI;
             }
-            ReceiveDataForDALI = null;
             ReadSucceeForPTP = false;
             AddressIDForPTP = address;
             isnextBrocast = link == Link.Broadcast;
             isnextPTP = link == Link.PointToPoint;
+            return ReceiveDataForDALI;
         }
 
         /// <summary>

@@ -750,6 +750,7 @@ namespace EnviorEib3._5
         /// <param name="e">事件对象</param>
         private void llbBagAllPic_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            btnBagPic_Click(sender, e);
         }
         #endregion
 
