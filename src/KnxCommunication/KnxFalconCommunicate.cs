@@ -134,12 +134,14 @@ namespace KnxCommunication
         }
 
         /// <summary>
-        /// May run on the UI thread while DoWork is still writing. It releases the COM objects
-        /// under the worker and raises GlobalClass.IsDownloadReturn. CancelAsync only sets
-        /// CancellationPending, which the loop in DoWork checks between writes.
+        /// May run on the UI thread while DoWork is still writing. It raises
+        /// GlobalClass.IsDownloadReturn and CancellationPending first, then releases the COM objects
+        /// under the worker; a write that fails on them then ends the run as cancelled.
         /// </summary>
         public void StopDownload()
         {
+            GlobalClass.IsDownloadReturn = true;
+            calculationWorker.CancelAsync();
             if (_ptrMemoryAccess2 != null)
             {
                 if (Marshal.IsComObject(_ptrMemoryAccess2)) Marshal.ReleaseComObject(_ptrMemoryAccess2);
@@ -155,8 +157,6 @@ namespace KnxCommunication
                 if (Marshal.IsComObject(idevice)) Marshal.ReleaseComObject(idevice);
                 idevice = null;
             }
-            GlobalClass.IsDownloadReturn = true;
-            calculationWorker.CancelAsync();
         }
 
         /// <summary>
@@ -658,6 +658,7 @@ namespace KnxCommunication
             catch
             {
                 resultValue = false;
+                e.Cancel = calculationWorker.CancellationPending;
             }
             if (_ptrMemoryAccess2 != null)
             {
