@@ -176,5 +176,27 @@ namespace EnviorEib3.Tests
                 PublicFunction.SaveSkinID(0);
             }
         }
+
+        [Fact]
+        public void Password_AcceptsOnlyTheCodeOfTheSettings()
+        {
+            var ini = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
+            var form = new FrmPassword();
+            form.Show();
+            string refused = PublicVariable.iniOthers.ReadValue("Public", "00011");
+            foreach (string tried in new[] { "000000", "" })
+            {
+                Ui.Get<TextBox>(form, "txtPassword").Text = tried;
+                Assert.Equal(new[] { refused }, Ui.Run(() => Ui.Click(form, "btnSure_Click")));
+            }
+            ini.WriteValue("Password", "Code", "4711");
+            try
+            {
+                Ui.Get<TextBox>(form, "txtPassword").Text = " 4711 ";
+                Assert.Empty(Ui.Run(() => Ui.Click(form, "btnSure_Click")));
+                Assert.True(form.IsDisposed);
+            }
+            finally { ini.WriteValue("Password", "Code", ""); }
+        }
     }
 }

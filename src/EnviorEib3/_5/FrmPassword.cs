@@ -20,9 +20,11 @@ namespace EnviorEib3._5
 
         private void btnSure_Click(object sender, EventArgs e)
         {
-            // Input is trimmed, so surrounding spaces are ignored; either accepted code closes the
-            // dialog.
-            if (txtPassword.Text.Trim() == "MASTER_PASSWORD_PLACEHOLDER" || txtPassword.Text.Trim() == "000000")
+            // Input is trimmed, so surrounding spaces are ignored; the accepted code closes the
+            // dialog. It is the [Password] Code setting of CommunicationMode.ini, none is built in,
+            // and while that setting is empty no input is accepted.
+            string code = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini").ReadValue("Password", "Code");
+            if (code != "" && txtPassword.Text.Trim() == code)
             {
                 this.Close();
             }
