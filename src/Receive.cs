@@ -97,11 +97,13 @@ class Receive
                         {
                             Send UDPacket = new Send();
                             ConnectHeader connheader = new ConnectHeader();
-                            UDPSend gatewaysend = new UDPSend(3671, KnxCommunication.KnxNetIPAnotherCommunicate.RouterIP);
-                            // Header fields come from the 4 bytes ByteToByte takes at offset 6. ID
-                            // and Num are echoed back in the ACK.
-                            connheader.GetConnectHerder(GlobalClass.ByteToByte(data, 6, 4));
-                            gatewaysend.SendACK(UDPacket.TunnelingACK(connheader.ID, connheader.Num));
+                            using (UDPSend gatewaysend = new UDPSend(3671, KnxCommunication.KnxNetIPAnotherCommunicate.RouterIP))
+                            {
+                                // Header fields come from the 4 bytes ByteToByte takes at offset 6. ID
+                                // and Num are echoed back in the ACK.
+                                connheader.GetConnectHerder(GlobalClass.ByteToByte(data, 6, 4));
+                                gatewaysend.SendACK(UDPacket.TunnelingACK(connheader.ID, connheader.Num));
+                            }
                         }
                         else
                         {

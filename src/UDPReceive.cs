@@ -6,7 +6,8 @@ using System.Net.Sockets;
 
 /// <summary>
 /// Holds two shared static queues: one for replies that Receive filters by address, and one for
-/// acknowledgement frames that a single background thread answers.
+/// acknowledgement frames that a single background thread answers. The receive thread fills them
+/// while others empty them, so each access locks the queue.
 /// </summary>
 class UDPReceive : IDisposable
 {
@@ -20,7 +21,10 @@ class UDPReceive : IDisposable
     {
         try
         {
-            receiveQueue.Clear();
+            lock (receiveQueue)
+            {
+                receiveQueue.Clear();
+            }
         }
         catch
         { }
@@ -32,7 +36,10 @@ class UDPReceive : IDisposable
     /// <param name="receiveData"></param>
     public static void OnReceive(byte[] receiveData)
     {
-        receiveQueue.Enqueue(receiveData);
+        lock (receiveQueue)
+        {
+            receiveQueue.Enqueue(receiveData);
+        }
     }
 
     /// <summary>
@@ -40,7 +47,10 @@ class UDPReceive : IDisposable
     /// </summary>
     public static void ClearQueueData()
     {
-        receiveQueue.Clear();
+        lock (receiveQueue)
+        {
+            receiveQueue.Clear();
+        }
     }
 
     /// <summary>
@@ -49,8 +59,11 @@ class UDPReceive : IDisposable
     /// </summary>
     public static void OnACKDel(byte[] receiveData)
     {
-        ACKQueue.Clear();
-        ACKQueue.Enqueue(receiveData);
+        lock (ACKQueue)
+        {
+            ACKQueue.Clear();
+            ACKQueue.Enqueue(receiveData);
+        }
     }
 
 
@@ -82,13 +95,16 @@ class UDPReceive : IDisposable
 
             try
             {
-                if (receiveQueue.Count > 0)
+                lock (receiveQueue)
                 {
-                    tmpData = receiveQueue.Dequeue();
-                }
-                else
-                {
-                    tmpData = null;
+                    if (receiveQueue.Count > 0)
+                    {
+                        tmpData = receiveQueue.Dequeue();
+                    }
+                    else
+                    {
+                        tmpData = null;
+                    }
                 }
 
                 if (tmpData != null)
@@ -162,9 +178,16 @@ class UDPReceive : IDisposable
     {
         while (true)
         {
-            if (ACKQueue.Count > 0)
+            byte[] tmpdata = null;
+            lock (ACKQueue)
             {
-                byte[] tmpdata = ACKQueue.Dequeue();
+                if (ACKQueue.Count > 0)
+                {
+                    tmpdata = ACKQueue.Dequeue();
+                }
+            }
+            if (tmpdata != null)
+            {
 
                 // Frames whose bytes 2-3 are 04 20 are answered with a tunnelling ACK; the channel
                 // ID and sequence come from the four bytes starting at offset 6.
@@ -174,8 +197,10 @@ class UDPReceive : IDisposable
                     ConnectHeader connherder = new ConnectHeader();
 
                     connherder.GetConnectHerder(GlobalClass.ByteToByte(tmpdata, 6, 4));
-                    UDPSend Sdconn = new UDPSend(3671, KnxNetIPAnotherCommunicate.RouterIP);
-                    Sdconn.SendACK(send.TunnelingACK(connherder.ID, connherder.Num));
+                    using (UDPSend Sdconn = new UDPSend(3671, KnxNetIPAnotherCommunicate.RouterIP))
+                    {
+                        Sdconn.SendACK(send.TunnelingACK(connherder.ID, connherder.Num));
+                    }
                 }
                 else if (tmpdata != null && tmpdata.Length >= 4 && tmpdata[2] == 0x02 && tmpdata[3] == 0x09)
                 {
@@ -188,7 +213,10 @@ class UDPReceive : IDisposable
 
                 // Clears anything that arrived while this frame was being handled, so only one
                 // frame is answered per pass.
-                ACKQueue.Clear();
+                lock (ACKQueue)
+                {
+                    ACKQueue.Clear();
+                }
             }
 
             // A 1 ms sleep keeps the endless loop from using a full core.

@@ -8,8 +8,8 @@ using EnviorEib3._5;
 internal class UsbSendReceive
 {
     /// <summary>
-    /// One HID connection is shared process-wide, so every handler added by StartReceive or
-    /// receiveusbdata receives each report from the device.
+    /// One HID connection is shared process-wide, so each handler is added once: StartReceive
+    /// also removes the one format detection (receiveusbdata) left, and EndReceive removes both.
     /// </summary>
     private static Hid hid = new Hid();
     private static int desAddress;
@@ -40,6 +40,8 @@ internal class UsbSendReceive
         UsbSendReceive.desAddress = desAddress;
 
         //Start the Data Received event handler
+        hid.DataReceived -= new EventHandler<Report>(emi_datareceived);
+        hid.DataReceived -= new EventHandler<Report>(hid_DataReceived);
         hid.DataReceived += new EventHandler<Report>(hid_DataReceived);
 
         //Now Open the HID Device.
@@ -54,6 +56,7 @@ internal class UsbSendReceive
     {
 
         //Start the Data Received event handler
+        hid.DataReceived -= new EventHandler<Report>(emi_datareceived);
         hid.DataReceived += new EventHandler<Report>(emi_datareceived);
 
         //Now Open the HID Device.
@@ -65,6 +68,7 @@ internal class UsbSendReceive
     public static void EndReceive()
     {
         hid.DataReceived -= new EventHandler<Report>(hid_DataReceived);
+        hid.DataReceived -= new EventHandler<Report>(emi_datareceived);
         hid.CloseDevice();
     }
 
@@ -76,7 +80,10 @@ internal class UsbSendReceive
     {
         // Stale replies are dropped before sending, so anything read from ReceiveData afterwards
         // arrives after this write.
-        ReceiveQueue.Clear();
+        lock (ReceiveQueue)
+        {
+            ReceiveQueue.Clear();
+        }
         byte[] byteData = GlobalClass.HexToByte(dataStr);
 
         // Up to three attempts with a 2 s pause between failures; a pending cancel stops the
@@ -103,7 +110,10 @@ internal class UsbSendReceive
     private static void emi_datareceived(object sender, Report e)
     {
         byte[] pageBytes = e.reportBuff;
-        ReceiveQueue.Enqueue(pageBytes);
+        lock (ReceiveQueue)
+        {
+            ReceiveQueue.Enqueue(pageBytes);
+        }
 
         // Bytes 7 and 8 mark the interface's reply to a format query, and byte 13 carries the
         // format code.
@@ -126,11 +136,11 @@ internal class UsbSendReceive
             {
                 Str = "others";
             }
-            // The waiter is signalled only for a format reply; any other report just sets Str to
-            // "others".
+            // The waiter is signalled only for a format reply; any other report sets Str to
+            // "others" only while no format has been detected, so it can't overwrite a reply.
             resetEmiType.Set();
         }
-        else
+        else if (Str == "")
         {
             Str = "others";
         }
@@ -148,7 +158,10 @@ internal class UsbSendReceive
             // 4357.
             if ((pageBytes[15] * 256 + pageBytes[16]) == desAddress)
             {
-                ReceiveQueue.Enqueue(pageBytes);
+                lock (ReceiveQueue)
+                {
+                    ReceiveQueue.Enqueue(pageBytes);
+                }
             }
 
             // Lighting-address replies are read only while both flags are set, and reports from
@@ -249,7 +262,10 @@ internal class UsbSendReceive
         {
             if ((pageBytes[13] * 256 + pageBytes[14]) == desAddress)
             {
-                ReceiveQueue.Enqueue(pageBytes);
+                lock (ReceiveQueue)
+                {
+                    ReceiveQueue.Enqueue(pageBytes);
+                }
             }
 
             if (ReceiveForDALI && isReadNext)
@@ -274,8 +290,8 @@ internal class UsbSendReceive
                     }
                 }
 
-                // Here the guard covers indexes 20–23, while the 0x1C case still reads byte 26,
-                // the same index used by the cEMI branch.
+                // Here the guard covers indexes 20–23, while the 0x1C case also reads byte 24,
+                // two bytes before the cEMI branch's 26.
                 if (pageBytes.Length >= 24)
                 {
                     if (pageBytes[20] == 0x00 && pageBytes[21] == 0x04 && pageBytes[22] == 0xFF && pageBytes[23] == 0xFF)
@@ -332,9 +348,9 @@ internal class UsbSendReceive
                     if (pageBytes[20] == 0x00 && pageBytes[21] == 0x1C && pageBytes[22] == 0xFF && pageBytes[23] == 0xFF)
                     {
                         PublicVariable.IsAddressManageSuccess4 = true;
-                        if (pageBytes[26] == 0x00)
+                        if (pageBytes[24] == 0x00)
                             PublicVariable.ResponseEnable = false;
-                        if (pageBytes[26] == 0x01)
+                        if (pageBytes[24] == 0x01)
                             PublicVariable.ResponseEnable = true;
                     }
                 }
@@ -373,8 +389,8 @@ internal class UsbSendReceive
     }
 
     /// <summary>
-    /// The queue is filled on the HID event thread and emptied by callers without any lock; the
-    /// catch in ReceiveData hides failures from racing access.
+    /// The queue is filled on the HID event thread and emptied by callers, each access under a
+    /// lock on the queue.
     /// </summary>
     private static Queue<byte[]> ReceiveQueue = new Queue<byte[]>();
 
@@ -388,11 +404,14 @@ internal class UsbSendReceive
             try
             {
                 // Returns null when no reply is waiting, so callers have to poll.
-                if (ReceiveQueue.Count > 0)
+                lock (ReceiveQueue)
                 {
-                    return ReceiveQueue.Dequeue();
+                    if (ReceiveQueue.Count > 0)
+                    {
+                        return ReceiveQueue.Dequeue();
+                    }
+                    return null;
                 }
-                return null;
             }
             catch
             {

@@ -295,8 +295,9 @@ public class RowSocket
                 portSrc = *((short*)&ptrByte[e.HeaderLength]);
                 portDst = *((short*)&ptrByte[e.HeaderLength + 2]);
             }
-            e.OriginationPort = IPAddress.NetworkToHostOrder(portSrc).ToString();
-            e.DestinationPort = IPAddress.NetworkToHostOrder(portDst).ToString();
+            // Ports are unsigned 16-bit: bytes D6 28 give 54824, not -10712.
+            e.OriginationPort = ((ushort)IPAddress.NetworkToHostOrder(portSrc)).ToString();
+            e.DestinationPort = ((ushort)IPAddress.NetworkToHostOrder(portDst)).ToString();
             // IP包包长
             e.PacketLength = (uint)len;
             // 消息数据包包长
@@ -311,8 +312,11 @@ public class RowSocket
             Array.Copy(buf, e.HeaderLength, e.MessageBuffer, 0, e.MessageLength);
         }
         // 抛出事件
-        if (p != null)
-            p(this, e);
+        // p is read once, so a subscriber removed on another thread can't null it between the
+        // check and the call.
+        PacketArrivedEventHandler handler = p;
+        if (handler != null)
+            handler(this, e);
     }
 
     /// <summary>
@@ -360,13 +364,15 @@ public class RowSocket
         try
         {
             int len_receive = socket.EndReceive(ar);
-            // The next receive starts before parsing, so capture continues while handlers run.
+            // 数据包抓取
             // Handlers are called on the callback thread, not the UI thread.
+            Receive(receive_buf_bytes, len_receive);
+            // The next receive starts only after parsing, so it never fills the buffer while
+            // handlers read it; Run catches its own errors, so the catch below never starts a
+            // second one.
             if (KeepRunning)
                 // 继续运行
                 Run();
-            // 数据包抓取
-            Receive(receive_buf_bytes, len_receive);
         }
         catch (Exception)
         {

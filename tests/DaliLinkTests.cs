@@ -4,6 +4,10 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using EnviorEib3._5;
@@ -251,6 +255,77 @@ namespace EnviorEib3.Tests
             finally
             {
                 UsbSendReceive.EndReceive();
+            }
+        }
+
+        [Fact]
+        public void Usb_AfterFormatDetectionEachReportIsQueuedOnce_AndTheEmiReplyOfResponseEnableIsRead()
+        {
+            UseLink(CommunicationMode.USB);
+            int vid = Convert.ToInt32(PublicVariable.UsbCommunicationVid, 16), pid = Convert.ToInt32(PublicVariable.UsbCommunicationPid, 16);
+            Assert.Equal("CEMI", KnxUSBCommunicate.showEMI(vid, pid));
+            UsbSendReceive.StartReceive(vid, pid, 0);
+            var hidIni = new IniReaderWriter(Path.Combine(Application.StartupPath, "Hid.ini"));
+            try
+            {
+                // the interface confirms the telegram with one report
+                Assert.True(UsbSendReceive.WriteInfo("01 13 21 00 08 00 19 01 03 00 00 11 00 8C E0 00 00 08 01 0F 00 80 " + LampData(1, 5, "FE")));
+                Thread.Sleep(300);
+                var reports = new List<byte[]>();
+                for (byte[] r; (r = UsbSendReceive.ReceiveData) != null;)
+                    reports.Add(r);
+                Assert.Single(reports);
+
+                // the gateway's acknowledgement 00 1C FF FF with its response flag 01, as an EMI2 interface reports it
+                hidIni.WriteValue("KnxUsb", "Emi", "EMI2");
+                var ack = (byte[])typeof(Hid).GetMethod("GetIndication", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { new byte[] { 0x00, 0x1C, 0xFF, 0xFF, 0x01, 0, 0, 0, 0, 0, 0, 0, 0, 0 } });
+                UsbSendReceive.EmiID = 2;
+                UsbSendReceive.ReceiveForDALI = UsbSendReceive.isReadNext = true;
+                PublicVariable.ResponseEnable = false;
+                typeof(UsbSendReceive).GetMethod("hid_DataReceived", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { null, new Report(1, ack) });
+                Assert.True(PublicVariable.ResponseEnable);
+            }
+            finally
+            {
+                hidIni.WriteValue("KnxUsb", "Emi", "cEMI");
+                UsbSendReceive.EmiID = 3;
+                UsbSendReceive.ReceiveForDALI = UsbSendReceive.isReadNext = false;
+                UsbSendReceive.EndReceive();
+            }
+        }
+
+        [Fact]
+        public void RawReceive_ReportsAnEphemeralSourcePortAsItIs()
+        {
+            // the program's raw-socket receiver, as DALI starts it for KNXnet/IP
+            Receive.StartReceive(PublicVariable.NetipCommunicationIp, PublicVariable.NetipCommunicationPort);
+            var row = (RowSocket)typeof(Receive).GetField("row", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var reported = new List<string>();
+            byte[] payload = Encoding.ASCII.GetBytes("port test");
+            RowSocket.PacketArrivedEventHandler seen = (s, e) =>
+            {
+                if (e.Protocol == "UDP" && e.MessageBuffer.Skip(8).SequenceEqual(payload))
+                    lock (reported) reported.Add(e.OriginationPort);
+            };
+            row.OnPacketArrival += seen;
+            try
+            {
+                using (var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    var local = (IPEndPoint)udp.Client.LocalEndPoint;
+                    Assert.InRange(local.Port, 32768, 65535);
+                    udp.Send(payload, payload.Length, local);
+                    var sw = Stopwatch.StartNew();
+                    while (sw.ElapsedMilliseconds < 2000 && reported.Count == 0)
+                        Thread.Sleep(10);
+                    lock (reported)
+                        Assert.Equal(new[] { local.Port.ToString() }, reported.Distinct());
+                }
+            }
+            finally
+            {
+                row.OnPacketArrival -= seen;
             }
         }
 
