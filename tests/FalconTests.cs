@@ -176,7 +176,7 @@ namespace EnviorEib3.Tests
             }
         }
 
-        private static List<string> Download(string strInterface, string address, int deviceType, out CompleteStatus? result)
+        private static List<string> Download(string strInterface, string address, int deviceType, out CompleteStatus? result, byte[] data = null, List<PicInfo> pics = null)
         {
             KnxFalconCommunicate.strInterface = strInterface;
             var knx = new KnxFalconCommunicate();
@@ -185,7 +185,7 @@ namespace EnviorEib3.Tests
             knx.DownloadResult += e => done = e.Result;
             var texts = Ui.Run(() =>
             {
-                knx.DownloadInfoToDevice(0, address, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13 }, null, 0x0E57, 0x4000, deviceType, new List<PicInfo>());
+                knx.DownloadInfoToDevice(0, address, data ?? new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13 }, null, 0x0E57, 0x4000, deviceType, pics ?? new List<PicInfo>());
                 var watch = Stopwatch.StartNew();
                 while (done == null && watch.ElapsedMilliseconds < 10000)
                 {
@@ -194,7 +194,60 @@ namespace EnviorEib3.Tests
                 }
             });
             result = done;
+            if (done == null)
+                knx.StopDownload();
             return texts;
+        }
+
+        [Fact]
+        public void Download_DataShorterThanOneChunkCompletes()
+        {
+            Reset("");
+            // Type 6: one block of 3 bytes, shorter than one chunk, after its 9-byte block header.
+            FalconDevice device = FalconBus.FindDevice("1.1.6");
+            int writes = device.MemoryWrites.Count, resets = device.ResetCount;
+            CompleteStatus? result;
+            Assert.Empty(Download("", "1.1.6", 6, out result, new byte[] { 1, 7, 9, 0, 3, 10, 20, 30 }));
+            Assert.Equal(CompleteStatus.Success, result);
+            Assert.Equal(new[] { "77 80 84 76 67 7 9 0 3", "3 10 20 30" }, device.MemoryWrites.Skip(writes).Select(w => string.Join(" ", w.Value)));
+            Assert.Equal(resets + 1, device.ResetCount);
+
+            // Type 5: 5 bytes, shorter than one 12-byte write.
+            device = FalconBus.FindDevice("1.1.5");
+            writes = device.MemoryWrites.Count;
+            Assert.Empty(Download("", "1.1.5", 5, out result, new byte[] { 1, 2, 3, 4, 5 }));
+            Assert.Equal(CompleteStatus.Success, result);
+            Assert.Equal(new[] { "1 2 3 4 5" }, device.MemoryWrites.Skip(writes).Select(w => string.Join(" ", w.Value)));
+        }
+
+        [Fact]
+        public void Download_RunLengthPictureArrivesWholeAtItsOffsets()
+        {
+            Reset("");
+            // One row: a blue pixel (00 1F), a red one (F8 00), then 20 white ones (FF FF) up to the end.
+            var img = new System.Drawing.Bitmap(22, 1);
+            img.SetPixel(0, 0, System.Drawing.Color.Blue);
+            img.SetPixel(1, 0, System.Drawing.Color.Red);
+            for (int x = 2; x < 22; x++)
+                img.SetPixel(x, 0, System.Drawing.Color.White);
+            byte[] expected = new byte[] { 0x00, 0x1F, 0xF8, 0x00 }.Concat(Enumerable.Repeat((byte)0xFF, 40)).ToArray();
+            FalconDevice device = FalconBus.FindDevice("1.1.8");
+            int writes = device.MemoryWrites.Count;
+            CompleteStatus? result;
+            var pics = new List<PicInfo> { new PicInfo { Mode = 32, ImagPosition = 3, Img = img, Width = 22, Height = 1 } };
+            Assert.Empty(Download("", "1.1.8", 8, out result, new byte[0], pics));
+            Assert.Equal(CompleteStatus.Success, result);
+
+            // After the picture header, each packet is position (2 bytes), offset (3 bytes) and data.
+            var packets = device.MemoryWrites.Skip(writes).Select(w => w.Value).ToList();
+            Assert.Equal(new byte[] { 0, 3, 255, 255, 255, 0, 0, 44 }, packets[0]);
+            byte[] picture = new byte[expected.Length];
+            foreach (byte[] p in packets.Skip(1))
+            {
+                Assert.Equal(new byte[] { 0, 3 }, p.Take(2));
+                Array.Copy(p, 5, picture, (p[2] << 16) | (p[3] << 8) | p[4], p.Length - 5);
+            }
+            Assert.Equal(expected, picture);
         }
 
         [Fact]

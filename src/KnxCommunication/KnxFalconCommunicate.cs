@@ -98,7 +98,7 @@ namespace KnxCommunication
 
         /// <summary>
         /// Points at the same COM object as _ptrMemoryAccess once the connection is open. So
-        /// releasing both releases one object twice; each field is set to null after its release.
+        /// after its release both fields are set to null, and the object is released once.
         /// </summary>
         private IMemoryAccess _ptrMemoryAccess2;
 
@@ -145,7 +145,7 @@ namespace KnxCommunication
             if (_ptrMemoryAccess2 != null)
             {
                 if (Marshal.IsComObject(_ptrMemoryAccess2)) Marshal.ReleaseComObject(_ptrMemoryAccess2);
-                _ptrMemoryAccess2 = null;
+                _ptrMemoryAccess2 = _ptrMemoryAccess = null;
             }
             if (_ptrMemoryAccess != null)
             {
@@ -288,7 +288,7 @@ namespace KnxCommunication
                                         if (_ptrMemoryAccess2 != null)
                                         {
                                             if (Marshal.IsComObject(_ptrMemoryAccess2)) Marshal.ReleaseComObject(_ptrMemoryAccess2);
-                                            _ptrMemoryAccess2 = null;
+                                            _ptrMemoryAccess2 = _ptrMemoryAccess = null;
                                         }
                                         if (_ptrMemoryAccess != null)
                                         {
@@ -381,6 +381,8 @@ namespace KnxCommunication
                                                 {
                                                     downloadStr = "";
                                                     isSend = false;
+                                                    // The packet starts where this pass starts.
+                                                    everCanSendNum = curColorIndex;
                                                     // Each packet carries at most maxLength-27 picture
                                                     // bytes. Example: with maxLength 62, that is up to
                                                     // 35 bytes per packet.
@@ -407,7 +409,9 @@ namespace KnxCommunication
                                                                 {
                                                                     if (downloadStr == "")
                                                                     {
-                                                                        downloadStr = "0 " + downloadStr + " ";
+                                                                        // A packet starting at an odd index opens with
+                                                                        // the byte before it, so it starts at an even one.
+                                                                        downloadStr = picData[j - 1] + " " + picData[j] + " ";
 
                                                                     }
                                                                     else
@@ -433,16 +437,17 @@ namespace KnxCommunication
                                                         }
                                                         else
                                                         {
+                                                            curColorIndex = j;
                                                             endOfTask = true;
                                                             break;
                                                         }
                                                     }
                                                     if (downloadStr.Trim() != "")
                                                     {
-                                                        // The offset sent is curColorIndex minus the number
-                                                        // of tokens in the packet, minus one. It goes out as
-                                                        // three bytes after the two position bytes.
-                                                        everCanSendNum = curColorIndex - downloadStr.Trim().Split(' ').Length - 1;
+                                                        // The offset sent is the packet's start, one less
+                                                        // when it opens with the byte before an odd start. It
+                                                        // goes out as three bytes after the two position bytes.
+                                                        everCanSendNum -= everCanSendNum % 2;
 
                                                         downloadStr = info.ImagPosition / ((Int32)(Math.Pow(2, 8))) + " " + info.ImagPosition % ((Int32)(Math.Pow(2, 8))) + " " + everCanSendNum / ((Int32)(Math.Pow(2, 8))) / ((Int32)(Math.Pow(2, 8))) % ((Int32)(Math.Pow(2, 8))) + " " + everCanSendNum / ((Int32)(Math.Pow(2, 8))) % ((Int32)(Math.Pow(2, 8))) + " " + everCanSendNum % ((Int32)(Math.Pow(2, 8))) + " " + downloadStr.Trim();
                                                         _ptrMemoryAccess.Write(param.StartAddress, downloadStr);
@@ -595,17 +600,15 @@ namespace KnxCommunication
                                                 downloadStr = tempStr.Length / 2 + " " + downloadStr;
                                                 _ptrMemoryAccess.Write(param.StartAddress, downloadStr);
                                                 // Progress is spread over all blocks: 99 divided by
-                                                // the block count per block. The division by (length
-                                                // / maxLength) throws if a block is shorter than one
-                                                // chunk.
-                                                calculationWorker.ReportProgress(i * 99 / param.DownloadData[0] / (strBeginDownload.Length / maxLength) + 99 * (mulIndex - 1) / param.DownloadData[0], tempStr);
+                                                // the block count per block. Math.Max keeps the
+                                                // divisor at 1 when a block is shorter than one chunk.
+                                                calculationWorker.ReportProgress(i * 99 / param.DownloadData[0] / Math.Max(1, strBeginDownload.Length / maxLength) + 99 * (mulIndex - 1) / param.DownloadData[0], tempStr);
                                             }
                                             else
                                             {
                                                 // Other types send 24 hex characters (12 bytes) per
-                                                // write. If the hex string is shorter than 24
-                                                // characters, the progress division below divides by
-                                                // zero.
+                                                // write. Math.Max keeps the progress divisor below at
+                                                // 1 when the hex string is shorter than 24 characters.
                                                 if (strBeginDownload.Length > 24 * (i + 1))
                                                 {
                                                     tempStr = strBeginDownload.Substring(i * 24, 24);
@@ -620,7 +623,7 @@ namespace KnxCommunication
                                                     downloadStr += Convert.ToInt32(tempStr.Substring(j * 2, 2),16) + " ";
                                                 downloadStr = downloadStr.Trim();
                                                 _ptrMemoryAccess.Write(param.StartAddress, downloadStr);
-                                                calculationWorker.ReportProgress(i * 100 / (strBeginDownload.Length / 24), tempStr);
+                                                calculationWorker.ReportProgress(i * 100 / Math.Max(1, strBeginDownload.Length / 24), tempStr);
                                             }
                                         }
                                         if (recIn)
@@ -643,10 +646,10 @@ namespace KnxCommunication
                                     idevice.Connection = (IConnection)connection;
                                     idevice.Reset();
 
-                                    // The connection is released here, but the variable is not
-                                    // cleared. The cleanup below then calls ReleaseComObject on it
-                                    // a second time.
+                                    // The connection is released here and cleared, so the
+                                    // cleanup below does not release it a second time.
                                     if (Marshal.IsComObject(connection)) Marshal.ReleaseComObject(connection);
+                                    connection = null;
                                     calculationWorker.ReportProgress(100, tempStr);
                                 }
                             }
@@ -663,7 +666,7 @@ namespace KnxCommunication
             if (_ptrMemoryAccess2 != null)
             {
                 if (Marshal.IsComObject(_ptrMemoryAccess2)) Marshal.ReleaseComObject(_ptrMemoryAccess2);
-                _ptrMemoryAccess2 = null;
+                _ptrMemoryAccess2 = _ptrMemoryAccess = null;
             }
             if (_ptrMemoryAccess != null)
             {
