@@ -291,6 +291,63 @@ namespace EnviorEib3.Tests
         }
 
         /// <summary>
+        /// Starts a download twice on one instance and stops each 300 ms after it began (after its
+        /// first progress report when afterProgress); returns every result reported meanwhile.
+        /// </summary>
+        private static List<CompleteStatus> StoppedTwice(Action<DownloadResultHander> onResult, Action<ProgressChangedHander> onProgress, Action start, Action stop, bool afterProgress)
+        {
+            var results = new List<CompleteStatus>();
+            Stopwatch began = null;
+            onResult(e => { lock (results) results.Add(e.Result); });
+            onProgress(e => { if (began == null) began = Stopwatch.StartNew(); });
+            for (int run = 1; run <= 2; run++)
+            {
+                began = afterProgress ? null : Stopwatch.StartNew();
+                bool stopped = false;
+                start();
+                var sw = Stopwatch.StartNew();
+                while (sw.ElapsedMilliseconds < 20000 && (results.Count < run || sw.ElapsedMilliseconds < 500))
+                {
+                    if (!stopped && began != null && began.ElapsedMilliseconds > 300)
+                    {
+                        stopped = true;
+                        stop();
+                    }
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+            lock (results)
+                return results.ToList();
+        }
+
+        [Fact]
+        public void Download_EachStoppedDownloadOnOneInstanceIsReportedOnceAsCancelled()
+        {
+            int phAddress = 0;
+            PublicFunction.CheckPhAddress("1.1.10", ref phAddress);
+            byte[] data = { 1, 2, 3, 4 };
+
+            // USB: no device acknowledges the block, so the stop comes while it waits.
+            UseLink(CommunicationMode.USB);
+            var usb = new KnxUSBCommunicate();
+            Assert.Equal(2, StoppedTwice(h => usb.DownloadResult += h, h => usb.ProgressChanged += h,
+                () => usb.DownloadInfoToDevice(0, phAddress, data, PublicVariable.UsbCommunicationVid, Convert.ToInt32(PublicVariable.UsbCommunicationPid, 16), 0x4000), usb.StopDownload, false).Count);
+
+            // KNXnet/IP routing frames, data shorter than one 12-byte chunk.
+            UseLink(CommunicationMode.NetIP, NetipDownLoadWays.Broadcast);
+            var routing = new KnxNetIPCommunicate();
+            Assert.Equal("Cancel,Cancel", string.Join(",", StoppedTwice(h => routing.DownloadResult += h, h => routing.ProgressChanged += h,
+                () => routing.DownloadInfoToDevice(0, phAddress, data, "127.0.0.2", 3671, 0x4000), routing.StopDownload, true)));
+
+            // KNXnet/IP tunnel: the stop comes while the last (only) chunk waits for its acknowledgement.
+            UseLink(CommunicationMode.NetIP, NetipDownLoadWays.PointToPoint);
+            var tunnel = new KnxNetIPAnotherCommunicate();
+            Assert.Equal("Cancel,Cancel", string.Join(",", StoppedTwice(h => tunnel.DownloadResult += h, h => tunnel.ProgressChanged += h,
+                () => tunnel.DownloadInfoToDevice(0, phAddress, data, "127.0.0.2", 3671, 0x4000), tunnel.StopDownload, true)));
+        }
+
+        /// <summary>
         /// Saves the choice through the dialog, forgets it, and loads it as FrmMain does at start.
         /// </summary>
         private static void SaveAndReload(FrmCommunicationModeSetup frm)

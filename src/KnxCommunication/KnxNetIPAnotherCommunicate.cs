@@ -88,6 +88,7 @@ namespace KnxCommunication
         {
             //控制器部分
             GlobalClass.IsDownloadReturn = false;
+            calculationWorker = new BackgroundWorker();
             calculationWorker.DoWork += new DoWorkEventHandler(calculationWorker_DoWork);
             calculationWorker.ProgressChanged += new ProgressChangedEventHandler(calculationWorker_ProgressChanged);
             calculationWorker.WorkerReportsProgress = true;
@@ -122,11 +123,13 @@ namespace KnxCommunication
                 {
                     ContinueThd = true;
                     Send sendnetip = new Send();
+                    isconnsurver = false;
                     udpClient.Sendmore(sendnetip.Connect_Request());
                     DateTime dt = DateTime.Now;
                     DateTime dtnow = DateTime.Now;
                     // Busy-waits up to 2000 ms, as measured by Compare, for the receive thread to
-                    // set isconnsurver from a successful connect response. If the time runs out,
+                    // set isconnsurver, cleared before the request, from a successful connect
+                    // response. If the time runs out,
                     // the download still goes on without a tunnel connection.
                     while (isconnsurver == false)
                     {
@@ -197,7 +200,8 @@ namespace KnxCommunication
                                 calculationWorker.ReportProgress((int)(writefailurenumber * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
                                 // The numbered write counter cycles through 0 to 15.
                                 number = (++number) % 16;
-                                if (isEndFlag == true)
+                                // A stopped last chunk goes round to the cancellation check.
+                                if (isEndFlag == true && !GlobalClass.IsDownloadReturn)
                                 {
                                     Thread.Sleep(20);
                                     // After the last chunk, the request is sent with false and the
@@ -264,6 +268,7 @@ namespace KnxCommunication
                 try
                 {
                     Send sendnetip = new Send();
+                    isconnsurver = false;
                     udpClient.Sendmore(sendnetip.Connect_Request());
                     DateTime dt = DateTime.Now;
                     DateTime dtnow = DateTime.Now;
@@ -316,7 +321,7 @@ namespace KnxCommunication
                                 }
                                 calculationWorker.ReportProgress((int)(writefailurenumber * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
                                 number = (++number) % 16;
-                                if (isEndFlag == true)
+                                if (isEndFlag == true && !GlobalClass.IsDownloadReturn)
                                 {
                                     Thread.Sleep(20);
                                     udpClient.Sendmore(sendnetip.TUNNLING_Request(getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), false, SeqNum));
@@ -405,10 +410,10 @@ namespace KnxCommunication
             {
                 if (EnviorEib3._5.PublicVariable.netipdownloadways == EnviorEib3._5.NetipDownLoadWays.PointToPoint)
                 {
-                    // In point-to-point NetIP mode the tunnel is closed with the channel id taken
-                    // from the last successful connect response. This runs whether the download
-                    // succeeded, failed or was cancelled.
-                    UDPSend udpClient = new UDPSend(3671, RouterIP);
+                    // In point-to-point NetIP mode the tunnel is closed, on the router the download
+                    // used, with the channel id taken from the last successful connect response.
+                    // This runs whether the download succeeded, failed or was cancelled.
+                    UDPSend udpClient = new UDPSend(3671, RouterIPList.Count == 1 ? RouterIP : SelectRouterIP);
                     Send sendnetip = new Send();
                     int intid = Convert.ToInt32(Send.ChannelID);
                     udpClient.Sendmore(sendnetip.DisconnectRequest(intid));
@@ -462,7 +467,7 @@ namespace KnxCommunication
             {
                 if (EnviorEib3._5.PublicVariable.netipdownloadways == EnviorEib3._5.NetipDownLoadWays.PointToPoint)
                 {
-                    UDPSend udpClient = new UDPSend(3671, RouterIP);
+                    UDPSend udpClient = new UDPSend(3671, RouterIPList.Count == 1 ? RouterIP : SelectRouterIP);
                     Send sendnetip = new Send();
                     int intid = Convert.ToInt32(Send.ChannelID);
                     udpClient.Sendmore(sendnetip.DisconnectRequest(intid));

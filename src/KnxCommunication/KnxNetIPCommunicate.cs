@@ -110,6 +110,7 @@ namespace KnxCommunication
         {
             GlobalClass.IsDownloadReturn = false;
             //后台工作进程
+            calculationWorker = new BackgroundWorker();
             calculationWorker.DoWork +=
                 new DoWorkEventHandler(calculationWorker_DoWork);
             calculationWorker.ProgressChanged +=
@@ -177,14 +178,15 @@ namespace KnxCommunication
 
                         if (WirteOneInfoToDevice(writeData, downloadParams.SrcAddress, Convert.ToInt32(downloadParams.DstAddress), ref number, downloadParams.StartAddress, isLastData, false, udpSend, send))
                         {
-                            // The divisor is the count of whole chunks; with fewer than 12 bytes
-                            // it is 0 and throws, and the catch turns that into a failed result.
-                            calculationWorker.ReportProgress(i * 100 / (sendData.Length / 24), writeData);
+                            // The divisor is the count of whole chunks; Math.Max keeps it at 1
+                            // when the data is shorter than 12 bytes.
+                            calculationWorker.ReportProgress(i * 100 / Math.Max(1, sendData.Length / 24), writeData);
                             // The sequence number runs 0 to 15 and then wraps, so it fits in four
                             // bits.
                             number = (number + 1) % 0x10;
 
-                            if (isLastData)
+                            // A stopped last chunk goes round to the cancellation check.
+                            if (isLastData && !GlobalClass.IsDownloadReturn)
                             {
                                 calculationWorker.ReportProgress(100, writeData);
                                 break;

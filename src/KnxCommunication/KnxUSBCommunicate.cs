@@ -29,9 +29,8 @@ namespace KnxCommunication
             args.MaxValue = maxValue;
             args.CurValue = curValue;
             args.SrcInfo = obj;
-            // Throws when no handler is attached, because the event is invoked without a null
-            // check.
-            ProgressChanged(args);
+            if (ProgressChanged != null)
+                ProgressChanged(args);
         }
         public event DownloadResultHander DownloadResult;
         private void OnResult(CompleteStatus value)
@@ -90,8 +89,8 @@ namespace KnxCommunication
         private void Run(DownloadParams param)
         {
             GlobalClass.IsDownloadReturn = false;
-            // Handlers are added on every call, so a second Run on the same instance fires each
-            // handler twice or more.
+            // Each call builds a new worker, so its handlers are added once per download.
+            calculationWorker = new BackgroundWorker();
             calculationWorker.DoWork += new DoWorkEventHandler(calculationWorker_DoWork);
             calculationWorker.ProgressChanged += new ProgressChangedEventHandler(calculationWorker_ProgressChanged);
             calculationWorker.WorkerReportsProgress = true;
@@ -175,6 +174,7 @@ namespace KnxCommunication
                             else
                             {
                                 result = false;
+                                e.Cancel = calculationWorker.CancellationPending;
                                 break;
                             }
 
@@ -281,8 +281,8 @@ namespace KnxCommunication
             }
 
             // isReConnect limits recovery to a single reconnect, so the recursion never goes more
-            // than one level deep.
-            if (!isReConnect)
+            // than one level deep. A stop request reconnects nothing.
+            if (!isReConnect && !GlobalClass.IsDownloadReturn)
             {
                 if (!result)
                 {
