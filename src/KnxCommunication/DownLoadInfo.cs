@@ -121,7 +121,9 @@ namespace KnxCommunication
         public static byte[] ColorfulImageToByte(Bitmap pic, int width, int height)
         {
             if (pic == null) return null;
-            Bitmap bp = new Bitmap(pic.Clone() as Image);
+            Image clone = pic.Clone() as Image;
+            Bitmap bp = new Bitmap(clone);
+            clone.Dispose();
             // Two bytes are written per pixel, row by row from the top. GetPixel throws if width
             // or height exceeds the bitmap.
             byte[] tmpByte = new byte[width * height * 2];
@@ -161,6 +163,7 @@ namespace KnxCommunication
                 }
 
             }
+            bp.Dispose();
             return tmpByte;
         }
 
@@ -346,7 +349,8 @@ namespace KnxCommunication
         /// <param name="pid">指定设备的pid</param>
         public static void StartReceive(int vid, int pid)
         {
-            ReceiveQueue.Clear();
+            lock (ReceiveQueue)
+                ReceiveQueue.Clear();
             // The earlier device is closed before the new one is opened, so only one handle is
             // kept.
             EndReceive();
@@ -364,7 +368,8 @@ namespace KnxCommunication
             // are dropped.
             if (receiveData[0] == 0x01 && receiveData[1] == 0x84)
             {
-                ReceiveQueue.Enqueue(receiveData);                //先把数据放队列里
+                lock (ReceiveQueue)
+                    ReceiveQueue.Enqueue(receiveData);                //先把数据放队列里
                 resetIRUSB.Set();
             }
 
@@ -380,7 +385,8 @@ namespace KnxCommunication
         {
             // Replies left over from an earlier request are discarded so they cannot be read as
             // the answer to this one.
-            ReceiveQueue.Clear();
+            lock (ReceiveQueue)
+                ReceiveQueue.Clear();
             byte[] sendBytes = GlobalClass.HexToByte(dataStr);
 
             // The write is tried at most 3 times, with a wait between tries. The download abort
@@ -415,7 +421,8 @@ namespace KnxCommunication
             {
                 hidIR.CloseDevice();
             }
-            ReceiveQueue.Clear();
+            lock (ReceiveQueue)
+                ReceiveQueue.Clear();
         }
 
         public static byte[] ReceiveData
@@ -426,9 +433,12 @@ namespace KnxCommunication
                 {
                     // The oldest reply is returned first, and null is returned when nothing has
                     // arrived.
-                    if (ReceiveQueue.Count > 0)
+                    lock (ReceiveQueue)
                     {
-                        return ReceiveQueue.Dequeue();
+                        if (ReceiveQueue.Count > 0)
+                        {
+                            return ReceiveQueue.Dequeue();
+                        }
                     }
 
                     return null;
