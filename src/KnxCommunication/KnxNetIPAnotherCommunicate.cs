@@ -129,8 +129,8 @@ namespace KnxCommunication
                     DateTime dtnow = DateTime.Now;
                     // Busy-waits up to 2000 ms, as measured by Compare, for the receive thread to
                     // set isconnsurver, cleared before the request, from a successful connect
-                    // response. If the time runs out,
-                    // the download still goes on without a tunnel connection.
+                    // response. If the time runs out, the download still goes on without a tunnel
+                    // connection.
                     while (isconnsurver == false)
                     {
                         dtnow = DateTime.Now;
@@ -413,7 +413,7 @@ namespace KnxCommunication
                     // In point-to-point NetIP mode the tunnel is closed, on the router the download
                     // used, with the channel id taken from the last successful connect response.
                     // This runs whether the download succeeded, failed or was cancelled.
-                    UDPSend udpClient = new UDPSend(3671, RouterIPList.Count == 1 ? RouterIP : SelectRouterIP);
+                    UDPSend udpClient = new UDPSend(3671, RouterIPList.Count > 1 ? SelectRouterIP : RouterIP);
                     Send sendnetip = new Send();
                     int intid = Convert.ToInt32(Send.ChannelID);
                     udpClient.Sendmore(sendnetip.DisconnectRequest(intid));
@@ -467,7 +467,7 @@ namespace KnxCommunication
             {
                 if (EnviorEib3._5.PublicVariable.netipdownloadways == EnviorEib3._5.NetipDownLoadWays.PointToPoint)
                 {
-                    UDPSend udpClient = new UDPSend(3671, RouterIPList.Count == 1 ? RouterIP : SelectRouterIP);
+                    UDPSend udpClient = new UDPSend(3671, RouterIPList.Count > 1 ? SelectRouterIP : RouterIP);
                     Send sendnetip = new Send();
                     int intid = Convert.ToInt32(Send.ChannelID);
                     udpClient.Sendmore(sendnetip.DisconnectRequest(intid));
