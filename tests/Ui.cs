@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using Xunit.Sdk;
@@ -29,7 +30,7 @@ namespace EnviorEib3.Tests
         {
             var texts = new List<string>();
             var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            var timer = new Timer { Interval = 50 };
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
@@ -90,9 +91,14 @@ namespace EnviorEib3.Tests
             FieldInfo field = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
             if (((Control)field.GetValue(null)).InvokeRequired)
             {
+                // Making a control installs Mono's WindowsFormsSynchronizationContext on the thread;
+                // xunit would then post the test's completions there, where no loop runs after the
+                // test, and wait for them forever. The thread keeps the context it had.
+                SynchronizationContext context = SynchronizationContext.Current;
                 var control = new Control();
                 control.CreateControl();
                 field.SetValue(null, control);
+                SynchronizationContext.SetSynchronizationContext(context);
             }
         }
     }
