@@ -43,9 +43,8 @@ namespace EnviorEib3.Tests
 
             OledbHelper.ExecuteNonQuery("insert into ImagePosition(ShowMode,WorkMode,ImageIndex) values(7,8,1)");
             int slot = (int)OledbHelper.ExecuteScalar("select [Index] from ImagePosition where ShowMode=7 and WorkMode=8");
-            var bmp = new System.IO.MemoryStream();
-            new Bitmap(4, 2).Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
-            var pic = new PicInfo { Img = Image.FromStream(bmp) };
+            // A picture made in memory is stored too.
+            var pic = new PicInfo { Img = new Bitmap(4, 2) };
             Assert.NotEqual("", pic.ImgStr);
             DeviceInfo.AlterPicAddress(8, 7, slot, pic);
             Assert.Equal(pic.ImgStr, OledbHelper.ExecuteScalar("select ImagePic from ImagePosition where [Index]=@Index", new OleDbParameter("@Index", slot)));

@@ -101,6 +101,34 @@ namespace EnviorEib3.Tests
         }
 
         [Fact]
+        public void CommunicationMode_TestOpensTheChosenInterfaceWhenAnUnnamedOneIsNotListed()
+        {
+            Reset("");
+            string falcon = File.ReadAllText(FalconSettings.FilePath);
+            string connection = new IniReaderWriter(ConfigFile).ReadValue("Connection", "Name");
+            try
+            {
+                // The driver lists an interface without a name first; the dialog leaves it out.
+                File.WriteAllText(FalconSettings.FilePath, falcon.Replace("[Connection1]", "[Connection0]\nName=\nEdi={71597A30-F320-4695-9F55-204A73579781}\nParameters=USB;Port=3\n\n[Connection1]"));
+                string hint = null;
+                using (var frm = new FrmCommunication(""))
+                    Ui.Run(() => frm.ShowDialog(), onForm: f =>
+                    {
+                        Ui.Get<ComboBox>(f, "cbInterface").SelectedItem = "USB Interface (unplugged)";
+                        Ui.Click(f, "btnTest_Click");
+                        hint = Ui.Get<Label>(f, "lbHint").Text;
+                        f.Close();
+                    });
+                Assert.Equal(Msg("FrmMain", "00010"), hint);
+            }
+            finally
+            {
+                File.WriteAllText(FalconSettings.FilePath, falcon);
+                new IniReaderWriter(ConfigFile).WriteValue("Connection", "Name", connection);
+            }
+        }
+
+        [Fact]
         public void SerialNumber_AutoModifyWritesStepsOnAndKeepsHistory()
         {
             Reset("KNXnet/IP 127.0.0.1");
@@ -173,6 +201,28 @@ namespace EnviorEib3.Tests
                 Ui.Get<NumericUpDown>(frm, "nuAddress3").Value = 255;
                 KnxFalconCommunicate.strInterface = "USB Interface (unplugged)";
                 Assert.Equal(new[] { Msg("Public", "00005") }, Ui.Run(() => Ui.Click(frm, "btnRead_Click")));
+            }
+        }
+
+        [Fact]
+        public void SerialNumber_AnEmptiedRangeBoxIsTakenAsZero()
+        {
+            Reset("KNXnet/IP 127.0.0.1");
+            using (var frm = OpenSequence(15, 15, 255))
+            {
+                var start = Ui.Get<TextBox>(frm, "txt1");
+                var end = Ui.Get<TextBox>(frm, "txt2");
+                string[] range = { start.Text, end.Text };
+                Ui.Click(frm, "btnEnable_Click");
+                start.Text = "5";
+                end.Text = "";
+                Ui.Click(frm, "txt2_Leave");
+                Assert.Equal("5", end.Text);
+                start.Text = "";
+                Ui.Click(frm, "txt1_Leave");
+                Assert.Equal("", start.Text);
+                start.Text = range[0];
+                end.Text = range[1];
             }
         }
 

@@ -356,6 +356,47 @@ namespace EnviorEib3.Tests
         }
 
         [Fact]
+        public void NewPictureByDoubleClickNeedsSaving_FailedPackageIsNotReportedSaved()
+        {
+            int[] ids = Devices("1.1.1:0:Hall");
+            using (FrmMain main = new FrmMain())
+            {
+                main.Show();
+                FrmEditDlpPanel editor = Editor(main, 0, ids[0], "1.1.1", "Hall");
+                DataGridView list = List(editor);
+                AddPictures(editor, Picture(64, 32, ImageFormat.Bmp), "Back", "Work mode 1");
+                Ui.Click(editor, "btnSaveList_Click");
+                // Double click on the row, then a new picture file in the file dialog.
+                Picture(16, 16, ImageFormat.Bmp);
+                OpenFileDialog dialog = Ui.Get<OpenFileDialog>(editor, "ofdPic");
+                Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                Ui.Run(() => typeof(FrmEditDlpPanel).GetMethod("dgvDeviceList_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(editor, new object[] { list, new DataGridViewCellEventArgs(6, 0) }), onForm: f =>
+                    {
+                        ((ComboBox)field("fileNameComboBox")).Text = Path.Combine(Path.GetTempPath(), "panel16x16.bmp");
+                        ((Button)field("openSaveButton")).PerformClick();
+                    });
+                Assert.Equal(16, ((Image)list[6, 0].Value).Width);
+                Assert.True(Ui.Get<Button>(editor, "btnSaveList").Enabled);
+
+                // A row that cannot be read (its status cell emptied) makes the package fail: no "saved".
+                list[4, 0].Value = null;
+                list.SelectAll();
+                List<string> texts = Ui.Run(() => Ui.Click(editor, "tsmiBagSelectPic_Click"), DialogResult.OK, f =>
+                {
+                    if (f is FrmInputBagName)
+                        Later(f, () =>
+                        {
+                            Ui.Get<TextBox>(f, "txtBagName").Text = "Hall broken";
+                            Ui.Click(f, "btnOK_Click");
+                        });
+                });
+                Assert.DoesNotContain(Eng("FrmEditDlpPanel", "00007"), texts);
+                Close(editor);
+            }
+        }
+
+        [Fact]
         public void GetDataForPicList_BuildsTheFramesOfEachPictureFormat()
         {
             Image img = Picture(16, 8, ImageFormat.Bmp);

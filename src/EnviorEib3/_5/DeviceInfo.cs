@@ -333,8 +333,8 @@ namespace EnviorEib3._5
         }
 
         /// <summary>
-        /// Returns 0 when Mode is empty or not an integer, because TryParse sets the result to 0 on
-        /// failure.
+        /// Returns 0 when there is no row or Mode is empty or not an integer, because TryParse sets
+        /// the result to 0 on failure.
         /// </summary>
         public static int ReadDeviceMode(string address)
         {
@@ -342,7 +342,7 @@ namespace EnviorEib3._5
             
             string strSql = "select [Mode] from DeviceList where Address=@Address";
             OleDbParameter parm1 = new OleDbParameter("@Address", address);
-            int.TryParse(OledbHelper.ExecuteScalar(strSql,parm1).ToString(),out result);
+            int.TryParse(Convert.ToString(OledbHelper.ExecuteScalar(strSql,parm1)),out result);
             return result;
         }
 
@@ -1082,6 +1082,8 @@ namespace EnviorEib3._5
                     }
                     odr.Close();
                 }
+                else if (odr != null)
+                    odr.Close();
             }
             catch
             {

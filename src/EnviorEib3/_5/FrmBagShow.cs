@@ -16,8 +16,7 @@ namespace EnviorEib3._5
 
 		/// <summary>
 		/// Outcome the caller reads after the window closes: 0 saved, 2 no bag chosen (the name
-		/// dialog returned an index of 0 or less), 1 an exception while collecting or saving
-		/// (device type only).
+		/// dialog returned an index of 0 or less), 1 an exception while collecting or saving.
 		/// </summary>
 		public int BagResult = 0;  //价格方案下载或保存设备图标,是否下载并保存成功
 		private int type;
@@ -252,6 +251,7 @@ namespace EnviorEib3._5
 				FrmInputBagName frmInput = new FrmInputBagName("", 0, 0);
 				frmInput.ShowDialog();
 				bagIndex = frmInput.Index;
+				frmInput.Dispose();
 				// Must come after bagIndex is set so the worker sees the new value. Without it the
 				// worker stays blocked at WaitOne.
 				resetEvent.Set();//将当前线程加1，使等待的线程解除阻塞
@@ -262,6 +262,9 @@ namespace EnviorEib3._5
 		/// </summary>
 		private void calculationWorkerBag_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			// A worker error (types 0 and 2 do not catch their own) counts as a failed save.
+			if (e.Error != null)
+				BagResult = 1;
 			// Closing returns control to the caller, which then reads BagResult.
 			this.Close();
 		}

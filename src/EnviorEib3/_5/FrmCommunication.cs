@@ -55,8 +55,10 @@ namespace EnviorEib3._5
                 if(isClose)
                   Close();
             }
-            catch
-            { }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+            }
 
             // This sits outside the try so the COM object is released even when saving throws.
             if (ptrConnectionManager != null)
@@ -95,7 +97,10 @@ namespace EnviorEib3._5
                     cbInterface.Text = ptrConnectionManager.GetDefaultConnection().Name.ToString();
                 if (cbInterface.Items.Count > 0 && cbInterface.SelectedIndex < 0) cbInterface.SelectedIndex = 0;
             }
-            catch { }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+            }
             if (ptrConnectionManager != null)
             {
                 if (System.Runtime.InteropServices.Marshal.IsComObject(ptrConnectionManager)) System.Runtime.InteropServices.Marshal.ReleaseComObject(ptrConnectionManager);
@@ -127,6 +132,7 @@ namespace EnviorEib3._5
                     m_guidEdi = pfcConnection.guidEdi;
                     rs = true;
                 }
+                if (System.Runtime.InteropServices.Marshal.IsComObject(connectionManager)) System.Runtime.InteropServices.Marshal.ReleaseComObject(connectionManager);
                 return rs;
             }
             catch (Exception exc)
@@ -134,6 +140,7 @@ namespace EnviorEib3._5
                 MessageBox.Show(exc.Message);
                 if (connectionManager != null)
                 {
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(connectionManager)) System.Runtime.InteropServices.Marshal.ReleaseComObject(connectionManager);
                     connectionManager = null;
                 }
                 return false;
@@ -154,7 +161,7 @@ namespace EnviorEib3._5
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(1033);
 
                 IConnectionCustom ptrconectionCustom = this.CreateConnection();
-                if (ptrconectionCustom.Equals(0))
+                if (ptrconectionCustom == null)
                 {
                     return;
                 }
@@ -187,10 +194,10 @@ namespace EnviorEib3._5
                 IConnectionCustom conn = CreateConnection();
                 conn.Mode = ConnectionMode.ConfigTest;
                 DeviceOpenError result;
-                // The connection at the combo box's selected index is opened in test mode with its
-                // stored guidEdi and parameters.
-                Object o = ptrConnectionManager.Item(cbInterface.SelectedIndex).Parameters;
-                result = conn.Open2(ptrConnectionManager.Item(cbInterface.SelectedIndex).guidEdi, o);
+                // The connection named in the combo box is opened in test mode with its stored
+                // guidEdi and parameters.
+                Object o = ptrConnectionManager.GetConnection(cbInterface.Text, 1).Parameters;
+                result = conn.Open2(ptrConnectionManager.GetConnection(cbInterface.Text, 1).guidEdi, o);
                 if (result == DeviceOpenError.OK)
                 {
                     lbHint.Text = PublicVariable.iniOthers.ReadValue("FrmMain", "00011");

@@ -456,8 +456,10 @@ namespace EnviorEib3._5
                 picInfos = DeviceInfo.ShowBagFileForDatabase(BagIndex, DeviceType, false);
                 ShowPicList(picInfos);
             }
-            catch
-            { }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+            }
         }
         #endregion
 
@@ -661,6 +663,7 @@ namespace EnviorEib3._5
             {
                 Image img = Image.FromFile(ofdPic.FileName);
                 dgvDeviceList[6, e.RowIndex].Value = img;
+                IsNeedSave = true;
             }
         }
 
@@ -812,7 +815,7 @@ namespace EnviorEib3._5
             try
             {
                 // The button is disabled during the download and re-enabled afterwards, even when
-                // DownloadPic throws, because the catch swallows the exception.
+                // DownloadPic throws; the catch shows the error.
                 btnDownlaodPicAll.Enabled = false;
                 List<int> rowsIndex = new List<int>();
                 for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -821,8 +824,11 @@ namespace EnviorEib3._5
                 }
                 DownloadPic(rowsIndex);
             }
-            catch
-            { }
+            catch (Exception exc)
+            {
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
+                MessageBox.Show(exc.Message);
+            }
             btnDownlaodPicAll.Enabled = true;
         }
         #endregion

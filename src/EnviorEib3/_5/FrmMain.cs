@@ -487,9 +487,9 @@ namespace EnviorEib3._5
         /// <param name="e"></param>
         private void dgvDeviceList_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
-            // Passes whenever at least one index is non-negative, so a double click on a column
-            // header also opens the editor.
-            if (e.ColumnIndex >= 0 || e.RowIndex >= 0)
+            // Only a double click on a row opens the editor; one on a column header (row -1) does
+            // not.
+            if (e.RowIndex >= 0)
             {
                 tsiEditDevice_Click(null, null);
             }

@@ -133,6 +133,7 @@ namespace EnviorEib3._5
                                 OldSeqNo = OldSeqNo.Substring(0, OldSeqNo.Length - 1);
                                 boolRead = true;
                                 if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                                _ptrConnection = null;
                             }
                         }
                     }
@@ -183,18 +184,12 @@ namespace EnviorEib3._5
                 return;
             }
 
-            // A serial already in the history must be confirmed before it is written again. On OK
-            // its old row is deleted, so the new write leaves one history row for that serial. On
-            // Cancel nothing is sent to the device.
+            // A serial already in the history must be confirmed before it is written again. On
+            // Cancel nothing is sent to the device. On OK, SaveToDB replaces its old row once the
+            // write has succeeded, so the history keeps one row for that serial.
             if (searchResult(txtInt2.Text))
             {
-                if (MessageBox.Show(PublicVariable.iniOthers.ReadValue("Public", "00008"), PublicVariable.StrInformation, MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.OK)
-                {
-                    string strSql = "delete * from MACList where [MAC]=@MAC";
-                    OleDbParameter _para = new OleDbParameter("@MAC", Convert.ToUInt64(txtInt2.Text));
-                    OledbHelper.ExecuteNonQuery(strSql, _para);
-                }
-                else
+                if (MessageBox.Show(PublicVariable.iniOthers.ReadValue("Public", "00008"), PublicVariable.StrInformation, MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) != DialogResult.OK)
                 {
                     return;
                 }
@@ -268,6 +263,7 @@ namespace EnviorEib3._5
                             {
                                 _ptrMemoryAccess.Write(0, 11, EibPropertyDataType.PDT_GENERIC_06, 1, 1, Seq, false);
                                 if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                                _ptrConnection = null;
                                 boolRead = true;
 
                                 // History and the last-written record are updated only after the
@@ -319,6 +315,8 @@ namespace EnviorEib3._5
         {
             try
             {
+                // A serial written again replaces its old history row.
+                OledbHelper.ExecuteNonQuery("delete * from MACList where [MAC]=@MAC", new OleDbParameter("@MAC", Convert.ToUInt64(strMAC)));
                 // OLE DB binds parameters by position, not by name. The list below must follow the
                 // column order MAC, Hex, Address, Time, Remark, Model, and the differently named
                 // Model parameter still binds by position.
@@ -347,7 +345,10 @@ namespace EnviorEib3._5
 
                 OledbHelper.ExecuteNonQuery(strSql, _paraList.ToArray());
             }
-            catch { }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+            }
         }
         /// <summary>
         /// 判断序列号是否已经修改过
@@ -411,13 +412,7 @@ namespace EnviorEib3._5
 
             if (searchResult(txtInt3.Text))
             {
-                if (MessageBox.Show(PublicVariable.iniOthers.ReadValue("Public", "00008"), PublicVariable.StrInformation, MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) == DialogResult.OK)
-                {
-                    string strSql = "delete * from MACList where [MAC]=@MAC";
-                    OleDbParameter _para = new OleDbParameter("@MAC", Convert.ToUInt64(txtInt3.Text));
-                    OledbHelper.ExecuteNonQuery(strSql, _para);
-                }
-                else
+                if (MessageBox.Show(PublicVariable.iniOthers.ReadValue("Public", "00008"), PublicVariable.StrInformation, MessageBoxButtons.OKCancel, MessageBoxIcon.Information, MessageBoxDefaultButton.Button2) != DialogResult.OK)
                 {
                     return;
                 }
@@ -487,6 +482,7 @@ namespace EnviorEib3._5
                             {
                                 _ptrMemoryAccess.Write(0, 11, EibPropertyDataType.PDT_GENERIC_06, 1, 1, Seq, false);
                                 if (System.Runtime.InteropServices.Marshal.IsComObject(_ptrConnection)) System.Runtime.InteropServices.Marshal.ReleaseComObject(_ptrConnection);
+                                _ptrConnection = null;
                                 boolRead = true;
 
                                 SaveToDB(txtHex3.Text.Trim(), txtInt3.Text.Trim());
@@ -736,8 +732,8 @@ namespace EnviorEib3._5
         {
             // The end of the range is not allowed below the start; if it is, it is raised to equal
             // the start.
-            ulong t1 = Convert.ToUInt64(txt1.Text);
-            ulong t2 = Convert.ToUInt64(txt2.Text);
+            ulong t1 = txt1.Text == "" ? 0 : Convert.ToUInt64(txt1.Text);
+            ulong t2 = txt2.Text == "" ? 0 : Convert.ToUInt64(txt2.Text);
             if (t2 < t1) txt2.Text = t1.ToString();
             txt2.SelectionStart = txt2.Text.Length;
         }
@@ -745,8 +741,8 @@ namespace EnviorEib3._5
         private void txt1_Leave(object sender, EventArgs e)
         {
             // A start above the end is reset to 0 rather than to the end.
-            ulong t1 = Convert.ToUInt64(txt1.Text);
-            ulong t2 = Convert.ToUInt64(txt2.Text);
+            ulong t1 = txt1.Text == "" ? 0 : Convert.ToUInt64(txt1.Text);
+            ulong t2 = txt2.Text == "" ? 0 : Convert.ToUInt64(txt2.Text);
             if (t1 > t2) txt1.Text = "0";
             txt1.SelectionStart = txt1.Text.Length;
         }

@@ -104,6 +104,7 @@ namespace EnviorEib3._5
                 return result;
             }
             catch { return null; }
+            finally { con.Close(); }
         }
 
         /// <summary>

@@ -275,6 +275,11 @@ namespace EnviorEib3._5
                     {
                         image.Save(mstream, System.Drawing.Imaging.ImageFormat.Icon);
                     }
+                    else
+                    {
+                        // A picture made in memory (MemoryBmp) or of another format is kept as PNG.
+                        image.Save(mstream, System.Drawing.Imaging.ImageFormat.Png);
+                    }
                     byte[] buffer = new byte[mstream.Length];
                     //Image.Save()会改变MemoryStream的Position，需要重新Seek到Begin
                     mstream.Seek(0, SeekOrigin.Begin);
@@ -405,16 +410,18 @@ namespace EnviorEib3._5
         #region 读取电视类型取文件
         /// <summary>
         /// Fills the combo with device names in reader order and collects every key code of each
-        /// device, ordered by ID. Any exception ends loading silently and leaves a partial list.
+        /// device, ordered by ID. Any exception ends loading with its message and leaves a partial
+        /// list.
         /// </summary>
         public static void addIR(ref List<UVCMD.IRCode> ircodes,string strpath,System.Windows.Forms.ComboBox cb)
         {
+            OleDbDataReader odr = null, odr1 = null;
             try
             {
                 ircodes = new List<IRCode>();
                 cb.Items.Clear();
                 string sql = "select * from tblRemoteDevice";
-                OleDbDataReader odr = OledbHelper.SearchAResultSQLDB(sql, strpath);
+                odr = OledbHelper.SearchAResultSQLDB(sql, strpath);
                 ircodes = new List<IRCode>();
                 if (odr != null)
                 {
@@ -422,7 +429,7 @@ namespace EnviorEib3._5
                     {
                         cb.Items.Add(odr.GetValue(1).ToString());
                         string sql1 = string.Format("select * from tblRemoteCode where RemoteDeviceID ={0} order by ID ", Convert.ToInt32(odr.GetValue(0)));
-                        OleDbDataReader odr1 = OledbHelper.SearchAResultSQLDB(sql1, strpath);
+                        odr1 = OledbHelper.SearchAResultSQLDB(sql1, strpath);
                         if (odr1 != null)
                         {
                             while (odr1.Read())
@@ -442,7 +449,12 @@ namespace EnviorEib3._5
                     odr.Close();
                 }
             }
-            catch { }
+            catch (Exception exc)
+            {
+                if (odr1 != null) odr1.Close();
+                if (odr != null) odr.Close();
+                MessageBox.Show(exc.Message);
+            }
         }
 
         #endregion
@@ -732,8 +744,7 @@ namespace EnviorEib3._5
         #region  
 
         /// <summary>
-        /// Busy-waits the calling thread for bytLen milliseconds. Compare uses only time of day, so
-        /// a wait that crosses midnight gets a negative difference and keeps spinning.
+        /// Busy-waits the calling thread for bytLen milliseconds.
         /// </summary>
         public static void TimeBetwnNext(int bytLen)
         {
@@ -751,7 +762,7 @@ namespace EnviorEib3._5
 
         public static int Compare(DateTime dt1, DateTime dt2)
         {
-            return ((((dt1.Hour * 60 + dt1.Minute) * 60 + dt1.Second) * 1000 + dt1.Millisecond) - ((((dt2.Hour * 60 + dt2.Minute) * 60 + dt2.Second) * 1000 + dt2.Millisecond)));
+            return (int)(dt1 - dt2).TotalMilliseconds;
         }
         #endregion
 
