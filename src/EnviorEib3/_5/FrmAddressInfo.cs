@@ -65,8 +65,8 @@ namespace EnviorEib3._5
             // With no address entries, nothing is listed and ini stays unset.
             if (DL.addressinfo.Count <= 0 ) return;
 
-            // One row per address, A0 to A63, added in order. A row index therefore equals its
-            // address number and names the section SectionDALI + index.
+            // One row per address, A0 to A63, added in order. The first cell names the address
+            // and so the section SectionDALI + number, also after the grid is sorted.
             for (int i = 0; i < 64; i++)
             {
                 string group = "";
@@ -113,7 +113,7 @@ namespace EnviorEib3._5
             if (e.RowIndex < 0) return;
 
             DALI.AddressInfo ad = DL.addressinfo[SelectIndex];
-            int row = e.RowIndex;
+            int row = int.Parse(dgvAddressList[0, e.RowIndex].Value.ToString().Substring(1));
  
             // Set before the parses. A missing or non-numeric value, or one above 255, makes
             // byte.Parse throw and leaves only the fields read so far.
@@ -153,7 +153,7 @@ namespace EnviorEib3._5
             if (dgvAddressList.CurrentRow == null || dgvAddressList.CurrentRow.Index < 0)  return;
 
             DALI.AddressInfo ad = DL.addressinfo[SelectIndex];
-            int row = dgvAddressList.CurrentRow.Index;
+            int row = int.Parse(dgvAddressList.CurrentRow.Cells[0].Value.ToString().Substring(1));
               
             ad.IsExsit = true;
             ad.POWER_ON_LEVEL_POS = byte.Parse(ini.ReadValue(DALIFileName.SectionDALI + row.ToString(), DALIFileName.POWER_ON_LEVEL_POS));
