@@ -340,6 +340,16 @@ namespace EnviorEib3.Tests
                 Assert.True(Ui.Get<RadioButton>(frm, "rbUsb").Checked);
                 Assert.Equal("16D0_0490", Ui.Get<ComboBox>(frm, "cboUsbDevice").Text);
             }
+
+            // a saved server that does not answer now stays chosen when the form opens
+            UseLink(CommunicationMode.NetIP, NetipDownLoadWays.PointToPoint);
+            PublicVariable.NetipPtoPCommunicationIP = KnxNetIPAnotherCommunicate.SelectRouterIP = "127.0.0.9";
+            using (var frm = new FrmCommunicationModeSetup())
+            {
+                frm.Show();
+                Assert.Equal(new object[] { "127.0.0.2" }, Ui.Get<ComboBox>(frm, "cbServer").Items.Cast<object>());
+                Assert.Equal(new[] { "127.0.0.9", "127.0.0.9" }, new[] { PublicVariable.NetipPtoPCommunicationIP, KnxNetIPAnotherCommunicate.SelectRouterIP });
+            }
         }
     }
 }

@@ -291,10 +291,11 @@ namespace EnviorEib3._5
                     {
                         cbServer.Items.Add(KnxNetIPAnotherCommunicate.RouterIPList[i]);
                     }
-                    // Selecting index 0 raises cbServer_TextChanged, which stores the first
-                    // server.
+                    // Selecting raises cbServer_TextChanged, which stores the server: the saved one
+                    // when it answered, the first one when none was saved. A saved server that did
+                    // not answer stays saved and nothing is selected.
                     if (cbServer.Items.Count != 0)
-                        cbServer.SelectedIndex = 0;
+                        cbServer.SelectedIndex = PublicVariable.NetipPtoPCommunicationIP == "" ? 0 : cbServer.Items.IndexOf(PublicVariable.NetipPtoPCommunicationIP);
 
                     Cursor.Current = Cursors.Default;
                 }
