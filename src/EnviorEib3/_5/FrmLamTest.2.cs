@@ -224,6 +224,7 @@ namespace EnviorEib3._5
                     Thread.Sleep(1000);
                 }
             }
+            send.Dispose();
         }
 
         #endregion
@@ -631,7 +632,7 @@ namespace EnviorEib3._5
 
                                 //封装数据包
                                 string strCEMI = "00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2) + " 01 FE 00 00 00 00 00 00";
-                                string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupID, 0, strCEMI.Length / 2, strCEMI, 1);
+                                string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupID, 0, strCEMI.Replace(" ", "").Length / 2, strCEMI, 1);
                                 //发送该消息
                                 byte[] sendCMD = GlobalClass.HexToByte(strCMD);
                                 newStateMobiUDPsendCMD.Sendmore(sendCMD);
@@ -649,12 +650,14 @@ namespace EnviorEib3._5
                             int intchannelId = Convert.ToInt32(Send.ChannelID);
 
                             newUDPsendCMD_stateMobi.Sendmore(newSendCmd_stateMobi.DisconnectRequest(intchannelId));
+                            newUDPsendCMD_stateMobi.Dispose();
                         }
                         KnxCommunication.KnxNetIPAnotherCommunicate.ContinueThd = false;
                     };
                     #endregion
                 }
             }
+            send.Dispose();
             // The cursor, the output checkbox and IsDealing are restored on every path that
             // completes normally.
             Cursor.Current = Cursors.Default;
@@ -776,7 +779,7 @@ namespace EnviorEib3._5
 
                                 //封装数据包
                                 string strCEMI = "00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2) + " 01 00 00 00 00 00 00 00";
-                                string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupID, 0, strCEMI.Length / 2, strCEMI, 1);
+                                string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupID, 0, strCEMI.Replace(" ", "").Length / 2, strCEMI, 1);
                                 //发送该消息
                                 byte[] sendCMD = GlobalClass.HexToByte(strCMD);
                                 newStateMobiUDPsendCMD.Sendmore(sendCMD);
@@ -791,12 +794,14 @@ namespace EnviorEib3._5
                             int intchannelId = Convert.ToInt32(Send.ChannelID);
 
                             newUDPsendCMD_stateMobi.Sendmore(newSendCmd_stateMobi.DisconnectRequest(intchannelId));
+                            newUDPsendCMD_stateMobi.Dispose();
                         }
                         KnxCommunication.KnxNetIPAnotherCommunicate.ContinueThd = false;
                     }
                     #endregion
                 }
             }
+            send.Dispose();
             Cursor.Current = Cursors.Default;
             chbOutput.Enabled = true;
             IsDealing = false;

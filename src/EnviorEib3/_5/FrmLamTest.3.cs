@@ -436,10 +436,10 @@ namespace EnviorEib3._5
                                     UDPTTT.Sendmore(send.TUNNLING_Request(0, startaddr, true, 0));
                                     System.Threading.Thread.Sleep(500);
 
-                                    // The hex string has spaces, so data.Length / 2 is not the
-                                    // byte count of the payload. The value is passed as it stands.
+                                    // The hex string has spaces, so the byte count of the
+                                    // payload is taken without them.
                                     String data = "00 0D FF FF 03 00 01 " + strValueForPtpOne + " 00 00 00 00 00 00";
-                                    String sendSTR = send.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, data.Length / 2, data, 1);
+                                    String sendSTR = send.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, data.Replace(" ", "").Length / 2, data, 1);
                                     byte[] array = GlobalClass.HexToByte(sendSTR);
                                     UDPTTT.Sendmore(array);
 
@@ -455,10 +455,10 @@ namespace EnviorEib3._5
                                     UDPTTT.Sendmore(send.DisconnectRequest(startaddr));
                                 }
                             }
-                            // Cleared on every path through the router branch, including a failed
-                            // connect, so the thread flag is never left set after this handler.
-                            KnxCommunication.KnxNetIPAnotherCommunicate.ContinueThd = false;
                         }
+                        // Cleared on every path, including no router found and a failed connect,
+                        // so the thread flag is never left set after this handler.
+                        KnxCommunication.KnxNetIPAnotherCommunicate.ContinueThd = false;
                     }
                 }
                 System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;

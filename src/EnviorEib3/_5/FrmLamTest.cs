@@ -432,6 +432,7 @@ namespace EnviorEib3._5
             // Only 0 and 1 are handled. An image whose Tag is anything else ignores the click.
             if (Convert.ToInt32(((PictureBox)sender).Image.Tag) == 0)
             {
+                ((PictureBox)sender).Image.Dispose();
                 ((PictureBox)sender).Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "green.png"));
                 ((PictureBox)sender).Image.Tag = 1;
                 // The group table is updated before any output is attempted. The selection is kept
@@ -452,6 +453,7 @@ namespace EnviorEib3._5
             }
             else if (Convert.ToInt32(((PictureBox)sender).Image.Tag) == 1)
             {
+                ((PictureBox)sender).Image.Dispose();
                 ((PictureBox)sender).Image = Image.FromFile(System.IO.Path.Combine(Application.StartupPath, "black.png"));
                 ((PictureBox)sender).Image.Tag = 0;
                 PublicVariable.groupAddressInfo[GroupID, TagNum] = 0;
