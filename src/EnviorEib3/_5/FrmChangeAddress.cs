@@ -158,12 +158,16 @@ namespace EnviorEib3._5
                             PublicFunction.TimeBetwnNext(200);
                             lbgroupAddressStatue.Visible = true;
                             lbgroupAddressStatue.Text = "OK";
+                            tmrBasicStatus.Enabled = true;
                         }
                     }
                 }
             }
-            catch { }
-            // This also runs after a swallowed exception, so the form is never left disabled.
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, PublicVariable.StrError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+            // This also runs after a reported exception, so the form is never left disabled.
             this.Enabled = true;
             Cursor.Current = Cursors.Default;
           

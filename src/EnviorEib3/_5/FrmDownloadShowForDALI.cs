@@ -192,7 +192,7 @@ namespace EnviorEib3._5
             if (PublicVariable.DownLoadSuccee)
             {
                 probStatus.Value = 100;
-                lblProgressValue.Text = "100%" + 100;
+                lblProgressValue.Text = "100%";
                 if (DownOrUpload == 0)
                 {
                     lblDownloadResult.Text = PublicVariable.iniOthers.ReadValue(strSection, "00007");//下载成功
@@ -258,7 +258,7 @@ namespace EnviorEib3._5
             // ProgressBar throws if the value is outside its range (0 to 100 by default), so
             // reported percentages must stay within it.
             probStatus.Value = e.ProgressPercentage;
-            lblProgressValue.Text = probStatus.Value.ToString() + "%" + 100;
+            lblProgressValue.Text = probStatus.Value.ToString() + "%";
             if (PublicVariable.netipdownloadways == NetipDownLoadWays.PointToPoint)
             {
                 // Clears the connecting text set in Load once the server connection flag is up.
