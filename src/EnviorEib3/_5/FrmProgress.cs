@@ -115,10 +115,13 @@ namespace EnviorEib3._5
         }
 
         /// <summary>
-        /// Closing here ends the dialog once any Ways branch has finished or timed out.
+        /// Closing here ends the dialog once any Ways branch has finished or timed out. A scene
+        /// write that threw counts as failed for the caller.
         /// </summary>
         private void calculationWorkerBag_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null && Ways == 3)
+                PublicVariable.IsManageScenesInfoSuccess = false;
             try
             {
                 this.Close();
