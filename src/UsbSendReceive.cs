@@ -28,7 +28,7 @@ internal class UsbSendReceive
 
     public static byte[] ReceiveDataForDALI;
 
-    public static string Str="";
+    public static string DetectedEmiType="";
 
     /// <summary>
     /// 启动接收线程
@@ -50,7 +50,7 @@ internal class UsbSendReceive
 
     /// <summary>
     /// Used for detecting the interface format: every report is queued, and the format reply also
-    /// sets Str and signals resetEmiType.
+    /// sets DetectedEmiType and signals resetEmiType.
     /// </summary>
     public static void receiveusbdata(int vid, int pid)
     {
@@ -122,27 +122,27 @@ internal class UsbSendReceive
             Debug.WriteLine(pageBytes[13]);
             if (pageBytes[13] == 0x01)
             {
-                Str = "EMI 1";
+                DetectedEmiType = "EMI 1";
             }
             else if (pageBytes[13] == 0x02)
             {
-                Str = "EMI 2";
+                DetectedEmiType = "EMI 2";
             }
             else if (pageBytes[13] == 0x04)
             {
-                Str = "CEMI";
+                DetectedEmiType = "CEMI";
             }
             else
             {
-                Str = "others";
+                DetectedEmiType = "others";
             }
-            // The waiter is signalled only for a format reply; any other report sets Str to
+            // The waiter is signalled only for a format reply; any other report sets DetectedEmiType to
             // "others" only while no format has been detected, so it can't overwrite a reply.
             resetEmiType.Set();
         }
-        else if (Str == "")
+        else if (DetectedEmiType == "")
         {
-            Str = "others";
+            DetectedEmiType = "others";
         }
     }
 

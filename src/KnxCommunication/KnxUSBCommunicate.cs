@@ -403,7 +403,7 @@ namespace KnxCommunication
                 if (UsbSendReceive.resetEmiType.WaitOne(3000, false))
                 {
                     Debug.WriteLine("receive true");
-                    str = UsbSendReceive.Str;
+                    str = UsbSendReceive.DetectedEmiType;
                 }
             }
             else
