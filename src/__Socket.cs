@@ -110,7 +110,7 @@ public class RowSocket
     /// Backing delegate for OnPacketArrival. The Synchronized add and remove lock this instance,
     /// because subscribers may change while receive callbacks run on other threads.
     /// </summary>
-    PacketArrivedEventHandler p;
+    PacketArrivedEventHandler packetArrived;
     /// <summary>
     /// 抓数据包时产生的事件.
     /// </summary>
@@ -119,12 +119,12 @@ public class RowSocket
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         add
         {
-            this.p += value;
+            this.packetArrived += value;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         remove
         {
-            this.p -= value;
+            this.packetArrived -= value;
         }
     }
     #endregion
@@ -312,9 +312,9 @@ public class RowSocket
             Array.Copy(buf, e.HeaderLength, e.MessageBuffer, 0, e.MessageLength);
         }
         // 抛出事件
-        // p is read once, so a subscriber removed on another thread can't null it between the
+        // packetArrived is read once, so a subscriber removed on another thread can't null it between the
         // check and the call.
-        PacketArrivedEventHandler handler = p;
+        PacketArrivedEventHandler handler = packetArrived;
         if (handler != null)
             handler(this, e);
     }
