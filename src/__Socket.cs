@@ -277,9 +277,9 @@ public class RowSocket
             IPVersion = ((uint)(head->ip_verlen & 0xF0)) >> 4;
             e.IPVersion = IPVersion.ToString();
             // Source IP Address
-            srcIP = (uint)(head->ip_srcaddr);
+            srcIP = head->ip_srcaddr;
             // Destination IP Address
-            dstIP = (uint)(head->ip_destaddr);
+            dstIP = head->ip_destaddr;
             // 源IP地址
             ip = new IPAddress(srcIP);
             e.OriginationAddress = ip.ToString();
