@@ -329,7 +329,7 @@ public class RowSocket
         {
             // This starts one asynchronous receive; CallReceive chains the next one. Exceptions
             // are swallowed, so if this throws, capture stops.
-            IAsyncResult asyncReceive = socket.BeginReceive(
+            socket.BeginReceive(
                 receive_buf_bytes,
                 0,
                 len_receive_buf, 
@@ -346,7 +346,7 @@ public class RowSocket
         {
             try
             {
-                IAsyncResult asyncReceive = socket.BeginReceive(
+                socket.BeginReceive(
                     receive_buf_bytes,
                     0,
                     len_receive_buf,
