@@ -77,18 +77,18 @@ class UDPReceive : IDisposable
     /// </summary>
     public static bool Receive(ref byte[] data, int timeOut/* 超时设置 */, int receiveAddress, int sendAddress)
     {
-        int curtime = 30;
+        int pauseTime = 30;
 
         byte[] tmpData = null;
-        DateTime timenow = DateTime.Now;
-        DateTime timenow1 = DateTime.Now;
+        DateTime startTime = DateTime.Now;
+        DateTime now = DateTime.Now;
         int count = 0;
 
         while (true)
         {
             tmpData = null;
-            timenow1 = DateTime.Now;
-            if (EnviorEib3._5.PublicFunction.Compare(timenow1, timenow) > timeOut)
+            now = DateTime.Now;
+            if (EnviorEib3._5.PublicFunction.Compare(now, startTime) > timeOut)
             {
                 break;
             }
@@ -125,7 +125,7 @@ class UDPReceive : IDisposable
                         }
                         // The 30 ms pause happens only in mode 0 after a frame was taken, so other
                         // modes spin without sleeping.
-                        Thread.Sleep(curtime);
+                        Thread.Sleep(pauseTime);
                     }
                     else if (KnxNetIPCommunicate.ipcommunicateway == 1)
                     {
