@@ -69,17 +69,17 @@ namespace KnxCommunication
         }
 
         //下载函数要反馈的事件
-        private event DownloadResultHander f;
+        private event DownloadResultHander downloadResult;
         //下载反馈结果
         public event DownloadResultHander DownloadResult
         {
             add
             {
-                f += value;
+                downloadResult += value;
             }
             remove
             {
-                f -= value;
+                downloadResult -= value;
             }
         }
 
@@ -425,17 +425,17 @@ namespace KnxCommunication
            }
 
         //下载进度变化事件
-        private event ProgressChangedHander g;
+        private event ProgressChangedHander progressChanged;
         //下载进度变化
         public event ProgressChangedHander ProgressChanged
         {
             add
             {
-                g += value;
+                progressChanged += value;
             }
             remove
             {
-                g -= value;
+                progressChanged -= value;
             }
         }
 
@@ -446,7 +446,7 @@ namespace KnxCommunication
             e.CurValue = curValue;
             e.SrcInfo = obj;
             // Raised on the UI thread through BackgroundWorker, with MaxValue always 100.
-            g(e);
+            progressChanged(e);
         }
 
         private void OnResult(CompleteStatus value)
@@ -454,7 +454,7 @@ namespace KnxCommunication
             DownloadResultEventArgs e = new DownloadResultEventArgs();
             e.Result = value;
             e.Info = "";
-            f(e);
+            downloadResult(e);
         }
 
         /// <summary>
