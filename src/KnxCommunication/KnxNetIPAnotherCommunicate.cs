@@ -154,7 +154,7 @@ namespace KnxCommunication
                     int number = 0;//序列号
                     int SeqNum = 1;
                     bool isEndFlag = false;
-                    int writefailurenumber = 0;
+                    int chunkIndex = 0;
                     while (true)
                     {
                         if (this.calculationWorker.CancellationPending == true)
@@ -170,18 +170,17 @@ namespace KnxCommunication
                             // last one flagged as the end. At exactly 48 characters the second
                             // 24-character chunk is already the last. An empty payload sends one
                             // zero-length chunk flagged as the end.
-                            if (downloadData.Length > (24 * (writefailurenumber + 1)))
+                            if (downloadData.Length > (24 * (chunkIndex + 1)))
                             {
-                                sendData = downloadData.Substring(writefailurenumber * 24, 24);
+                                sendData = downloadData.Substring(chunkIndex * 24, 24);
                             }
                             else
                             {
-                                sendData = downloadData.Substring(writefailurenumber * 24);
+                                sendData = downloadData.Substring(chunkIndex * 24);
                                 isEndFlag = true;
                             }
-                            // writefailurenumber is the index of the chunk, not a failure count.
-                            // It moves on only after a chunk succeeds, because any failure ends
-                            // the loop.
+                            // chunkIndex moves on only after a chunk succeeds, because any
+                            // failure ends the loop.
                             bool isSendSucceed = WirteOneInfoToDevice(sendData, getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), ref number, getParam.StartAddress, isEndFlag, false, udpClient, sendnetip,ref SeqNum);
                             if (isSendSucceed == true)
                             {
@@ -197,7 +196,7 @@ namespace KnxCommunication
                                 // With 60 characters the divisor is 2, so the chunks report 0, 50
                                 // and 100. Math.Max keeps the divisor at 1 when the data is
                                 // shorter than 24 characters.
-                                calculationWorker.ReportProgress((int)(writefailurenumber * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
+                                calculationWorker.ReportProgress((int)(chunkIndex * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
                                 // The numbered write counter cycles through 0 to 15.
                                 number = (++number) % 16;
                                 // A stopped last chunk goes round to the cancellation check.
@@ -237,7 +236,7 @@ namespace KnxCommunication
                                 break;
                             }
                         }
-                        writefailurenumber++;
+                        chunkIndex++;
                     }
                 }
 
@@ -291,7 +290,7 @@ namespace KnxCommunication
                     int number = 0;//序列号
                     int SeqNum = 1;
                     bool isEndFlag = false;
-                    int writefailurenumber = 0;
+                    int chunkIndex = 0;
                     while (true)
                     {
                         if (this.calculationWorker.CancellationPending == true)
@@ -302,13 +301,13 @@ namespace KnxCommunication
                         else
                         {
                             string sendData = "";
-                            if (downloadData.Length > (24 * (writefailurenumber + 1)))
+                            if (downloadData.Length > (24 * (chunkIndex + 1)))
                             {
-                                sendData = downloadData.Substring(writefailurenumber * 24, 24);
+                                sendData = downloadData.Substring(chunkIndex * 24, 24);
                             }
                             else
                             {
-                                sendData = downloadData.Substring(writefailurenumber * 24);
+                                sendData = downloadData.Substring(chunkIndex * 24);
                                 isEndFlag = true;
                             }
                             bool isSendSucceed = WirteOneInfoToDevice(sendData, getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), ref number, getParam.StartAddress, isEndFlag, false, udpClient, sendnetip,ref SeqNum);
@@ -319,7 +318,7 @@ namespace KnxCommunication
                                 {
                                     SeqNum = 0;
                                 }
-                                calculationWorker.ReportProgress((int)(writefailurenumber * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
+                                calculationWorker.ReportProgress((int)(chunkIndex * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
                                 number = (++number) % 16;
                                 if (isEndFlag == true && !GlobalClass.IsDownloadReturn)
                                 {
@@ -348,7 +347,7 @@ namespace KnxCommunication
                                 break;
                             }
                         }
-                        writefailurenumber++;
+                        chunkIndex++;
                     }
                 }
                 catch(Exception ex)
