@@ -196,7 +196,7 @@ namespace KnxCommunication
                                 // With 60 characters the divisor is 2, so the chunks report 0, 50
                                 // and 100. Math.Max keeps the divisor at 1 when the data is
                                 // shorter than 24 characters.
-                                calculationWorker.ReportProgress((int)(chunkIndex * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
+                                calculationWorker.ReportProgress(chunkIndex * 100 / Math.Max(1, downloadData.Length / 24), sendData);
                                 // The numbered write counter cycles through 0 to 15.
                                 number = (++number) % 16;
                                 // A stopped last chunk goes round to the cancellation check.
@@ -318,7 +318,7 @@ namespace KnxCommunication
                                 {
                                     SeqNum = 0;
                                 }
-                                calculationWorker.ReportProgress((int)(chunkIndex * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
+                                calculationWorker.ReportProgress(chunkIndex * 100 / Math.Max(1, downloadData.Length / 24), sendData);
                                 number = (++number) % 16;
                                 if (isEndFlag == true && !GlobalClass.IsDownloadReturn)
                                 {
