@@ -100,7 +100,6 @@ namespace KnxCommunication
         private void calculationWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             bool result = true;
-            int num = 0;
             // Blocks for about 2000 ms while search responses fill RouterIPList. On return it has
             // switched the receive thread off.
             getServerList();//搜索路由器
@@ -414,8 +413,7 @@ namespace KnxCommunication
                     // This runs whether the download succeeded, failed or was cancelled.
                     UDPSend udpClient = new UDPSend(3671, RouterIPList.Count > 1 ? SelectRouterIP : RouterIP);
                     Send sendnetip = new Send();
-                    int intid = Convert.ToInt32(Send.ChannelID);
-                    udpClient.Sendmore(sendnetip.DisconnectRequest(intid));
+                    udpClient.Sendmore(sendnetip.DisconnectRequest(Send.ChannelID));
                 }
             }
             // Pauses the receive thread once the download is over.
@@ -468,8 +466,7 @@ namespace KnxCommunication
                 {
                     UDPSend udpClient = new UDPSend(3671, RouterIPList.Count > 1 ? SelectRouterIP : RouterIP);
                     Send sendnetip = new Send();
-                    int intid = Convert.ToInt32(Send.ChannelID);
-                    udpClient.Sendmore(sendnetip.DisconnectRequest(intid));
+                    udpClient.Sendmore(sendnetip.DisconnectRequest(Send.ChannelID));
                 }
             }
             ContinueThd = false;
@@ -507,14 +504,10 @@ namespace KnxCommunication
                     #region 数据的发送与接收
                     // The byte count is half the hex length, so a 24-character chunk writes 12
                     // bytes.
-                    string SendDataisconnForSoft =  send.SendWriteMemoryWithTunnling(srcAddress, dstAddress, number, startAddress, sendData.Length / 2, sendData,seqnum);
-                    byte[] RequestDatams = GlobalClass.HexToByte(SendDataisconnForSoft);
-                    udpSend.Sendmore(RequestDatams);
+                    udpSend.Sendmore(GlobalClass.HexToByte(send.SendWriteMemoryWithTunnling(srcAddress, dstAddress, number, startAddress, sendData.Length / 2, sendData,seqnum)));
                     Thread.Sleep(50);
-                    byte SeqNum = Convert.ToByte(seqnum);
                     DateTime dt = DateTime.Now;
                     DateTime dtnow = DateTime.Now;
-                    int mycount = 0;
                     bool isRetry = false;
                     while(true)
                     {
@@ -553,7 +546,6 @@ namespace KnxCommunication
                             }
                             break;
                         }
-                        mycount++;
                     }
                     #endregion
                     if (!isRetry)
@@ -661,8 +653,7 @@ namespace KnxCommunication
                         // tunnelling and disconnect.
                         if (Alldata[0x07] == 0x00)//连接成功后收到的数据
                         {
-                            byte intid = Alldata[0x06];
-                            Send.ChannelID = intid;
+                            Send.ChannelID = Alldata[0x06];
                             isconnsurver = true;
                             EnviorEib3._5.DALI.ConnSeq = 255;
                         }
@@ -843,7 +834,6 @@ namespace KnxCommunication
                 UDPSend udpClient = new UDPSend(EnviorEib3._5.PublicVariable.NetipCommunicationPort, EnviorEib3._5.PublicVariable.NetipCommunicationIp);
                 Send sendnetip = new Send();
                 udpClient.Sendmore(sendnetip.SearchRequest());
-                int mycountdup = 0;
                 // Busy-waits the full 2000 ms, because any number of routers may answer.
                 while (true)
                 {
@@ -852,7 +842,6 @@ namespace KnxCommunication
                     {
                         break;
                     }
-                    mycountdup++;
                 }
                 // Both flags are cleared after the wait, so later search responses are not added
                 // to the list and the receive thread pauses.
