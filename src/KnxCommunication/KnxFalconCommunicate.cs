@@ -203,35 +203,35 @@ namespace KnxCommunication
                         connection.Mode = ConnectionMode.ConnectionModeNormalAPDU;
                         string destAddress = param.DstAddress;
                         connection.TargetAddress = destAddress;
-                        object ck = null;
+                        object connectionParameters = null;
                         // An empty interface name means the default connection. If a name is given
                         // but none of the manager's items match, the code also falls back to the
                         // default.
                         if (strInterface == null || strInterface == "")
                         {
-                            ck = connManager.GetDefaultConnection().Parameters;
-                            err = connection.Open2(connManager.GetDefaultConnection().guidEdi, ck);
+                            connectionParameters = connManager.GetDefaultConnection().Parameters;
+                            err = connection.Open2(connManager.GetDefaultConnection().guidEdi, connectionParameters);
                         }
                         else
                         {
-                            bool converResult = true;
+                            bool useDefault = true;
                             for (int index = 0; index < connManager.Count; index++)
                             {
                                 if (strInterface == connManager.Item(index).Name.ToString())
                                 {
-                                    converResult = false;
-                                    ck = connManager.Item(index).Parameters;
+                                    useDefault = false;
+                                    connectionParameters = connManager.Item(index).Parameters;
                                     Guid guidEdi = connManager.Item(index).guidEdi;
                                     string strGuid = guidEdi.ToString().ToUpper();
                                     strGuid = "{" + strGuid + "}";
-                                    err = connection.Open2(connManager.Item(index).guidEdi, ck);
+                                    err = connection.Open2(connManager.Item(index).guidEdi, connectionParameters);
                                     break;
                                 }
                             }
-                            if (converResult)
+                            if (useDefault)
                             {
-                                ck = connManager.GetDefaultConnection().Parameters;
-                                err = connection.Open2(connManager.GetDefaultConnection().guidEdi, ck);
+                                connectionParameters = connManager.GetDefaultConnection().Parameters;
+                                err = connection.Open2(connManager.GetDefaultConnection().guidEdi, connectionParameters);
                             }
                         }
 
