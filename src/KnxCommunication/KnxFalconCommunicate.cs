@@ -254,31 +254,31 @@ namespace KnxCommunication
                                 // made.
                                 if (param.DeviceType == 4 || param.DeviceType == 5 || param.DeviceType == 6 || param.DeviceType == 7 || param.DeviceType == 8 || param.DeviceType == 10)
                                 {
-                                    object bb = null;
+                                    object signature = null;
 
                                     if (param.DeviceType == 5)
-                                        bb = _ptrMemoryAccess2.Read(5, 19016);
+                                        signature = _ptrMemoryAccess2.Read(5, 19016);
                                     else if (param.DeviceType == 4)
-                                        bb = _ptrMemoryAccess2.Read(5, 19592);
+                                        signature = _ptrMemoryAccess2.Read(5, 19592);
                                     else if (param.DeviceType == 6)
-                                        bb = _ptrMemoryAccess2.Read(5, 19752);
+                                        signature = _ptrMemoryAccess2.Read(5, 19752);
                                     else if (param.DeviceType == 7)
-                                        bb = _ptrMemoryAccess2.Read(5, 18696);
+                                        signature = _ptrMemoryAccess2.Read(5, 18696);
                                     else if (param.DeviceType == 8)
-                                        bb = _ptrMemoryAccess2.Read(5, 17472);
+                                        signature = _ptrMemoryAccess2.Read(5, 17472);
                                     else if (param.DeviceType == 10)
-                                        bb = _ptrMemoryAccess2.Read(5, 18696);
+                                        signature = _ptrMemoryAccess2.Read(5, 18696);
 
                                     // Array indices 0 to 3 must exist. A shorter or null read
                                     // throws into the catch, and the run ends as Error.
-                                    byte[] convertBB = (byte[])bb;
-                                    if (!(param.DeviceType == 5 && convertBB[0] == 0x01 && convertBB[1] == 0x21 && convertBB[2] == 0x30 && convertBB[3] == 0x10) &&
-                                        !(param.DeviceType == 4 && convertBB[0] == 0x04 && convertBB[1] == 0x20 && convertBB[2] == 0x89 && convertBB[3] == 0x11) &&
-                                        !(param.DeviceType == 6 && convertBB[0] == 0x06 && convertBB[1] == 0x21 && convertBB[2] == 0x31 && convertBB[3] == 0x10) &&
-                                        !(param.DeviceType == 7 && convertBB[0] == 0x06 && convertBB[1] == 0x20 && convertBB[2] == 0xf0 && convertBB[3] == 0x10) &&
-                                        !(param.DeviceType == 8 && convertBB[0] == 0x07 && convertBB[1] == 0x24 && convertBB[2] == 0x10 && convertBB[3] == 0x10) &&
-                                        !(param.DeviceType == 10 && convertBB[0] == 0x06 && convertBB[1] == 0x20 && convertBB[2] == 0xf0 && convertBB[3] == 0x11) &&
-                                        !(param.DeviceType == 11 && convertBB[0] == 0x07 && convertBB[1] == 0x20 && convertBB[2] == 0x6b && convertBB[3] == 0x10))
+                                    byte[] signatureBytes = (byte[])signature;
+                                    if (!(param.DeviceType == 5 && signatureBytes[0] == 0x01 && signatureBytes[1] == 0x21 && signatureBytes[2] == 0x30 && signatureBytes[3] == 0x10) &&
+                                        !(param.DeviceType == 4 && signatureBytes[0] == 0x04 && signatureBytes[1] == 0x20 && signatureBytes[2] == 0x89 && signatureBytes[3] == 0x11) &&
+                                        !(param.DeviceType == 6 && signatureBytes[0] == 0x06 && signatureBytes[1] == 0x21 && signatureBytes[2] == 0x31 && signatureBytes[3] == 0x10) &&
+                                        !(param.DeviceType == 7 && signatureBytes[0] == 0x06 && signatureBytes[1] == 0x20 && signatureBytes[2] == 0xf0 && signatureBytes[3] == 0x10) &&
+                                        !(param.DeviceType == 8 && signatureBytes[0] == 0x07 && signatureBytes[1] == 0x24 && signatureBytes[2] == 0x10 && signatureBytes[3] == 0x10) &&
+                                        !(param.DeviceType == 10 && signatureBytes[0] == 0x06 && signatureBytes[1] == 0x20 && signatureBytes[2] == 0xf0 && signatureBytes[3] == 0x11) &&
+                                        !(param.DeviceType == 11 && signatureBytes[0] == 0x07 && signatureBytes[1] == 0x20 && signatureBytes[2] == 0x6b && signatureBytes[3] == 0x10))
                                     {
                                         // On a mismatch, the message box is shown from the worker
                                         // thread and blocks it until the user closes it. The early
