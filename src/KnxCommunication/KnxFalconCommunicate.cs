@@ -244,7 +244,7 @@ namespace KnxCommunication
 
                             if (_ptrMemoryAccess != null)
                             {
-                                bool recIn = false;
+                                bool isSendOver = false;
                                 string tempStr = "";
                                 // From here on, the same object is reachable through both fields.
                                 _ptrMemoryAccess2 = _ptrMemoryAccess;
@@ -316,7 +316,7 @@ namespace KnxCommunication
                                 string strBeginDownload = "";
                                 tempStr = "";
                                 string downloadStr = "";
-                                recIn = false;
+                                isSendOver = false;
                                 // This is the default chunk size in characters or bytes. Only
                                 // types 6 and 8 replace it with the connection limit, capped at
                                 // 62.
@@ -347,11 +347,11 @@ namespace KnxCommunication
 
                                 if (param.DeviceType == 8)
                                 {
-                                    // For type 8 with no pictures, recIn stays false. In that case
+                                    // For type 8 with no pictures, isSendOver stays false. In that case
                                     // nothing is written and no Reset is sent.
                                     if (param.picInfos != null && param.picInfos.Count > 0)
                                     {
-                                        recIn = false;
+                                        isSendOver = false;
                                         foreach (PicInfo info in param.picInfos)
                                         {
                                             //当取图片地址和图片内容后
@@ -534,14 +534,14 @@ namespace KnxCommunication
                                             }
                                             mulIndex++;
                                         }
-                                        recIn = true;
+                                        isSendOver = true;
                                     }
                                 }
                                 else
                                 {
                                     while (true)
                                     {
-                                        recIn = false;
+                                        isSendOver = false;
                                         if (param.DeviceType == 6)
                                         {
                                             if (totalBytes > 0)
@@ -571,14 +571,14 @@ namespace KnxCommunication
                                         for (int i = 0; ; i++)
                                         {
                                             // A cancel only stops the current block's chunk loop.
-                                            // recIn stays false, so no Reset is sent. For type 6
-                                            // the outer loop also breaks, because recIn is false.
+                                            // isSendOver stays false, so no Reset is sent. For type 6
+                                            // the outer loop also breaks, because isSendOver is false.
                                             if (calculationWorker.CancellationPending)
                                             {
                                                 e.Cancel = true;
                                                 break;
                                             }
-                                            if (recIn)
+                                            if (isSendOver)
                                                 break;
                                             if (param.DeviceType == 6)
                                             {
@@ -589,7 +589,7 @@ namespace KnxCommunication
                                                 else
                                                 {
                                                     tempStr = strBeginDownload.Substring(i * maxLength);
-                                                    recIn = true;
+                                                    isSendOver = true;
                                                 }
                                                 downloadStr = "";
                                                 for (int j = 0; j < tempStr.Length / 2; j++)
@@ -616,7 +616,7 @@ namespace KnxCommunication
                                                 else
                                                 {
                                                     tempStr = strBeginDownload.Substring(i * 24);
-                                                    recIn = true;
+                                                    isSendOver = true;
                                                 }
                                                 downloadStr = "";
                                                 for( int j = 0; j < tempStr.Length/2; j++)
@@ -626,7 +626,7 @@ namespace KnxCommunication
                                                 calculationWorker.ReportProgress(i * 100 / Math.Max(1, strBeginDownload.Length / 24), tempStr);
                                             }
                                         }
-                                        if (recIn)
+                                        if (isSendOver)
                                         {
                                             if (param.DeviceType == 6)
                                             {
@@ -639,8 +639,8 @@ namespace KnxCommunication
                                     }
                                 }
                                 // The Reset is sent only after every chunk has been written. A
-                                // cancel or an empty picture list leaves recIn false.
-                                if (recIn)
+                                // cancel or an empty picture list leaves isSendOver false.
+                                if (isSendOver)
                                 {
                                     idevice = new DeviceClass();
                                     idevice.Connection = (IConnection)connection;
