@@ -201,8 +201,7 @@ namespace KnxCommunication
                     if (!connection.Equals(0))
                     {
                         connection.Mode = ConnectionMode.ConnectionModeNormalAPDU;
-                        string destAddress = param.DstAddress;
-                        connection.TargetAddress = destAddress;
+                        connection.TargetAddress = param.DstAddress;
                         object connectionParameters = null;
                         // An empty interface name means the default connection. If a name is given
                         // but none of the manager's items match, the code also falls back to the
@@ -221,9 +220,6 @@ namespace KnxCommunication
                                 {
                                     useDefault = false;
                                     connectionParameters = connManager.Item(index).Parameters;
-                                    Guid guidEdi = connManager.Item(index).guidEdi;
-                                    string strGuid = guidEdi.ToString().ToUpper();
-                                    strGuid = "{" + strGuid + "}";
                                     err = connection.Open2(connManager.Item(index).guidEdi, connectionParameters);
                                     break;
                                 }
@@ -374,13 +370,11 @@ namespace KnxCommunication
                                                 //说明是行程度编码
                                                 int curColorIndex = 0;
                                                 int everCanSendNum = 0;
-                                                bool isSend = false;
                                                 bool endOfTask = false;
 
                                                 while (true)
                                                 {
                                                     downloadStr = "";
-                                                    isSend = false;
                                                     // The packet starts where this pass starts.
                                                     everCanSendNum = curColorIndex;
                                                     // Each packet carries at most maxLength-27 picture
