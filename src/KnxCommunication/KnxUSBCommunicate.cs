@@ -224,15 +224,15 @@ namespace KnxCommunication
         private bool WriteOneDataToDevice(string sendData, string devicePath, int srcAddress, int dstAddress, ref int number, int startAddress, bool isLastData, bool isReConnect, SendRecive send)
         {
             bool result = false;
-            string writeOneDataToDevice = send.SendWriteMemory(srcAddress, dstAddress, number, startAddress, sendData.Length / 2, sendData, false);
+            string writeFrame = send.SendWriteMemory(srcAddress, dstAddress, number, startAddress, sendData.Length / 2, sendData, false);
             for (int i = 0; i < 4; i++)
             {
                 if (i > 0) {
                     // The first send uses false and each retry uses true, so a repeated block is
                     // marked differently from a fresh one.
-                    writeOneDataToDevice = send.SendWriteMemory(srcAddress, dstAddress, number, startAddress, sendData.Length / 2, sendData, true);
+                    writeFrame = send.SendWriteMemory(srcAddress, dstAddress, number, startAddress, sendData.Length / 2, sendData, true);
                 }
-                if (!UsbSendReceive.WriteInfo(writeOneDataToDevice))
+                if (!UsbSendReceive.WriteInfo(writeFrame))
                     return false;
 
                 //等待回应
