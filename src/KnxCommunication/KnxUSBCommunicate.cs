@@ -123,7 +123,6 @@ namespace KnxCommunication
                     }
                     SendRecive send = new SendRecive();
                     string dataStr = GlobalClass.ByteToHex(param.DownloadData);
-                    byte[] data = null;
                     //建立连接
                     if (UsbSendReceive.WriteInfo(send.SendConn(param.SrcAddress, Convert.ToInt32(param.DstAddress), true)))
                     {
