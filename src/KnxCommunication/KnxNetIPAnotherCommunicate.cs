@@ -43,7 +43,7 @@ namespace KnxCommunication
 
         #region 向knx设备下载信息
 
-        private static int SrcAddress;
+        private static int ReceiveAddress;
 
         /// <summary>
         /// Starts an asynchronous download. The outcome is reported through DownloadResult, and
@@ -62,9 +62,9 @@ namespace KnxCommunication
             param.DownloadPort = downloadPort;
             param.StartAddress = startAddress;
             param.IsSendReset = isSendReset;
-            // The static SrcAddress gets the destination device address, not the source, because
+            // The static ReceiveAddress gets the destination device address, not the source, because
             // UDPReceiveProc passes it to UDPReceive.Receive for every frame.
-            SrcAddress = dstAddress;
+            ReceiveAddress = dstAddress;
             Run(param);
         }
 
@@ -586,7 +586,7 @@ namespace KnxCommunication
             try
             {
                 byte[] RecvData = null;
-                if (UDPReceive.Receive(ref RecvData, SrcAddress, 0))
+                if (UDPReceive.Receive(ref RecvData, ReceiveAddress, 0))
                 {
                     device_PcapOnPacketArrival(RecvData);
                 }
