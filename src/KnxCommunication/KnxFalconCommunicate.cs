@@ -201,37 +201,33 @@ namespace KnxCommunication
                     if (!connection.Equals(0))
                     {
                         connection.Mode = ConnectionMode.ConnectionModeNormalAPDU;
-                        string destAddress = param.DstAddress;
-                        connection.TargetAddress = destAddress;
-                        object ck = null;
+                        connection.TargetAddress = param.DstAddress;
+                        object connectionParameters = null;
                         // An empty interface name means the default connection. If a name is given
                         // but none of the manager's items match, the code also falls back to the
                         // default.
                         if (strInterface == null || strInterface == "")
                         {
-                            ck = connManager.GetDefaultConnection().Parameters;
-                            err = connection.Open2(connManager.GetDefaultConnection().guidEdi, ck);
+                            connectionParameters = connManager.GetDefaultConnection().Parameters;
+                            err = connection.Open2(connManager.GetDefaultConnection().guidEdi, connectionParameters);
                         }
                         else
                         {
-                            bool converResult = true;
+                            bool useDefault = true;
                             for (int index = 0; index < connManager.Count; index++)
                             {
                                 if (strInterface == connManager.Item(index).Name.ToString())
                                 {
-                                    converResult = false;
-                                    ck = connManager.Item(index).Parameters;
-                                    Guid guidEdi = connManager.Item(index).guidEdi;
-                                    string strGuid = guidEdi.ToString().ToUpper();
-                                    strGuid = "{" + strGuid + "}";
-                                    err = connection.Open2(connManager.Item(index).guidEdi, ck);
+                                    useDefault = false;
+                                    connectionParameters = connManager.Item(index).Parameters;
+                                    err = connection.Open2(connManager.Item(index).guidEdi, connectionParameters);
                                     break;
                                 }
                             }
-                            if (converResult)
+                            if (useDefault)
                             {
-                                ck = connManager.GetDefaultConnection().Parameters;
-                                err = connection.Open2(connManager.GetDefaultConnection().guidEdi, ck);
+                                connectionParameters = connManager.GetDefaultConnection().Parameters;
+                                err = connection.Open2(connManager.GetDefaultConnection().guidEdi, connectionParameters);
                             }
                         }
 
@@ -244,7 +240,7 @@ namespace KnxCommunication
 
                             if (_ptrMemoryAccess != null)
                             {
-                                bool recIn = false;
+                                bool isSendOver = false;
                                 string tempStr = "";
                                 // From here on, the same object is reachable through both fields.
                                 _ptrMemoryAccess2 = _ptrMemoryAccess;
@@ -254,31 +250,31 @@ namespace KnxCommunication
                                 // made.
                                 if (param.DeviceType == 4 || param.DeviceType == 5 || param.DeviceType == 6 || param.DeviceType == 7 || param.DeviceType == 8 || param.DeviceType == 10)
                                 {
-                                    object bb = null;
+                                    object signature = null;
 
                                     if (param.DeviceType == 5)
-                                        bb = _ptrMemoryAccess2.Read(5, 19016);
+                                        signature = _ptrMemoryAccess2.Read(5, 19016);
                                     else if (param.DeviceType == 4)
-                                        bb = _ptrMemoryAccess2.Read(5, 19592);
+                                        signature = _ptrMemoryAccess2.Read(5, 19592);
                                     else if (param.DeviceType == 6)
-                                        bb = _ptrMemoryAccess2.Read(5, 19752);
+                                        signature = _ptrMemoryAccess2.Read(5, 19752);
                                     else if (param.DeviceType == 7)
-                                        bb = _ptrMemoryAccess2.Read(5, 18696);
+                                        signature = _ptrMemoryAccess2.Read(5, 18696);
                                     else if (param.DeviceType == 8)
-                                        bb = _ptrMemoryAccess2.Read(5, 17472);
+                                        signature = _ptrMemoryAccess2.Read(5, 17472);
                                     else if (param.DeviceType == 10)
-                                        bb = _ptrMemoryAccess2.Read(5, 18696);
+                                        signature = _ptrMemoryAccess2.Read(5, 18696);
 
                                     // Array indices 0 to 3 must exist. A shorter or null read
                                     // throws into the catch, and the run ends as Error.
-                                    byte[] convertBB = (byte[])bb;
-                                    if (!(param.DeviceType == 5 && convertBB[0] == 0x01 && convertBB[1] == 0x21 && convertBB[2] == 0x30 && convertBB[3] == 0x10) &&
-                                        !(param.DeviceType == 4 && convertBB[0] == 0x04 && convertBB[1] == 0x20 && convertBB[2] == 0x89 && convertBB[3] == 0x11) &&
-                                        !(param.DeviceType == 6 && convertBB[0] == 0x06 && convertBB[1] == 0x21 && convertBB[2] == 0x31 && convertBB[3] == 0x10) &&
-                                        !(param.DeviceType == 7 && convertBB[0] == 0x06 && convertBB[1] == 0x20 && convertBB[2] == 0xf0 && convertBB[3] == 0x10) &&
-                                        !(param.DeviceType == 8 && convertBB[0] == 0x07 && convertBB[1] == 0x24 && convertBB[2] == 0x10 && convertBB[3] == 0x10) &&
-                                        !(param.DeviceType == 10 && convertBB[0] == 0x06 && convertBB[1] == 0x20 && convertBB[2] == 0xf0 && convertBB[3] == 0x11) &&
-                                        !(param.DeviceType == 11 && convertBB[0] == 0x07 && convertBB[1] == 0x20 && convertBB[2] == 0x6b && convertBB[3] == 0x10))
+                                    byte[] signatureBytes = (byte[])signature;
+                                    if (!(param.DeviceType == 5 && signatureBytes[0] == 0x01 && signatureBytes[1] == 0x21 && signatureBytes[2] == 0x30 && signatureBytes[3] == 0x10) &&
+                                        !(param.DeviceType == 4 && signatureBytes[0] == 0x04 && signatureBytes[1] == 0x20 && signatureBytes[2] == 0x89 && signatureBytes[3] == 0x11) &&
+                                        !(param.DeviceType == 6 && signatureBytes[0] == 0x06 && signatureBytes[1] == 0x21 && signatureBytes[2] == 0x31 && signatureBytes[3] == 0x10) &&
+                                        !(param.DeviceType == 7 && signatureBytes[0] == 0x06 && signatureBytes[1] == 0x20 && signatureBytes[2] == 0xf0 && signatureBytes[3] == 0x10) &&
+                                        !(param.DeviceType == 8 && signatureBytes[0] == 0x07 && signatureBytes[1] == 0x24 && signatureBytes[2] == 0x10 && signatureBytes[3] == 0x10) &&
+                                        !(param.DeviceType == 10 && signatureBytes[0] == 0x06 && signatureBytes[1] == 0x20 && signatureBytes[2] == 0xf0 && signatureBytes[3] == 0x11) &&
+                                        !(param.DeviceType == 11 && signatureBytes[0] == 0x07 && signatureBytes[1] == 0x20 && signatureBytes[2] == 0x6b && signatureBytes[3] == 0x10))
                                     {
                                         // On a mismatch, the message box is shown from the worker
                                         // thread and blocks it until the user closes it. The early
@@ -316,7 +312,7 @@ namespace KnxCommunication
                                 string strBeginDownload = "";
                                 tempStr = "";
                                 string downloadStr = "";
-                                recIn = false;
+                                isSendOver = false;
                                 // This is the default chunk size in characters or bytes. Only
                                 // types 6 and 8 replace it with the connection limit, capped at
                                 // 62.
@@ -347,11 +343,11 @@ namespace KnxCommunication
 
                                 if (param.DeviceType == 8)
                                 {
-                                    // For type 8 with no pictures, recIn stays false. In that case
+                                    // For type 8 with no pictures, isSendOver stays false. In that case
                                     // nothing is written and no Reset is sent.
                                     if (param.picInfos != null && param.picInfos.Count > 0)
                                     {
-                                        recIn = false;
+                                        isSendOver = false;
                                         foreach (PicInfo info in param.picInfos)
                                         {
                                             //当取图片地址和图片内容后
@@ -374,13 +370,11 @@ namespace KnxCommunication
                                                 //说明是行程度编码
                                                 int curColorIndex = 0;
                                                 int everCanSendNum = 0;
-                                                bool isSend = false;
                                                 bool endOfTask = false;
 
                                                 while (true)
                                                 {
                                                     downloadStr = "";
-                                                    isSend = false;
                                                     // The packet starts where this pass starts.
                                                     everCanSendNum = curColorIndex;
                                                     // Each packet carries at most maxLength-27 picture
@@ -534,14 +528,14 @@ namespace KnxCommunication
                                             }
                                             mulIndex++;
                                         }
-                                        recIn = true;
+                                        isSendOver = true;
                                     }
                                 }
                                 else
                                 {
                                     while (true)
                                     {
-                                        recIn = false;
+                                        isSendOver = false;
                                         if (param.DeviceType == 6)
                                         {
                                             if (totalBytes > 0)
@@ -571,14 +565,14 @@ namespace KnxCommunication
                                         for (int i = 0; ; i++)
                                         {
                                             // A cancel only stops the current block's chunk loop.
-                                            // recIn stays false, so no Reset is sent. For type 6
-                                            // the outer loop also breaks, because recIn is false.
+                                            // isSendOver stays false, so no Reset is sent. For type 6
+                                            // the outer loop also breaks, because isSendOver is false.
                                             if (calculationWorker.CancellationPending)
                                             {
                                                 e.Cancel = true;
                                                 break;
                                             }
-                                            if (recIn)
+                                            if (isSendOver)
                                                 break;
                                             if (param.DeviceType == 6)
                                             {
@@ -589,7 +583,7 @@ namespace KnxCommunication
                                                 else
                                                 {
                                                     tempStr = strBeginDownload.Substring(i * maxLength);
-                                                    recIn = true;
+                                                    isSendOver = true;
                                                 }
                                                 downloadStr = "";
                                                 for (int j = 0; j < tempStr.Length / 2; j++)
@@ -616,7 +610,7 @@ namespace KnxCommunication
                                                 else
                                                 {
                                                     tempStr = strBeginDownload.Substring(i * 24);
-                                                    recIn = true;
+                                                    isSendOver = true;
                                                 }
                                                 downloadStr = "";
                                                 for( int j = 0; j < tempStr.Length/2; j++)
@@ -626,7 +620,7 @@ namespace KnxCommunication
                                                 calculationWorker.ReportProgress(i * 100 / Math.Max(1, strBeginDownload.Length / 24), tempStr);
                                             }
                                         }
-                                        if (recIn)
+                                        if (isSendOver)
                                         {
                                             if (param.DeviceType == 6)
                                             {
@@ -639,8 +633,8 @@ namespace KnxCommunication
                                     }
                                 }
                                 // The Reset is sent only after every chunk has been written. A
-                                // cancel or an empty picture list leaves recIn false.
-                                if (recIn)
+                                // cancel or an empty picture list leaves isSendOver false.
+                                if (isSendOver)
                                 {
                                     idevice = new DeviceClass();
                                     idevice.Connection = (IConnection)connection;

@@ -43,7 +43,7 @@ namespace KnxCommunication
 
         #region 向knx设备下载信息
 
-        private static int SrcAddress;
+        private static int ReceiveAddress;
 
         /// <summary>
         /// Starts an asynchronous download. The outcome is reported through DownloadResult, and
@@ -62,24 +62,24 @@ namespace KnxCommunication
             param.DownloadPort = downloadPort;
             param.StartAddress = startAddress;
             param.IsSendReset = isSendReset;
-            // The static SrcAddress gets the destination device address, not the source, because
+            // The static ReceiveAddress gets the destination device address, not the source, because
             // UDPReceiveProc passes it to UDPReceive.Receive for every frame.
-            SrcAddress = dstAddress;
+            ReceiveAddress = dstAddress;
             Run(param);
         }
 
         //下载函数要反馈的事件
-        private event DownloadResultHander f;
+        private event DownloadResultHander downloadResult;
         //下载反馈结果
         public event DownloadResultHander DownloadResult
         {
             add
             {
-                f += value;
+                downloadResult += value;
             }
             remove
             {
-                f -= value;
+                downloadResult -= value;
             }
         }
 
@@ -100,7 +100,6 @@ namespace KnxCommunication
         private void calculationWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             bool result = true;
-            int num = 0;
             // Blocks for about 2000 ms while search responses fill RouterIPList. On return it has
             // switched the receive thread off.
             getServerList();//搜索路由器
@@ -154,7 +153,7 @@ namespace KnxCommunication
                     int number = 0;//序列号
                     int SeqNum = 1;
                     bool isEndFlag = false;
-                    int writefailurenumber = 0;
+                    int chunkIndex = 0;
                     while (true)
                     {
                         if (this.calculationWorker.CancellationPending == true)
@@ -170,18 +169,17 @@ namespace KnxCommunication
                             // last one flagged as the end. At exactly 48 characters the second
                             // 24-character chunk is already the last. An empty payload sends one
                             // zero-length chunk flagged as the end.
-                            if (downloadData.Length > (24 * (writefailurenumber + 1)))
+                            if (downloadData.Length > (24 * (chunkIndex + 1)))
                             {
-                                sendData = downloadData.Substring(writefailurenumber * 24, 24);
+                                sendData = downloadData.Substring(chunkIndex * 24, 24);
                             }
                             else
                             {
-                                sendData = downloadData.Substring(writefailurenumber * 24);
+                                sendData = downloadData.Substring(chunkIndex * 24);
                                 isEndFlag = true;
                             }
-                            // writefailurenumber is the index of the chunk, not a failure count.
-                            // It moves on only after a chunk succeeds, because any failure ends
-                            // the loop.
+                            // chunkIndex moves on only after a chunk succeeds, because any
+                            // failure ends the loop.
                             bool isSendSucceed = WirteOneInfoToDevice(sendData, getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), ref number, getParam.StartAddress, isEndFlag, false, udpClient, sendnetip,ref SeqNum);
                             if (isSendSucceed == true)
                             {
@@ -197,7 +195,7 @@ namespace KnxCommunication
                                 // With 60 characters the divisor is 2, so the chunks report 0, 50
                                 // and 100. Math.Max keeps the divisor at 1 when the data is
                                 // shorter than 24 characters.
-                                calculationWorker.ReportProgress((int)(writefailurenumber * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
+                                calculationWorker.ReportProgress(chunkIndex * 100 / Math.Max(1, downloadData.Length / 24), sendData);
                                 // The numbered write counter cycles through 0 to 15.
                                 number = (++number) % 16;
                                 // A stopped last chunk goes round to the cancellation check.
@@ -237,7 +235,7 @@ namespace KnxCommunication
                                 break;
                             }
                         }
-                        writefailurenumber++;
+                        chunkIndex++;
                     }
                 }
 
@@ -291,7 +289,7 @@ namespace KnxCommunication
                     int number = 0;//序列号
                     int SeqNum = 1;
                     bool isEndFlag = false;
-                    int writefailurenumber = 0;
+                    int chunkIndex = 0;
                     while (true)
                     {
                         if (this.calculationWorker.CancellationPending == true)
@@ -302,13 +300,13 @@ namespace KnxCommunication
                         else
                         {
                             string sendData = "";
-                            if (downloadData.Length > (24 * (writefailurenumber + 1)))
+                            if (downloadData.Length > (24 * (chunkIndex + 1)))
                             {
-                                sendData = downloadData.Substring(writefailurenumber * 24, 24);
+                                sendData = downloadData.Substring(chunkIndex * 24, 24);
                             }
                             else
                             {
-                                sendData = downloadData.Substring(writefailurenumber * 24);
+                                sendData = downloadData.Substring(chunkIndex * 24);
                                 isEndFlag = true;
                             }
                             bool isSendSucceed = WirteOneInfoToDevice(sendData, getParam.SrcAddress, Convert.ToInt32(getParam.DstAddress), ref number, getParam.StartAddress, isEndFlag, false, udpClient, sendnetip,ref SeqNum);
@@ -319,7 +317,7 @@ namespace KnxCommunication
                                 {
                                     SeqNum = 0;
                                 }
-                                calculationWorker.ReportProgress((int)(writefailurenumber * 100 / Math.Max(1, downloadData.Length / 24)), sendData);
+                                calculationWorker.ReportProgress(chunkIndex * 100 / Math.Max(1, downloadData.Length / 24), sendData);
                                 number = (++number) % 16;
                                 if (isEndFlag == true && !GlobalClass.IsDownloadReturn)
                                 {
@@ -348,7 +346,7 @@ namespace KnxCommunication
                                 break;
                             }
                         }
-                        writefailurenumber++;
+                        chunkIndex++;
                     }
                 }
                 catch(Exception ex)
@@ -415,8 +413,7 @@ namespace KnxCommunication
                     // This runs whether the download succeeded, failed or was cancelled.
                     UDPSend udpClient = new UDPSend(3671, RouterIPList.Count > 1 ? SelectRouterIP : RouterIP);
                     Send sendnetip = new Send();
-                    int intid = Convert.ToInt32(Send.ChannelID);
-                    udpClient.Sendmore(sendnetip.DisconnectRequest(intid));
+                    udpClient.Sendmore(sendnetip.DisconnectRequest(Send.ChannelID));
                 }
             }
             // Pauses the receive thread once the download is over.
@@ -425,17 +422,17 @@ namespace KnxCommunication
            }
 
         //下载进度变化事件
-        private event ProgressChangedHander g;
+        private event ProgressChangedHander progressChanged;
         //下载进度变化
         public event ProgressChangedHander ProgressChanged
         {
             add
             {
-                g += value;
+                progressChanged += value;
             }
             remove
             {
-                g -= value;
+                progressChanged -= value;
             }
         }
 
@@ -446,7 +443,7 @@ namespace KnxCommunication
             e.CurValue = curValue;
             e.SrcInfo = obj;
             // Raised on the UI thread through BackgroundWorker, with MaxValue always 100.
-            g(e);
+            progressChanged(e);
         }
 
         private void OnResult(CompleteStatus value)
@@ -454,7 +451,7 @@ namespace KnxCommunication
             DownloadResultEventArgs e = new DownloadResultEventArgs();
             e.Result = value;
             e.Info = "";
-            f(e);
+            downloadResult(e);
         }
 
         /// <summary>
@@ -469,8 +466,7 @@ namespace KnxCommunication
                 {
                     UDPSend udpClient = new UDPSend(3671, RouterIPList.Count > 1 ? SelectRouterIP : RouterIP);
                     Send sendnetip = new Send();
-                    int intid = Convert.ToInt32(Send.ChannelID);
-                    udpClient.Sendmore(sendnetip.DisconnectRequest(intid));
+                    udpClient.Sendmore(sendnetip.DisconnectRequest(Send.ChannelID));
                 }
             }
             ContinueThd = false;
@@ -508,14 +504,10 @@ namespace KnxCommunication
                     #region 数据的发送与接收
                     // The byte count is half the hex length, so a 24-character chunk writes 12
                     // bytes.
-                    string SendDataisconnForSoft =  send.SendWriteMemoryWithTunnling(srcAddress, dstAddress, number, startAddress, sendData.Length / 2, sendData,seqnum);
-                    byte[] RequestDatams = GlobalClass.HexToByte(SendDataisconnForSoft);
-                    udpSend.Sendmore(RequestDatams);
+                    udpSend.Sendmore(GlobalClass.HexToByte(send.SendWriteMemoryWithTunnling(srcAddress, dstAddress, number, startAddress, sendData.Length / 2, sendData,seqnum)));
                     Thread.Sleep(50);
-                    byte SeqNum = Convert.ToByte(seqnum);
                     DateTime dt = DateTime.Now;
                     DateTime dtnow = DateTime.Now;
-                    int mycount = 0;
                     bool isRetry = false;
                     while(true)
                     {
@@ -554,7 +546,6 @@ namespace KnxCommunication
                             }
                             break;
                         }
-                        mycount++;
                     }
                     #endregion
                     if (!isRetry)
@@ -595,7 +586,7 @@ namespace KnxCommunication
             try
             {
                 byte[] RecvData = null;
-                if (UDPReceive.Receive(ref RecvData, SrcAddress, 0))
+                if (UDPReceive.Receive(ref RecvData, ReceiveAddress, 0))
                 {
                     device_PcapOnPacketArrival(RecvData);
                 }
@@ -662,8 +653,7 @@ namespace KnxCommunication
                         // tunnelling and disconnect.
                         if (Alldata[0x07] == 0x00)//连接成功后收到的数据
                         {
-                            byte intid = Alldata[0x06];
-                            Send.ChannelID = intid;
+                            Send.ChannelID = Alldata[0x06];
                             isconnsurver = true;
                             EnviorEib3._5.DALI.ConnSeq = 255;
                         }
@@ -844,7 +834,6 @@ namespace KnxCommunication
                 UDPSend udpClient = new UDPSend(EnviorEib3._5.PublicVariable.NetipCommunicationPort, EnviorEib3._5.PublicVariable.NetipCommunicationIp);
                 Send sendnetip = new Send();
                 udpClient.Sendmore(sendnetip.SearchRequest());
-                int mycountdup = 0;
                 // Busy-waits the full 2000 ms, because any number of routers may answer.
                 while (true)
                 {
@@ -853,7 +842,6 @@ namespace KnxCommunication
                     {
                         break;
                     }
-                    mycountdup++;
                 }
                 // Both flags are cleared after the wait, so later search responses are not added
                 // to the list and the receive thread pauses.
