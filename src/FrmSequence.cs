@@ -52,7 +52,7 @@ namespace EnviorEib3._5
 
         #region 读取设备序列号
         /// <summary>
-        /// 7.24 读取设备序列号
+        /// 读取设备序列号
         /// </summary>
         private void btnRead_Click(object sender, EventArgs e)
         {
@@ -174,7 +174,7 @@ namespace EnviorEib3._5
 
         #region 自动修改序列号
         /// <summary>
-        /// 7.24 自动修改序列号
+        /// 自动修改序列号
         /// </summary>
         private void btnAuto_Click(object sender, EventArgs e)
         {
@@ -398,7 +398,7 @@ namespace EnviorEib3._5
 
         #region 手写地址修改
         /// <summary>
-        /// 7.24 手动修改序列号
+        /// 手动修改序列号
         /// </summary>
         private void btnManually_Click(object sender, EventArgs e)
         {
@@ -515,7 +515,7 @@ namespace EnviorEib3._5
 
         #region 历史查看
         /// <summary>
-        /// 7.24 显示修改序列号历史
+        /// 显示修改序列号历史
         /// </summary>
         private void btnList_Click(object sender, EventArgs e)
         {
