@@ -113,7 +113,7 @@ namespace EnviorEib3._5
 
                         // Zero means the open succeeded. Any other code skips the device access
                         // and leaves boolRead false.
-                        if (mResult == 0)
+                        if (mResult == DeviceOpenError.OK)
                         {
                             _ptrMemoryAccess.Connection = (IConnection)_ptrConnection;
                             if (!_ptrMemoryAccess.Equals(null))
@@ -256,7 +256,7 @@ namespace EnviorEib3._5
                             }
                         }
 
-                        if (mResult == 0)
+                        if (mResult == DeviceOpenError.OK)
                         {
                             _ptrMemoryAccess.Connection = (IConnection)_ptrConnection;
                             if (!_ptrMemoryAccess.Equals(null))
@@ -475,7 +475,7 @@ namespace EnviorEib3._5
                             }
                         }
 
-                        if (mResult == 0)
+                        if (mResult == DeviceOpenError.OK)
                         {
                             _ptrMemoryAccess.Connection = (IConnection)_ptrConnection;
                             if (!_ptrMemoryAccess.Equals(null))
