@@ -85,8 +85,7 @@ namespace EnviorEib3._5
                 cbInterface.Items.Clear();
                 for (int i = 0; i < ptrConnectionManager.Count; i++)
                 {
-                    string strTemp = "";
-                    strTemp = ptrConnectionManager.Item(i).Name.ToString();
+                    string strTemp = ptrConnectionManager.Item(i).Name.ToString();
                     // Connections with an empty name are not listed.
                     if (strTemp != "") cbInterface.Items.Add(strTemp);
                 }

@@ -159,8 +159,7 @@ namespace EnviorEib3._5
                 }
 
                 txtHex1.Text = OldSeqNo;
-                string strHex1 = txtHex1.Text;
-                strHex1 = strHex1.Replace(".", "").Trim();
+                string strHex1 = txtHex1.Text.Replace(".", "").Trim();
                 // Shows the same serial as a decimal number: "00.00.00.00.01.1A" gives 282. After
                 // a failed read OldSeqNo is empty, the conversion throws, and the catch leaves the
                 // decimal box unchanged.
@@ -540,8 +539,7 @@ namespace EnviorEib3._5
                 // Decimal to dotted hex: "26" gives "1A" (X2 pads to at least two digits), then 12
                 // digits "00000000001A", shown as "00.00.00.00.00.1A". A value above 2^48-1 gives
                 // more than 12 digits, and only the first 12 are shown.
-                string strint = txtInt2.Text;
-                string strHex = Convert.ToUInt64(strint).ToString("X2");
+                string strHex = Convert.ToUInt64(txtInt2.Text).ToString("X2");
                 strHex = GlobalClass.AddLeftZero(strHex, 12);
                 string strModify = "";
                 strModify += strHex.Substring(0, 2) + ".";
@@ -577,8 +575,7 @@ namespace EnviorEib3._5
                 if (txtInt3.Text == null || txtInt3.Text == "") return;
                 isChange = true;
 
-                string strint = txtInt3.Text;
-                string strHex = Convert.ToUInt64(strint).ToString("X2");
+                string strHex = Convert.ToUInt64(txtInt3.Text).ToString("X2");
                 strHex = GlobalClass.AddLeftZero(strHex, 12);
                 string strModify = "";
                 strModify += strHex.Substring(0, 2) + ".";

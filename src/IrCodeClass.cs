@@ -17,8 +17,7 @@ namespace EnviorEib3._5
         {
             OledbHelper.ExecuteNonQuery("delete from IRCodeList where DeviceIndex=@DeviceIndex", new OleDbParameter("@DeviceIndex", index));
             // BagLink.Address 存设备序号的文本, 与 DeviceInfo.Delete 相同
-            OleDbParameter parm1 = new OleDbParameter("@Address", index.ToString());
-            OledbHelper.ExecuteNonQuery("delete from BagFileList where [Index] in (select ID from BagLink where BagType=1 and Address=@Address)", parm1);
+            OledbHelper.ExecuteNonQuery("delete from BagFileList where [Index] in (select ID from BagLink where BagType=1 and Address=@Address)", new OleDbParameter("@Address", index.ToString()));
             OledbHelper.ExecuteNonQuery("delete from BagLink where BagType=1 and Address=@Address", new OleDbParameter("@Address", index.ToString()));
             return OledbHelper.ExecuteNonQuery("delete from DeviceList where [Index]=@Index", new OleDbParameter("@Index", index)) > 0;
         }

@@ -37,9 +37,7 @@ namespace EnviorEib3._5
         {
             if (((Form)sender).Width >= 1020 && ((Form)sender).Height >= 720)//判断窗体最小尺寸
             {
-                string aa = ((Form)sender).Tag.ToString();
-                
-                string[] a = aa.Split(new[] { ',' });//  获取窗体 Size 数组
+                string[] a = ((Form)sender).Tag.ToString().Split(new[] { ',' });//  获取窗体 Size 数组
                 // The baseline is parsed with ToInt16, so a stored width or height above 32767
                 // throws here.
                 float wScale = (float)((Form)sender).Width / (float)Convert.ToInt16(a[0]);//根据缩放后宽度计算比例
@@ -300,8 +298,7 @@ namespace EnviorEib3._5
             try
             {
                 MemoryStream ms = new MemoryStream(buffer);
-                Image image = System.Drawing.Image.FromStream(ms);
-                return image;
+                return System.Drawing.Image.FromStream(ms);
             }
             catch
             {
