@@ -195,8 +195,8 @@ namespace EnviorEib3._5
                 DeviceOpenError result;
                 // The connection named in the combo box is opened in test mode with its stored
                 // guidEdi and parameters.
-                Object o = ptrConnectionManager.GetConnection(cbInterface.Text, 1).Parameters;
-                result = conn.Open2(ptrConnectionManager.GetConnection(cbInterface.Text, 1).guidEdi, o);
+                Object objParameters = ptrConnectionManager.GetConnection(cbInterface.Text, 1).Parameters;
+                result = conn.Open2(ptrConnectionManager.GetConnection(cbInterface.Text, 1).guidEdi, objParameters);
                 if (result == DeviceOpenError.OK)
                 {
                     lbHint.Text = PublicVariable.iniOthers.ReadValue("FrmMain", "00011");

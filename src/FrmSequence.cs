@@ -120,13 +120,13 @@ namespace EnviorEib3._5
                             {
                                 // Reads six bytes from object 0, property 11, and keeps only the
                                 // first six bytes of the returned array.
-                                object objRonStatus = _ptrMemoryAccess.Read(0, 11, EibPropertyDataType.PDT_GENERIC_06, 1, 1);
+                                object objSerialNo = _ptrMemoryAccess.Read(0, 11, EibPropertyDataType.PDT_GENERIC_06, 1, 1);
                                 for (int i = 0; i < 6; i++)
                                 {
                                     // Each byte becomes two upper-case hex digits plus a dot.
                                     // Bytes 0,0,0,0,1,26 give "00.00.00.00.01.1A." before the
                                     // trailing dot is cut.
-                                    OldSeqNo += GlobalClass.AddLeftZero(((byte[])(objRonStatus))[i].ToString("X"), 2) + ".";
+                                    OldSeqNo += GlobalClass.AddLeftZero(((byte[])(objSerialNo))[i].ToString("X"), 2) + ".";
                                 }
                                 // An empty OldSeqNo would make Substring throw. Only a completed
                                 // read reaches this line.
@@ -356,19 +356,19 @@ namespace EnviorEib3._5
         {
             // A row exists when ExecuteScalar returns anything non-null. A parse or database error
             // counts as not found.
-            bool b = false;
+            bool found = false;
             try
             {
                 string strSql = "select * from MACList where MAC=@MAC";
                 OleDbParameter _para = new OleDbParameter("@MAC", Convert.ToUInt64(strMAC));
-                object obj = OledbHelper.ExecuteScalar(strSql, _para);
-                if (obj != null)
+                object firstValue = OledbHelper.ExecuteScalar(strSql, _para);
+                if (firstValue != null)
                 {
-                    b = true;
+                    found = true;
                 }
             }
             catch { }
-            return b;
+            return found;
         }
         #endregion
 

@@ -118,13 +118,13 @@ namespace EnviorEib3._5
         /// </summary>
         public static byte[] ImageToDataBmp(System.Drawing.Image pic)
         {                                                                                                                                                                                                  
-            System.Drawing.Bitmap cc = new System.Drawing.Bitmap(pic);
+            System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(pic);
             string Data = "";
-            for (int i = 0; i < cc.Height; i++)
+            for (int i = 0; i < bitmap.Height; i++)
             {
-                for (int j = 0; j < cc.Width; j++)
+                for (int j = 0; j < bitmap.Width; j++)
                 {
-                    if (cc.GetPixel(j, i).R != 255)
+                    if (bitmap.GetPixel(j, i).R != 255)
                     {
                         Data += "1";
                     }
@@ -140,10 +140,10 @@ namespace EnviorEib3._5
             // Length is bits/8 + 5, but only bits/8 bytes are filled from index 4, so the last
             // element always stays 0.
             byte[] result = new byte[Data.Length / 8 + 5];
-            result[0] = Convert.ToByte(cc.Width / 256);//图片的宽度
-            result[1] = Convert.ToByte(cc.Width % 256);
-            result[2] = Convert.ToByte(cc.Height / 256);//图片的高度
-            result[3] = Convert.ToByte(cc.Height % 256);
+            result[0] = Convert.ToByte(bitmap.Width / 256);//图片的宽度
+            result[1] = Convert.ToByte(bitmap.Width % 256);
+            result[2] = Convert.ToByte(bitmap.Height / 256);//图片的高度
+            result[3] = Convert.ToByte(bitmap.Height % 256);
             for (int i = 0; i < result.Length - 5; i++)
             {
                 result[i + 4] = Convert.ToByte(Data.Substring(i * 8, 8), 2);
@@ -572,20 +572,20 @@ namespace EnviorEib3._5
             string t2 = "";
             for (int i = 0; i < 8; i++)
             {
-                string tttt = t1.Substring(i * 2, 2);
-                if (tttt == "01")
+                string pair = t1.Substring(i * 2, 2);
+                if (pair == "01")
                 {
-                    tttt = "11";
+                    pair = "11";
                 }
-                else if (tttt == "10")
+                else if (pair == "10")
                 {
-                    tttt = "01";
+                    pair = "01";
                 }
-                else if (tttt == "11")
+                else if (pair == "11")
                 {
-                    tttt = "10";
+                    pair = "10";
                 }
-                t2 = tttt + t2;
+                t2 = pair + t2;
             }
 
             string st1 = "";
