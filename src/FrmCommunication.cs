@@ -85,8 +85,7 @@ namespace EnviorEib3._5
                 cbInterface.Items.Clear();
                 for (int i = 0; i < ptrConnectionManager.Count; i++)
                 {
-                    string strTemp = "";
-                    strTemp = ptrConnectionManager.Item(i).Name.ToString();
+                    string strTemp = ptrConnectionManager.Item(i).Name.ToString();
                     // Connections with an empty name are not listed.
                     if (strTemp != "") cbInterface.Items.Add(strTemp);
                 }
@@ -196,8 +195,8 @@ namespace EnviorEib3._5
                 DeviceOpenError result;
                 // The connection named in the combo box is opened in test mode with its stored
                 // guidEdi and parameters.
-                Object o = ptrConnectionManager.GetConnection(cbInterface.Text, 1).Parameters;
-                result = conn.Open2(ptrConnectionManager.GetConnection(cbInterface.Text, 1).guidEdi, o);
+                Object objParameters = ptrConnectionManager.GetConnection(cbInterface.Text, 1).Parameters;
+                result = conn.Open2(ptrConnectionManager.GetConnection(cbInterface.Text, 1).guidEdi, objParameters);
                 if (result == DeviceOpenError.OK)
                 {
                     lbHint.Text = PublicVariable.iniOthers.ReadValue("FrmMain", "00011");

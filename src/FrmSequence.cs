@@ -52,7 +52,7 @@ namespace EnviorEib3._5
 
         #region 读取设备序列号
         /// <summary>
-        /// 7.24 读取设备序列号
+        /// 读取设备序列号
         /// </summary>
         private void btnRead_Click(object sender, EventArgs e)
         {
@@ -113,20 +113,20 @@ namespace EnviorEib3._5
 
                         // Zero means the open succeeded. Any other code skips the device access
                         // and leaves boolRead false.
-                        if (mResult == 0)
+                        if (mResult == DeviceOpenError.OK)
                         {
                             _ptrMemoryAccess.Connection = (IConnection)_ptrConnection;
                             if (!_ptrMemoryAccess.Equals(null))
                             {
                                 // Reads six bytes from object 0, property 11, and keeps only the
                                 // first six bytes of the returned array.
-                                object objRonStatus = _ptrMemoryAccess.Read(0, 11, EibPropertyDataType.PDT_GENERIC_06, 1, 1);
+                                object objSerialNo = _ptrMemoryAccess.Read(0, 11, EibPropertyDataType.PDT_GENERIC_06, 1, 1);
                                 for (int i = 0; i < 6; i++)
                                 {
                                     // Each byte becomes two upper-case hex digits plus a dot.
                                     // Bytes 0,0,0,0,1,26 give "00.00.00.00.01.1A." before the
                                     // trailing dot is cut.
-                                    OldSeqNo += GlobalClass.AddLeftZero(((byte[])(objRonStatus))[i].ToString("X"), 2) + ".";
+                                    OldSeqNo += GlobalClass.AddLeftZero(((byte[])(objSerialNo))[i].ToString("X"), 2) + ".";
                                 }
                                 // An empty OldSeqNo would make Substring throw. Only a completed
                                 // read reaches this line.
@@ -159,8 +159,7 @@ namespace EnviorEib3._5
                 }
 
                 txtHex1.Text = OldSeqNo;
-                string strHex1 = txtHex1.Text;
-                strHex1 = strHex1.Replace(".", "").Trim();
+                string strHex1 = txtHex1.Text.Replace(".", "").Trim();
                 // Shows the same serial as a decimal number: "00.00.00.00.01.1A" gives 282. After
                 // a failed read OldSeqNo is empty, the conversion throws, and the catch leaves the
                 // decimal box unchanged.
@@ -174,7 +173,7 @@ namespace EnviorEib3._5
 
         #region 自动修改序列号
         /// <summary>
-        /// 7.24 自动修改序列号
+        /// 自动修改序列号
         /// </summary>
         private void btnAuto_Click(object sender, EventArgs e)
         {
@@ -256,7 +255,7 @@ namespace EnviorEib3._5
                             }
                         }
 
-                        if (mResult == 0)
+                        if (mResult == DeviceOpenError.OK)
                         {
                             _ptrMemoryAccess.Connection = (IConnection)_ptrConnection;
                             if (!_ptrMemoryAccess.Equals(null))
@@ -357,19 +356,19 @@ namespace EnviorEib3._5
         {
             // A row exists when ExecuteScalar returns anything non-null. A parse or database error
             // counts as not found.
-            bool b = false;
+            bool found = false;
             try
             {
                 string strSql = "select * from MACList where MAC=@MAC";
                 OleDbParameter _para = new OleDbParameter("@MAC", Convert.ToUInt64(strMAC));
-                object obj = OledbHelper.ExecuteScalar(strSql, _para);
-                if (obj != null)
+                object firstValue = OledbHelper.ExecuteScalar(strSql, _para);
+                if (firstValue != null)
                 {
-                    b = true;
+                    found = true;
                 }
             }
             catch { }
-            return b;
+            return found;
         }
         #endregion
 
@@ -398,7 +397,7 @@ namespace EnviorEib3._5
 
         #region 手写地址修改
         /// <summary>
-        /// 7.24 手动修改序列号
+        /// 手动修改序列号
         /// </summary>
         private void btnManually_Click(object sender, EventArgs e)
         {
@@ -475,7 +474,7 @@ namespace EnviorEib3._5
                             }
                         }
 
-                        if (mResult == 0)
+                        if (mResult == DeviceOpenError.OK)
                         {
                             _ptrMemoryAccess.Connection = (IConnection)_ptrConnection;
                             if (!_ptrMemoryAccess.Equals(null))
@@ -515,7 +514,7 @@ namespace EnviorEib3._5
 
         #region 历史查看
         /// <summary>
-        /// 7.24 显示修改序列号历史
+        /// 显示修改序列号历史
         /// </summary>
         private void btnList_Click(object sender, EventArgs e)
         {
@@ -540,8 +539,7 @@ namespace EnviorEib3._5
                 // Decimal to dotted hex: "26" gives "1A" (X2 pads to at least two digits), then 12
                 // digits "00000000001A", shown as "00.00.00.00.00.1A". A value above 2^48-1 gives
                 // more than 12 digits, and only the first 12 are shown.
-                string strint = txtInt2.Text;
-                string strHex = Convert.ToUInt64(strint).ToString("X2");
+                string strHex = Convert.ToUInt64(txtInt2.Text).ToString("X2");
                 strHex = GlobalClass.AddLeftZero(strHex, 12);
                 string strModify = "";
                 strModify += strHex.Substring(0, 2) + ".";
@@ -577,8 +575,7 @@ namespace EnviorEib3._5
                 if (txtInt3.Text == null || txtInt3.Text == "") return;
                 isChange = true;
 
-                string strint = txtInt3.Text;
-                string strHex = Convert.ToUInt64(strint).ToString("X2");
+                string strHex = Convert.ToUInt64(txtInt3.Text).ToString("X2");
                 strHex = GlobalClass.AddLeftZero(strHex, 12);
                 string strModify = "";
                 strModify += strHex.Substring(0, 2) + ".";
