@@ -154,8 +154,8 @@ namespace EnviorEib3._5
             ManagementObjectSearcher query = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration");
             ManagementObjectCollection queryCollection = query.Get();
 
-            List<string> macs = new List<string>();
             List<string> ips = new List<string>();
+            List<string> macs = new List<string>();
             string ip = string.Empty;//定义变量
 
             foreach (ManagementObject mo in queryCollection)
@@ -164,9 +164,9 @@ namespace EnviorEib3._5
                 {
                     string[] addresses = new string[1];//定义数组
                     addresses = (string[])mo["IPAddress"];
-                    ips.Add((string)mo["MacAddress"]);
+                    macs.Add((string)mo["MacAddress"]);
                     ip = addresses[0];
-                    macs.Add(ip);
+                    ips.Add(ip);
                 }
                 mo.Dispose();
             }
@@ -713,7 +713,7 @@ namespace EnviorEib3._5
         private void tsSerial_Click(object sender, EventArgs e)
         {
             Form frmTmp = null;
-            bool byes = true;
+            bool bOpenNew = true;
             // The window is modeless, so the main form stays usable while it is open.
             foreach (Form f in Application.OpenForms)
             {
@@ -721,11 +721,11 @@ namespace EnviorEib3._5
                 {
                     frmTmp = f;
                     f.BringToFront();
-                    byes = false;
+                    bOpenNew = false;
                     break;
                 }
             }
-            if (byes)
+            if (bOpenNew)
             {
                 frmTmp = new FrmSequence();
                 frmTmp.Show();
