@@ -537,7 +537,7 @@ namespace EnviorEib3._5
                 tsmiEnglish.Checked = false;
                 this.Text = PublicVariable.ProgramName + " " + PublicVariable.ProgramVersion;
                 IniReaderWriter iniTmp = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
-                iniTmp.WriteValue("Language", "LanguageID", "1");
+                iniTmp.WriteValue("Language", "LanguageID", PublicVariable.constChanese);
 
                 // Menu captions come from iniOthers and are reapplied after the language change.
                 SetSkinTest();
@@ -556,7 +556,7 @@ namespace EnviorEib3._5
                 tsmiEnglish.Checked = true;
                 this.Text = PublicVariable.ProgramName + " " + PublicVariable.ProgramVersion;
                 IniReaderWriter iniTmp = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
-                iniTmp.WriteValue("Language", "LanguageID", "0");
+                iniTmp.WriteValue("Language", "LanguageID", PublicVariable.constEnglish);
 
                 SetSkinTest();
             }
