@@ -128,8 +128,7 @@ namespace EnviorEib3._5
             // The interface name saved by the communication dialog is shown in the status bar and
             // also handed to the Falcon layer. An empty value is passed on as it is.
             IniReaderWriter iniTmp = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
-            string strInterface = "";
-            strInterface = iniTmp.ReadValue("Connection", "Name");
+            string strInterface = iniTmp.ReadValue("Connection", "Name");
             this.tslConnValue.Text = strInterface;
             KnxCommunication.KnxFalconCommunicate.strInterface = strInterface;
         }
@@ -162,8 +161,7 @@ namespace EnviorEib3._5
             {
                 if ((bool)mo["IPEnabled"])
                 {
-                    string[] addresses = new string[1];//定义数组
-                    addresses = (string[])mo["IPAddress"];
+                    string[] addresses = (string[])mo["IPAddress"];//定义数组
                     macs.Add((string)mo["MacAddress"]);
                     ip = addresses[0];
                     ips.Add(ip);
@@ -603,15 +601,13 @@ namespace EnviorEib3._5
 
                         if (str1 != "" && str2 != "")
                         {
-                            string strtmp = str2;
                             // The VID is the third '_' part up to '&', and the PID is the fourth
                             // '_' part. For example, "a_b_12AB&c_0034" gives the VID 12AB and the
                             // PID 0034.
-                            string strVID = strtmp.Split('_')[2].ToString();
+                            string strVID = str2.Split('_')[2].ToString();
                             strVID = strVID.Split('&')[0].ToString();
 
-                            string strPID = str2;
-                            strPID = strPID.Split('_')[3].ToString();
+                            string strPID = str2.Split('_')[3].ToString();
                             string sql_in = "insert into KnxUSBDevList(DevID,DevName,DevVID,DevPID,DevDES) values(@DevID,@DevName,@DevVID,@DevPID,@DevDES)";
                             List<OleDbParameter> parms = new List<OleDbParameter>();
                             // DevID is the file's position in the scan, so skipped files leave
