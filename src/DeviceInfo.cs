@@ -793,42 +793,42 @@ namespace EnviorEib3._5
                 {
                     strSql = "select * from ImageForMPTLC where Type=0 order by ID";
                     OleDbDataReader odr = OledbHelper.ExecuteReader(strSql, OledbHelper.DbConnString, null);
-                    var tmp1 = new List<string>();
-                    var tmp2 = new List<string>();
-                    var tmp3 = new List<string>();
-                    var tmp4 = new List<string>();
+                    var buttonIDs = new List<string>();
+                    var sizes = new List<string>();
+                    var positions = new List<string>();
+                    var workModes = new List<string>();
 
                     while (odr.Read())
                     {
-                        tmp1.Add(odr.GetValue(3).ToString());  //Buttonid
+                        buttonIDs.Add(odr.GetValue(3).ToString());  //Buttonid
                         // For example, width 48 and height 32 are stored as "48*32".
-                        tmp2.Add(odr.GetValue(4).ToString() + "*" + odr.GetValue(5).ToString()); //Width*Height
-                        tmp3.Add(odr.GetValue(2).ToString()); //Image Position
-                        tmp4.Add(odr.GetValue(8).ToString()); //workmode
+                        sizes.Add(odr.GetValue(4).ToString() + "*" + odr.GetValue(5).ToString()); //Width*Height
+                        positions.Add(odr.GetValue(2).ToString()); //Image Position
+                        workModes.Add(odr.GetValue(8).ToString()); //workmode
                     }
                     odr.Close();
 
-                    result.Enqueue(tmp1);
-                    result.Enqueue(tmp2);
-                    result.Enqueue(tmp3);
-                    result.Enqueue(tmp4);
+                    result.Enqueue(buttonIDs);
+                    result.Enqueue(sizes);
+                    result.Enqueue(positions);
+                    result.Enqueue(workModes);
                 }
                 else if (Type == 2)
                 {
                     strSql = "select * from WorkMode where ID>=1 and ID<=14 order by ID";
                     OleDbDataReader odr = OledbHelper.ExecuteReader(strSql, OledbHelper.DbConnString, null);
-                    var tmp1 = new List<string>();
-                    var tmp2 = new List<string>();
+                    var ids = new List<string>();
+                    var names = new List<string>();
 
                     while (odr.Read())
                     {
-                        tmp1.Add(odr.GetValue(0).ToString());  //ID
-                        tmp2.Add(odr.GetValue(1).ToString()); //Name
+                        ids.Add(odr.GetValue(0).ToString());  //ID
+                        names.Add(odr.GetValue(1).ToString()); //Name
                     }
                     odr.Close();
 
-                    result.Enqueue(tmp1);
-                    result.Enqueue(tmp2);
+                    result.Enqueue(ids);
+                    result.Enqueue(names);
                 }
             }
             catch
@@ -891,12 +891,12 @@ namespace EnviorEib3._5
                 while (odr.Read())
                 {
                     PicInfo p = new PicInfo();
-                    int tmp1 = Convert.ToInt32(odr.GetValue(6));
-                    int tmp2 = Convert.ToInt32(odr.GetValue(7));
+                    int showMode = Convert.ToInt32(odr.GetValue(6));
+                    int workMode = Convert.ToInt32(odr.GetValue(7));
                     // Type 1 marks rows whose show mode is 26–32, the range ShowDeviceModeList
                     // gives device type 8, and whose work mode is 34–40. ShowBagFileForDatabase
                     // sets the same flag for type 8.
-                    if (26 <= tmp1 && tmp1 <= 32 && 34 <= tmp2 && tmp2 <= 40)
+                    if (26 <= showMode && showMode <= 32 && 34 <= workMode && workMode <= 40)
                     {
                         p.Type = 1;
                     }
@@ -975,15 +975,15 @@ namespace EnviorEib3._5
                 {
                     PicInfo p = new PicInfo();
                     p.ButtonStatus = odr.GetValue(0).ToString();
-                    string str16 = odr.GetValue(1).ToString();
-                    string str17 = odr.GetValue(2).ToString();
+                    string strWidth = odr.GetValue(1).ToString();
+                    string strHeight = odr.GetValue(2).ToString();
                     // Blank sizes become 0 instead of making Convert throw and emptying the list.
-                    if (str16 == null || str16.Trim() == "")
-                        str16 = "0";
-                    if (str17 == null || str17.Trim() == "")
-                        str17 = "0";
-                    p.Width = Convert.ToInt32(str16);
-                    p.Height = Convert.ToInt32(str17);
+                    if (strWidth == null || strWidth.Trim() == "")
+                        strWidth = "0";
+                    if (strHeight == null || strHeight.Trim() == "")
+                        strHeight = "0";
+                    p.Width = Convert.ToInt32(strWidth);
+                    p.Height = Convert.ToInt32(strHeight);
                     p.ImagPosition = Convert.ToInt32(odr.GetValue(3).ToString());
                     if (odr.GetValue(4) != null && odr.GetValue(4).ToString() != "")
                         p.ImgStr = odr.GetValue(4).ToString();
@@ -1109,7 +1109,7 @@ namespace EnviorEib3._5
                     // 100. Other modes keep their own position.
                     if (p.Mode == 20)
                     {
-                        int inttmp = 0;
+                        int targetPosition = 0;
                         if (p.SingleorCombin == 0)
                         {
                             if (p.DeviceType == 11)
@@ -1118,16 +1118,16 @@ namespace EnviorEib3._5
                                 // (page*3 + button)*100. For example, position 5, page 1, button 2
                                 // gives 5 + 500 = 505.
                                 if (p.ButtonID <= 2)
-                                    inttmp = p.ImagPosition + ((p.PageID * 3 + p.ButtonID) * 100) ;
+                                    targetPosition = p.ImagPosition + ((p.PageID * 3 + p.ButtonID) * 100) ;
                                 else
-                                    inttmp = p.ImagPosition + 8 + (((p.PageID - 3) * 3 + p.ButtonID) * 100) ;
+                                    targetPosition = p.ImagPosition + 8 + (((p.PageID - 3) * 3 + p.ButtonID) * 100) ;
                             }
                             else
                             {
                                 // Two buttons per page, with the right side offset by 8. For
                                 // example, position 2, page 1, button 1, LeftorRight 1 gives 2 +
                                 // 300 + 8 = 310.
-                                inttmp = p.ImagPosition + ((p.PageID * 2 + p.ButtonID) * 100) + p.LeftorRight * 8;
+                                targetPosition = p.ImagPosition + ((p.PageID * 2 + p.ButtonID) * 100) + p.LeftorRight * 8;
                             }
 
                         }
@@ -1136,10 +1136,10 @@ namespace EnviorEib3._5
 
                             // Combined images take no side offset. For example, position 2, page
                             // 1, button 1 gives 302. When SingleorCombin is neither 0 nor 1,
-                            // inttmp stays 0.
-                            inttmp = p.ImagPosition + ((p.PageID * 2 + p.ButtonID) * 100);
+                            // targetPosition stays 0.
+                            targetPosition = p.ImagPosition + ((p.PageID * 2 + p.ButtonID) * 100);
                         }
-                        allData.AddRange(KnxCommunication.ImageConvert.ImageToByte(inttmp, p.Img, p.Width, p.Height, 2));
+                        allData.AddRange(KnxCommunication.ImageConvert.ImageToByte(targetPosition, p.Img, p.Width, p.Height, 2));
                     }
                     else
                     {
@@ -1422,13 +1422,13 @@ namespace EnviorEib3._5
                             // value with fewer '/' parts throws and empties the whole list.
                             if (pic.Mode == 20)
                             {
-                                string strTmp10 = odr.GetValue(9).ToString();
-                                string strTmp11 = odr.GetValue(10).ToString();
-                                pic.PageIDStr = strTmp11.Split('/')[0].ToString();
-                                pic.ButtonIDStr = strTmp11.Split('/')[1].ToString();
-                                pic.LeftorRightStr = strTmp11.Split('/')[2].ToString();
-                                pic.ButtonModeStr = strTmp10.Split('/')[0].ToString();
-                                pic.SingleorCombinStr = strTmp10.Split('/')[1].ToString();
+                                string strButtonMode = odr.GetValue(9).ToString();
+                                string strButtonID = odr.GetValue(10).ToString();
+                                pic.PageIDStr = strButtonID.Split('/')[0].ToString();
+                                pic.ButtonIDStr = strButtonID.Split('/')[1].ToString();
+                                pic.LeftorRightStr = strButtonID.Split('/')[2].ToString();
+                                pic.ButtonModeStr = strButtonMode.Split('/')[0].ToString();
+                                pic.SingleorCombinStr = strButtonMode.Split('/')[1].ToString();
                             }
                             Pics.Add(pic);
                         }
@@ -1460,13 +1460,13 @@ namespace EnviorEib3._5
                                 pic.DeviceType = Convert.ToUInt32(odr.GetValue(11).ToString());
                             if (pic.Mode == 20)
                             {
-                                string strTmp10 = odr.GetValue(9).ToString();
-                                string strTmp11 = odr.GetValue(10).ToString();
-                                pic.PageIDStr = strTmp11.Split('/')[0].ToString();
-                                pic.ButtonIDStr = strTmp11.Split('/')[1].ToString();
-                                pic.LeftorRightStr = strTmp11.Split('/')[2].ToString();
-                                pic.ButtonModeStr = strTmp10.Split('/')[0].ToString();
-                                pic.SingleorCombinStr = strTmp10.Split('/')[1].ToString();
+                                string strButtonMode = odr.GetValue(9).ToString();
+                                string strButtonID = odr.GetValue(10).ToString();
+                                pic.PageIDStr = strButtonID.Split('/')[0].ToString();
+                                pic.ButtonIDStr = strButtonID.Split('/')[1].ToString();
+                                pic.LeftorRightStr = strButtonID.Split('/')[2].ToString();
+                                pic.ButtonModeStr = strButtonMode.Split('/')[0].ToString();
+                                pic.SingleorCombinStr = strButtonMode.Split('/')[1].ToString();
                             }
                             Pics.Add(pic);
                         }
