@@ -222,8 +222,7 @@ namespace EnviorEib3._5
         /// </summary>
         public static void AddDeviceInfoToDatagridview(string address,string typeValue,string remark,int id,DataGridView dgv)
         {
-            object[] obj = new object[] { dgv.RowCount + 1, address, typeValue, remark,id,false };
-            dgv.Rows.Add(obj);
+            dgv.Rows.Add(new object[] { dgv.RowCount + 1, address, typeValue, remark,id,false });
         }
 
         /// <summary>
@@ -239,9 +238,8 @@ namespace EnviorEib3._5
             OleDbDataReader odr = OledbHelper.ExecuteReader(strSql, OledbHelper.DbConnString, null);
             while (odr.Read())
             {
-                object[] obj = new object[] { dgv.RowCount + 1, odr.GetValue(0).ToString(), odr.GetValue(2).ToString(),
-                odr.GetValue(1).ToString(),odr.GetValue(3).ToString(),false};
-                dgv.Rows.Add(obj);
+                dgv.Rows.Add(new object[] { dgv.RowCount + 1, odr.GetValue(0).ToString(), odr.GetValue(2).ToString(),
+                odr.GetValue(1).ToString(),odr.GetValue(3).ToString(),false});
             }
             odr.Close();
         }
@@ -253,9 +251,8 @@ namespace EnviorEib3._5
             OleDbDataReader odr = OledbHelper.ExecuteReader(strSql, OledbHelper.DbConnString, null);
             while (odr.Read())
             {
-                object[] obj = new object[] { dgv.RowCount + 1, odr.GetValue(0).ToString(), odr.GetValue(2).ToString(),
-                odr.GetValue(1).ToString(),odr.GetValue(3).ToString(),false};
-                dgv.Rows.Add(obj);
+                dgv.Rows.Add(new object[] { dgv.RowCount + 1, odr.GetValue(0).ToString(), odr.GetValue(2).ToString(),
+                odr.GetValue(1).ToString(),odr.GetValue(3).ToString(),false});
             }
             odr.Close();
         }
@@ -267,9 +264,8 @@ namespace EnviorEib3._5
             OleDbDataReader odr = OledbHelper.ExecuteReader(strSql, OledbHelper.DbConnString, null);
             while (odr.Read())
             {
-                object[] obj = new object[] { dgv.RowCount + 1, odr.GetValue(0).ToString(), odr.GetValue(2).ToString(),
-                odr.GetValue(1).ToString(),odr.GetValue(3).ToString(),false};
-                dgv.Rows.Add(obj);
+                dgv.Rows.Add(new object[] { dgv.RowCount + 1, odr.GetValue(0).ToString(), odr.GetValue(2).ToString(),
+                odr.GetValue(1).ToString(),odr.GetValue(3).ToString(),false});
             }
             odr.Close();
         }
@@ -764,8 +760,7 @@ namespace EnviorEib3._5
                 OleDbDataReader odr = OledbHelper.ExecuteReader(strql, OledbHelper.DbConnString, null);
                 while (odr.Read())
                 {
-                    string[] ary = new string[] { odr.GetValue(0).ToString(), odr.GetValue(1).ToString() };
-                    result.Add(ary);
+                    result.Add(new string[] { odr.GetValue(0).ToString(), odr.GetValue(1).ToString() });
                 }
                 odr.Close();
             }
@@ -1027,8 +1022,7 @@ namespace EnviorEib3._5
                     // GDI+ requires the stream to stay open while the Image is in use, so it is
                     // not disposed here.
                     System.IO.MemoryStream imageStream = new System.IO.MemoryStream(image);
-                    System.Drawing.Image returnImage = System.Drawing.Image.FromStream(imageStream);
-                    p.Img = returnImage;
+                    p.Img = System.Drawing.Image.FromStream(imageStream);
                     p.ImageID = Convert.ToInt32(odr.GetValue(5).ToString());
                     result.Add(p);
                 }
@@ -1074,8 +1068,7 @@ namespace EnviorEib3._5
                         p.Height = Convert.ToInt32(odr.GetValue(2).ToString());
                         byte[] image = (byte[])odr[3];
                         System.IO.MemoryStream imageStream = new System.IO.MemoryStream(image);
-                        System.Drawing.Image returnImage = System.Drawing.Image.FromStream(imageStream);
-                        p.Img = returnImage;
+                        p.Img = System.Drawing.Image.FromStream(imageStream);
                         p.ImageID = Convert.ToInt32(odr.GetValue(4).ToString());
                         p.ImagPosition = Convert.ToInt32(odr.GetValue(5).ToString());
                         result.Add(p);
