@@ -208,14 +208,14 @@ namespace EnviorEib3._5
                         if (picAdd.Mode == 20)
                         {
                             string buttonStr = dgvPicList[2, i].Value.ToString();
-                            string ModeStr = dgvPicList[3, i].Value.ToString();
+                            string buttonMode = dgvPicList[3, i].Value.ToString();
                             picAdd.DeviceType = Convert.ToUInt32(dgvPicList[8, i].Value.ToString());
                             picAdd.PageIDStr = buttonStr.Split('/')[0].ToString();
                             picAdd.ButtonIDStr = buttonStr.Split('/')[1].ToString();
                             if (picAdd.DeviceType != 11)//DLP08.1
                                 picAdd.LeftorRightStr = buttonStr.Split('/')[2].ToString();
-                            picAdd.ButtonModeStr = ModeStr.Split('/')[0].ToString();
-                            picAdd.SingleorCombinStr = ModeStr.Split('/')[1].ToString();
+                            picAdd.ButtonModeStr = buttonMode.Split('/')[0].ToString();
+                            picAdd.SingleorCombinStr = buttonMode.Split('/')[1].ToString();
                         }
                         else
                         {
