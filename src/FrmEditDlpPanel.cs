@@ -535,27 +535,27 @@ namespace EnviorEib3._5
             List<PicInfo> picInfos = (List<PicInfo>)e.Argument;
             foreach (PicInfo picInfo in picInfos)
             {
-                string value = "";
+                string buttonID = "";
                 // The Button ID column depends on Mode: 0 and unknown modes give "N/A", 1 gives
                 // the button ID, and 20 gives "page/button", plus "/side" unless DeviceType is 11.
                 if (picInfo.Mode == 0)//Back
-                    value = "N/A";
+                    buttonID = "N/A";
                 else if (picInfo.Mode == 1)//调光
-                    value = picInfo.ButtonIDStr;
+                    buttonID = picInfo.ButtonIDStr;
                 else if (picInfo.Mode == 20)//RGB
                 {
                     if (picInfo.DeviceType == 11)//DLP08.1
                     {
-                        value = picInfo.PageIDStr + "/" + picInfo.ButtonIDStr;
+                        buttonID = picInfo.PageIDStr + "/" + picInfo.ButtonIDStr;
                     }
                     else
                     {
-                        value = picInfo.PageIDStr + "/" + picInfo.ButtonIDStr + "/" + picInfo.LeftorRightStr;
+                        buttonID = picInfo.PageIDStr + "/" + picInfo.ButtonIDStr + "/" + picInfo.LeftorRightStr;
                     }
                 }
                 else
                 {
-                    value = "N/A";
+                    buttonID = "N/A";
                 }
                 string buttonMode = picInfo.ButtonModeStr;
                 if (picInfo.Mode == 20)
@@ -569,7 +569,7 @@ namespace EnviorEib3._5
                 object[] pageinfo = new object[8] 
                 {
                     picInfo.ModeStr,
-                    value,
+                    buttonID,
                     buttonMode,
                     picInfo.ButtonStatus,
                     picInfo.ImgSizeStr,
@@ -1360,8 +1360,8 @@ namespace EnviorEib3._5
                 // example, "100*40" gives 45. If the text cannot be parsed, the template height of
                 // 50 is kept.
                 string value = dgvDeviceList.Rows[e.RowIndex].Cells[5].Value.ToString();
-                int size = Convert.ToInt32(value.Split('*')[1].ToString());
-                this.dgvDeviceList.Rows[e.RowIndex].Height = size + 5;
+                int height = Convert.ToInt32(value.Split('*')[1].ToString());
+                this.dgvDeviceList.Rows[e.RowIndex].Height = height + 5;
             }
             catch
             { }
