@@ -124,8 +124,7 @@ namespace EnviorEib3._5
 			knx.DownloadResult += new KnxCommunication.DownloadResultHander(knx_DownloadResult);     //下载结果 事件
 			knx.IsSendReset = true;
 			int startInex = DeviceInfo.GetStartAddressForAddress(dstAddress);
-			int typeNO = 0;
-			typeNO = DeviceInfo.GetDeviceTypeByAddress(dstAddress);
+			int typeNO = DeviceInfo.GetDeviceTypeByAddress(dstAddress);
 			// Progress and result arrive through the knx events attached above, before this call
 			// starts.
 			knx.DownloadInfoToDevice(0, dstAddress, data, null, 0x0E57, startInex,typeNO, picInfos);  //下载函数

@@ -451,9 +451,8 @@ namespace EnviorEib3._5
                 // The scalar is the package's sequence number, which identifies its stored picture
                 // set.
                 int BagIndex = Convert.ToInt32(objBagIndex);//Device设备包的打包序列号
-                List<PicInfo> picInfos = new List<PicInfo>();
                 //从数据库中读取用于下载的信息
-                picInfos = DeviceInfo.ShowBagFileForDatabase(BagIndex, DeviceType, false);
+                List<PicInfo> picInfos = DeviceInfo.ShowBagFileForDatabase(BagIndex, DeviceType, false);
                 ShowPicList(picInfos);
             }
             catch (Exception exc)
