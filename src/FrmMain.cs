@@ -274,8 +274,7 @@ namespace EnviorEib3._5
                 for (int i = 0; i < dgvDeviceList.RowCount; i++)
                 {
                     // Column 5 must hold a bool. A null value throws here.
-                    bool bTmp = (bool)dgvDeviceList[5, i].Value;
-                    if (bTmp)
+                    if ((bool)dgvDeviceList[5, i].Value)
                     {
                         MessageBox.Show(string.Format(PublicVariable.iniOthers.ReadValue(strSection, "00000"), dgvDeviceList[1, i].Value), PublicVariable.StrInformation, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -316,8 +315,7 @@ namespace EnviorEib3._5
                 if (this.dgvDeviceList.CurrentRow != null)
                 {
                     int iRow = this.dgvDeviceList.CurrentRow.Index;
-                    bool bTmp = (bool)dgvDeviceList[5, iRow].Value;
-                    if (bTmp)
+                    if ((bool)dgvDeviceList[5, iRow].Value)
                     {
                         MessageBox.Show(PublicVariable.iniOthers.ReadValue(strSection, "00004"), PublicVariable.StrInformation, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -337,8 +335,7 @@ namespace EnviorEib3._5
                     if (iDeviceType == 0 || iDeviceType == 3)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = DeviceInfo.Delete(iID, 0);
-                        if (bres)
+                        if (DeviceInfo.Delete(iID, 0))
                         {
                             // The row is removed only if the database delete reports success. The
                             // remaining rows are then renumbered from 1 in column 0, so after
@@ -353,8 +350,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 1 || iDeviceType == 4 || iDeviceType == 7 || iDeviceType == 10 || iDeviceType == 11)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = IrCodeClass.DeleteDevice(iID);
-                        if (bres)
+                        if (IrCodeClass.DeleteDevice(iID))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -366,8 +362,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 2)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = IrCodeClass.DeleteDALIDevice(iID);
-                        if (bres)
+                        if (IrCodeClass.DeleteDALIDevice(iID))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -379,8 +374,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 5)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = DeviceInfo.Delete(iID, 0);
-                        if (bres)
+                        if (DeviceInfo.Delete(iID, 0))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -392,8 +386,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 6)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = DeviceInfo.DeleteMPTLC(iID);
-                        if (bres)
+                        if (DeviceInfo.DeleteMPTLC(iID))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -405,8 +398,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 8)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = DeviceInfo.DeleteMPTLC(iID);
-                        if (bres)
+                        if (DeviceInfo.DeleteMPTLC(iID))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
