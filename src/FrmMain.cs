@@ -128,8 +128,7 @@ namespace EnviorEib3._5
             // The interface name saved by the communication dialog is shown in the status bar and
             // also handed to the Falcon layer. An empty value is passed on as it is.
             IniReaderWriter iniTmp = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
-            string strInterface = "";
-            strInterface = iniTmp.ReadValue("Connection", "Name");
+            string strInterface = iniTmp.ReadValue("Connection", "Name");
             this.tslConnValue.Text = strInterface;
             KnxCommunication.KnxFalconCommunicate.strInterface = strInterface;
         }
@@ -154,19 +153,18 @@ namespace EnviorEib3._5
             ManagementObjectSearcher query = new ManagementObjectSearcher("SELECT * FROM Win32_NetworkAdapterConfiguration");
             ManagementObjectCollection queryCollection = query.Get();
 
-            List<string> macs = new List<string>();
             List<string> ips = new List<string>();
+            List<string> macs = new List<string>();
             string ip = string.Empty;//定义变量
 
             foreach (ManagementObject mo in queryCollection)
             {
                 if ((bool)mo["IPEnabled"])
                 {
-                    string[] addresses = new string[1];//定义数组
-                    addresses = (string[])mo["IPAddress"];
-                    ips.Add((string)mo["MacAddress"]);
+                    string[] addresses = (string[])mo["IPAddress"];//定义数组
+                    macs.Add((string)mo["MacAddress"]);
                     ip = addresses[0];
-                    macs.Add(ip);
+                    ips.Add(ip);
                 }
                 mo.Dispose();
             }
@@ -276,8 +274,7 @@ namespace EnviorEib3._5
                 for (int i = 0; i < dgvDeviceList.RowCount; i++)
                 {
                     // Column 5 must hold a bool. A null value throws here.
-                    bool bTmp = (bool)dgvDeviceList[5, i].Value;
-                    if (bTmp)
+                    if ((bool)dgvDeviceList[5, i].Value)
                     {
                         MessageBox.Show(string.Format(PublicVariable.iniOthers.ReadValue(strSection, "00000"), dgvDeviceList[1, i].Value), PublicVariable.StrInformation, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -318,8 +315,7 @@ namespace EnviorEib3._5
                 if (this.dgvDeviceList.CurrentRow != null)
                 {
                     int iRow = this.dgvDeviceList.CurrentRow.Index;
-                    bool bTmp = (bool)dgvDeviceList[5, iRow].Value;
-                    if (bTmp)
+                    if ((bool)dgvDeviceList[5, iRow].Value)
                     {
                         MessageBox.Show(PublicVariable.iniOthers.ReadValue(strSection, "00004"), PublicVariable.StrInformation, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -339,8 +335,7 @@ namespace EnviorEib3._5
                     if (iDeviceType == 0 || iDeviceType == 3)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = DeviceInfo.Delete(iID, 0);
-                        if (bres)
+                        if (DeviceInfo.Delete(iID, 0))
                         {
                             // The row is removed only if the database delete reports success. The
                             // remaining rows are then renumbered from 1 in column 0, so after
@@ -355,8 +350,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 1 || iDeviceType == 4 || iDeviceType == 7 || iDeviceType == 10 || iDeviceType == 11)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = IrCodeClass.DeleteDevice(iID);
-                        if (bres)
+                        if (IrCodeClass.DeleteDevice(iID))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -368,8 +362,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 2)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = IrCodeClass.DeleteDALIDevice(iID);
-                        if (bres)
+                        if (IrCodeClass.DeleteDALIDevice(iID))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -381,8 +374,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 5)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = DeviceInfo.Delete(iID, 0);
-                        if (bres)
+                        if (DeviceInfo.Delete(iID, 0))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -394,8 +386,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 6)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = DeviceInfo.DeleteMPTLC(iID);
-                        if (bres)
+                        if (DeviceInfo.DeleteMPTLC(iID))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -407,8 +398,7 @@ namespace EnviorEib3._5
                     else if (iDeviceType == 8)
                     {
                         int iID = Convert.ToInt32(dgvDeviceList[4, iRow].Value);
-                        bool bres = DeviceInfo.DeleteMPTLC(iID);
-                        if (bres)
+                        if (DeviceInfo.DeleteMPTLC(iID))
                         {
                             this.dgvDeviceList.Rows.RemoveAt(iRow);
                             for (int i = 0; i < dgvDeviceList.RowCount; i++)
@@ -537,7 +527,7 @@ namespace EnviorEib3._5
                 tsmiEnglish.Checked = false;
                 this.Text = PublicVariable.ProgramName + " " + PublicVariable.ProgramVersion;
                 IniReaderWriter iniTmp = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
-                iniTmp.WriteValue("Language", "LanguageID", "1");
+                iniTmp.WriteValue("Language", "LanguageID", PublicVariable.constChanese);
 
                 // Menu captions come from iniOthers and are reapplied after the language change.
                 SetSkinTest();
@@ -556,7 +546,7 @@ namespace EnviorEib3._5
                 tsmiEnglish.Checked = true;
                 this.Text = PublicVariable.ProgramName + " " + PublicVariable.ProgramVersion;
                 IniReaderWriter iniTmp = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
-                iniTmp.WriteValue("Language", "LanguageID", "0");
+                iniTmp.WriteValue("Language", "LanguageID", PublicVariable.constEnglish);
 
                 SetSkinTest();
             }
@@ -603,15 +593,13 @@ namespace EnviorEib3._5
 
                         if (str1 != "" && str2 != "")
                         {
-                            string strtmp = str2;
                             // The VID is the third '_' part up to '&', and the PID is the fourth
                             // '_' part. For example, "a_b_12AB&c_0034" gives the VID 12AB and the
                             // PID 0034.
-                            string strVID = strtmp.Split('_')[2].ToString();
+                            string strVID = str2.Split('_')[2].ToString();
                             strVID = strVID.Split('&')[0].ToString();
 
-                            string strPID = str2;
-                            strPID = strPID.Split('_')[3].ToString();
+                            string strPID = str2.Split('_')[3].ToString();
                             string sql_in = "insert into KnxUSBDevList(DevID,DevName,DevVID,DevPID,DevDES) values(@DevID,@DevName,@DevVID,@DevPID,@DevDES)";
                             List<OleDbParameter> parms = new List<OleDbParameter>();
                             // DevID is the file's position in the scan, so skipped files leave
@@ -713,7 +701,7 @@ namespace EnviorEib3._5
         private void tsSerial_Click(object sender, EventArgs e)
         {
             Form frmTmp = null;
-            bool byes = true;
+            bool bOpenNew = true;
             // The window is modeless, so the main form stays usable while it is open.
             foreach (Form f in Application.OpenForms)
             {
@@ -721,11 +709,11 @@ namespace EnviorEib3._5
                 {
                     frmTmp = f;
                     f.BringToFront();
-                    byes = false;
+                    bOpenNew = false;
                     break;
                 }
             }
-            if (byes)
+            if (bOpenNew)
             {
                 frmTmp = new FrmSequence();
                 frmTmp.Show();
