@@ -55,7 +55,7 @@ namespace EnviorEib3._5
             this.cbAd2.Name = "cbAd2";
             this.cbAd2.Size = new System.Drawing.Size(121, 26);
             this.cbAd2.TabIndex = 2;
-            this.cbAd2.SelectedIndexChanged += new System.EventHandler(this.cbAd1_SelectedIndexChanged);
+            this.cbAd2.SelectedIndexChanged += new System.EventHandler(this.cbAd2_SelectedIndexChanged);
             // 
             // lbChanged
             // 

@@ -72,11 +72,11 @@ namespace EnviorEib3._5
                         // point can end the wait below.
                         PublicVariable.IsAddressManageSuccess = false;
                         Enabled = false;
-                        int num4 = 0;
+                        int timeouts = 0;
 
                         bool resend = true;
                         // Each pass writes the request once and busy-waits on the UI thread. The
-                        // window is restarted for every send. After three timeouts (num4 reaches
+                        // window is restarted for every send. After three timeouts (timeouts reaches
                         // 3) the request has been written four times. The fourth pass gives up at
                         // once unless the flag is already set.
                         while (resend)
@@ -86,12 +86,12 @@ namespace EnviorEib3._5
                             DateTime CurrTime = DateTime.Now;
                             // The fields are space-separated. The source and destination indexes
                             // follow the four leading fields, and eight "00" fields follow them.
-                            string aa = "0 2 255 255 ";
-                            aa = aa + SelectIndex.ToString() + " " + DesIndex.ToString() + " 00 00 00 00 00 00 00 00";
-                            DL._ptrGroupDataTransfer.Write(DL.Requeststring, EIBA.Interop.Falcon.Priority.PriorityLow, 0x06, false, aa);
+                            string strCommand = "0 2 255 255 ";
+                            strCommand = strCommand + SelectIndex.ToString() + " " + DesIndex.ToString() + " 00 00 00 00 00 00 00 00";
+                            DL._ptrGroupDataTransfer.Write(DL.Requeststring, EIBA.Interop.Falcon.Priority.PriorityLow, 0x06, false, strCommand);
                             while (!PublicVariable.IsAddressManageSuccess)
                             {
-                                if (num4 > 2)
+                                if (timeouts > 2)
                                 {
                                     MessageBox.Show(PublicVariable.iniOthers.ReadValue(strSection, "00018"), PublicVariable.StrError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     this.Enabled = true;
@@ -102,7 +102,7 @@ namespace EnviorEib3._5
                                     CurrTime = DateTime.Now;
                                     if (PublicFunction.Compare(CurrTime, tiem) > 10000)
                                     {
-                                        num4++;
+                                        timeouts++;
                                         resend = true;
                                         break;
                                     }
@@ -176,7 +176,7 @@ namespace EnviorEib3._5
         /// This handler is wired to cbAd2. Text such as "A12" becomes DesIndex 12. SelectIndex
         /// stays fixed because cbAd1 is disabled.
         /// </summary>
-        private void cbAd1_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbAd2_SelectedIndexChanged(object sender, EventArgs e)
         {
             string strTemp = cbAd2.Text;
             strTemp = strTemp.Replace("A", "");
