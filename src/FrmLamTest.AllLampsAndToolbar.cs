@@ -27,30 +27,30 @@ namespace EnviorEib3._5
                 writearray[6] = 0x11;
                 writearray[8] = 0x8c;
                 writearray[9] = 0xe0;
-                int lo, mi, hi;
+                int intMain, intMiddle, intSub;
                 // DL.Requeststring must hold three '/'-separated integers, main/middle/sub. A
                 // missing part or a non-number throws here.
-                lo = Convert.ToInt32(DL.Requeststring.Split('/')[0]);
-                mi = Convert.ToInt32(DL.Requeststring.Split('/')[1]);
-                hi = Convert.ToInt32(DL.Requeststring.Split('/')[2]);
-                String requestString="";
-                String lostr = Convert.ToString(lo, 2);
-                String histr = Convert.ToString(mi, 2);
-                lostr = GlobalClass.AddLeftZero(lostr, 4);
-                histr = GlobalClass.AddLeftZero(histr, 3);
+                intMain = Convert.ToInt32(DL.Requeststring.Split('/')[0]);
+                intMiddle = Convert.ToInt32(DL.Requeststring.Split('/')[1]);
+                intSub = Convert.ToInt32(DL.Requeststring.Split('/')[2]);
+                String strHighByte="";
+                String strMainBits = Convert.ToString(intMain, 2);
+                String strMiddleBits = Convert.ToString(intMiddle, 2);
+                strMainBits = GlobalClass.AddLeftZero(strMainBits, 4);
+                strMiddleBits = GlobalClass.AddLeftZero(strMiddleBits, 3);
 
-                // Packs the first two parts into one high byte as a 0 bit, 4 bits of lo, then 3
-                // bits of mi. For "1/2/3": "0"+"0001"+"010" gives 0x0A. The sub part "03" becomes
+                // Packs the first two parts into one high byte as a 0 bit, 4 bits of intMain, then 3
+                // bits of intMiddle. For "1/2/3": "0"+"0001"+"010" gives 0x0A. The sub part "03" becomes
                 // the low byte, so GroupAddress = 0x0A*256 + 3 = 2563.
-                requestString = "0" + lostr + histr;
-                requestString = String.Format("{0:x}", Convert.ToInt32(requestString, 2));
-                requestString = GlobalClass.AddLeftZero(requestString, 2);
+                strHighByte = "0" + strMainBits + strMiddleBits;
+                strHighByte = String.Format("{0:x}", Convert.ToInt32(strHighByte, 2));
+                strHighByte = GlobalClass.AddLeftZero(strHighByte, 2);
 
-                String loftr = Convert.ToString(hi, 16);
-                loftr = GlobalClass.AddLeftZero(loftr, 2);
-                int GroupAddress = Convert.ToInt32(requestString, 16) * 256 + Convert.ToInt32(loftr, 16);
-                writearray[12] = Convert.ToByte(requestString, 16);
-                writearray[13] = Convert.ToByte(loftr, 16);
+                String strLowByte = Convert.ToString(intSub, 16);
+                strLowByte = GlobalClass.AddLeftZero(strLowByte, 2);
+                int GroupAddress = Convert.ToInt32(strHighByte, 16) * 256 + Convert.ToInt32(strLowByte, 16);
+                writearray[12] = Convert.ToByte(strHighByte, 16);
+                writearray[13] = Convert.ToByte(strLowByte, 16);
                 writearray[14] = 0x0f;
                 writearray[16] = 0x80;
                 writearray[18] = 0x0d;
@@ -183,7 +183,7 @@ namespace EnviorEib3._5
                     // The USB frame carries the same group bytes and level as writearray, but as a
                     // space-separated hex string. EmiID is placed after a literal "0", so it must
                     // be a single hex digit.
-                    String strvalue = "01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 " + requestString + " " + loftr + " 0F 00 80 00 0D FF FF 03 00 01 " + strValueForPtpOne + " 00 00 00 00 00 00";
+                    String strvalue = "01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 " + strHighByte + " " + strLowByte + " 0F 00 80 00 0D FF FF 03 00 01 " + strValueForPtpOne + " 00 00 00 00 00 00";
                     UsbSendReceive.WriteInfo(strvalue);
                     // The one-second pause after the write is the only thing that keeps this
                     // handler from returning before the USB send has time to finish.
@@ -222,25 +222,25 @@ namespace EnviorEib3._5
                 writearray[6] = 0x11;
                 writearray[8] = 0x8c;
                 writearray[9] = 0xe0;
-                int lo, mi, hi;
-                lo = Convert.ToInt32(DL.Requeststring.Split('/')[0]);
-                mi = Convert.ToInt32(DL.Requeststring.Split('/')[1]);
-                hi = Convert.ToInt32(DL.Requeststring.Split('/')[2]);
-                String requestString = "";
-                String lostr = Convert.ToString(lo, 2);
-                String histr = Convert.ToString(mi, 2);
-                lostr = GlobalClass.AddLeftZero(lostr, 4);
-                histr = GlobalClass.AddLeftZero(histr, 3);
+                int intMain, intMiddle, intSub;
+                intMain = Convert.ToInt32(DL.Requeststring.Split('/')[0]);
+                intMiddle = Convert.ToInt32(DL.Requeststring.Split('/')[1]);
+                intSub = Convert.ToInt32(DL.Requeststring.Split('/')[2]);
+                String strHighByte = "";
+                String strMainBits = Convert.ToString(intMain, 2);
+                String strMiddleBits = Convert.ToString(intMiddle, 2);
+                strMainBits = GlobalClass.AddLeftZero(strMainBits, 4);
+                strMiddleBits = GlobalClass.AddLeftZero(strMiddleBits, 3);
 
-                requestString = "0" + lostr + histr;
-                requestString = String.Format("{0:x}", Convert.ToInt32(requestString, 2));
-                requestString = GlobalClass.AddLeftZero(requestString, 2);
+                strHighByte = "0" + strMainBits + strMiddleBits;
+                strHighByte = String.Format("{0:x}", Convert.ToInt32(strHighByte, 2));
+                strHighByte = GlobalClass.AddLeftZero(strHighByte, 2);
 
-                String loftr = Convert.ToString(hi, 16);
-                loftr = GlobalClass.AddLeftZero(loftr, 2);
-                int GroupAddress = Convert.ToInt32(requestString, 16) * 256 + Convert.ToInt32(loftr, 16);
-                writearray[12] = Convert.ToByte(requestString, 16);
-                writearray[13] = Convert.ToByte(loftr, 16);
+                String strLowByte = Convert.ToString(intSub, 16);
+                strLowByte = GlobalClass.AddLeftZero(strLowByte, 2);
+                int GroupAddress = Convert.ToInt32(strHighByte, 16) * 256 + Convert.ToInt32(strLowByte, 16);
+                writearray[12] = Convert.ToByte(strHighByte, 16);
+                writearray[13] = Convert.ToByte(strLowByte, 16);
                 writearray[14] = 0x0f;
                 writearray[16] = 0x80;
                 writearray[18] = 0x0d;
@@ -371,7 +371,7 @@ namespace EnviorEib3._5
                             SendRecive.EmiID = UsbSendReceive.EmiID;
                         }
                     }
-                    String strvalue = "01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 "+requestString+" "+loftr+" 0F 00 80 00 0D FF FF 03 00 01 "+strValueForPtpOne+ " 00 00 00 00 00 00";
+                    String strvalue = "01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 "+strHighByte+" "+strLowByte+" 0F 00 80 00 0D FF FF 03 00 01 "+strValueForPtpOne+ " 00 00 00 00 00 00";
                     UsbSendReceive.WriteInfo(strvalue);
                     Thread.Sleep(1000);
                     UsbSendReceive.EndReceive();
@@ -404,14 +404,14 @@ namespace EnviorEib3._5
                                 RountIP = KnxCommunication.KnxNetIPAnotherCommunicate.SelectRouterIP;
                             }
                             KnxCommunication.KnxNetIPAnotherCommunicate.ContinueThd = true;
-                            using (UDPSend UDPTTT = new UDPSend(3671, RountIP))
+                            using (UDPSend routerSender = new UDPSend(3671, RountIP))
                             {
                                 //发送连接请求
                                 Send send = new Send();
-                                // CheckPhAddress fills startaddr by reference from
+                                // CheckPhAddress fills physicalAddress by reference from
                                 // DL.PhysicleAddress before the tunnelling request uses it.
-                                int startaddr = 0;
-                                UDPTTT.Sendmore(send.Connect_Request());
+                                int physicalAddress = 0;
+                                routerSender.Sendmore(send.Connect_Request());
                                 DateTime starttime = System.DateTime.Now;
                                 DateTime endtime = System.DateTime.Now;
                                 // Busy-waits up to about 2000 ms for the connect response to set
@@ -430,29 +430,28 @@ namespace EnviorEib3._5
                                 System.Threading.Thread.Sleep(500);
                                 if (KnxCommunication.KnxNetIPAnotherCommunicate.isconnsurver)
                                 {
-                                    PublicFunction.CheckPhAddress(DL.PhysicleAddress, ref startaddr);
+                                    PublicFunction.CheckPhAddress(DL.PhysicleAddress, ref physicalAddress);
                                     // The tunnelling request and the pause after it come before
                                     // the group write, which goes out on the same socket.
-                                    UDPTTT.Sendmore(send.TUNNLING_Request(0, startaddr, true, 0));
+                                    routerSender.Sendmore(send.TUNNLING_Request(0, physicalAddress, true, 0));
                                     System.Threading.Thread.Sleep(500);
 
                                     // The hex string has spaces, so the byte count of the
                                     // payload is taken without them.
                                     String data = "00 0D FF FF 03 00 01 " + strValueForPtpOne + " 00 00 00 00 00 00";
                                     String sendSTR = send.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, data.Replace(" ", "").Length / 2, data, 1);
-                                    byte[] array = GlobalClass.HexToByte(sendSTR);
-                                    UDPTTT.Sendmore(array);
+                                    routerSender.Sendmore(GlobalClass.HexToByte(sendSTR));
 
                                 }
                             }
                             //如果连接通道生成  需要取消通道
                             if (KnxCommunication.KnxNetIPAnotherCommunicate.isconnsurver)
                             {
-                                using (UDPSend UDPTTT = new UDPSend(3671, RountIP))
+                                using (UDPSend routerSender = new UDPSend(3671, RountIP))
                                 {
                                     Send send = new Send();
-                                    int startaddr = Convert.ToInt32(Send.ChannelID);
-                                    UDPTTT.Sendmore(send.DisconnectRequest(startaddr));
+                                    int channelId = Convert.ToInt32(Send.ChannelID);
+                                    routerSender.Sendmore(send.DisconnectRequest(channelId));
                                 }
                             }
                         }

@@ -151,9 +151,9 @@ namespace EnviorEib3._5
         private void SendLampCommand(string strCEMI)
         {
             string[] strSeries = DL.Requeststring.Split('/');
-            string x1 = GlobalClass.AddLeftZero(Convert.ToString((Convert.ToInt32(strSeries[0]) << 3) | Convert.ToInt32(strSeries[1]), 16), 2);
-            string y1 = GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(strSeries[2]), 16), 2);
-            int GroupAddress = Convert.ToInt32(x1, 16) * 256 + Convert.ToInt32(y1, 16);
+            string strHighByte = GlobalClass.AddLeftZero(Convert.ToString((Convert.ToInt32(strSeries[0]) << 3) | Convert.ToInt32(strSeries[1]), 16), 2);
+            string strLowByte = GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(strSeries[2]), 16), 2);
+            int GroupAddress = Convert.ToInt32(strHighByte, 16) * 256 + Convert.ToInt32(strLowByte, 16);
             if (PublicVariable.CommunicateMode == CommunicationMode.USB)
             {
                 UsbSendReceive.StartReceive(Convert.ToInt32(PublicVariable.UsbCommunicationVid, 16), Convert.ToInt32(PublicVariable.UsbCommunicationPid, 16), 0);
@@ -161,13 +161,13 @@ namespace EnviorEib3._5
                 {
                     SendRecive.EmiID = UsbSendReceive.EmiID;
                 }
-                UsbSendReceive.WriteInfo("01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 " + x1 + " " + y1 + " 0F 00 80 " + strCEMI);
+                UsbSendReceive.WriteInfo("01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 " + strHighByte + " " + strLowByte + " 0F 00 80 " + strCEMI);
                 Thread.Sleep(1000);
                 UsbSendReceive.EndReceive();
             }
             else if (PublicVariable.netipdownloadways == NetipDownLoadWays.Broadcast)
             {
-                new UDPSend().Send(GlobalClass.HexToByte("06 10 05 30 00 1F 11 00 8C E0 00 00 " + x1 + " " + y1 + " 0F 00 80 " + strCEMI));
+                new UDPSend().Send(GlobalClass.HexToByte("06 10 05 30 00 1F 11 00 8C E0 00 00 " + strHighByte + " " + strLowByte + " 0F 00 80 " + strCEMI));
             }
             else
             {
@@ -178,11 +178,11 @@ namespace EnviorEib3._5
                     KnxCommunication.KnxNetIPCommunicate.ipcommunicateway = 1;
                     string RountIP = KnxCommunication.KnxNetIPAnotherCommunicate.RouterIPList.Count == 1 ? KnxCommunication.KnxNetIPAnotherCommunicate.RouterIP : KnxCommunication.KnxNetIPAnotherCommunicate.SelectRouterIP;
                     KnxCommunication.KnxNetIPAnotherCommunicate.isconnsurver = false;
-                    using (UDPSend UDPTTT = new UDPSend(3671, RountIP))
+                    using (UDPSend routerSender = new UDPSend(3671, RountIP))
                     {
                         Send send = new Send();
-                        int startaddr = 0;
-                        UDPTTT.Sendmore(send.Connect_Request());
+                        int physicalAddress = 0;
+                        routerSender.Sendmore(send.Connect_Request());
                         DateTime starttime = DateTime.Now;
                         while (!KnxCommunication.KnxNetIPAnotherCommunicate.isconnsurver && PublicFunction.Compare(DateTime.Now, starttime) <= 2000)
                         {
@@ -190,12 +190,12 @@ namespace EnviorEib3._5
                         }
                         if (KnxCommunication.KnxNetIPAnotherCommunicate.isconnsurver)
                         {
-                            PublicFunction.CheckPhAddress(DL.PhysicleAddress, ref startaddr);
-                            UDPTTT.Sendmore(send.TUNNLING_Request(0, startaddr, true, 0));
+                            PublicFunction.CheckPhAddress(DL.PhysicleAddress, ref physicalAddress);
+                            routerSender.Sendmore(send.TUNNLING_Request(0, physicalAddress, true, 0));
                             Thread.Sleep(500);
-                            UDPTTT.Sendmore(GlobalClass.HexToByte(send.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, 14, strCEMI, 1)));
+                            routerSender.Sendmore(GlobalClass.HexToByte(send.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, 14, strCEMI, 1)));
                             Thread.Sleep(500);
-                            UDPTTT.Sendmore(send.DisconnectRequest(Send.ChannelID));
+                            routerSender.Sendmore(send.DisconnectRequest(Send.ChannelID));
                         }
                     }
                     KnxCommunication.KnxNetIPAnotherCommunicate.ContinueThd = false;

@@ -34,25 +34,25 @@ namespace EnviorEib3._5
             intPringG = Convert.ToInt32(strSeries[0]);
             intPriLine = Convert.ToInt32(strSeries[1]);
             intSubID = Convert.ToInt32(strSeries[2]);
-            string x1 = "";
-            string na_4 = Convert.ToString(intPringG, 2);
-            string nb_3 = Convert.ToString(intPriLine, 2);
-            na_4 = GlobalClass.AddLeftZero(na_4, 4);
-            nb_3 = GlobalClass.AddLeftZero(nb_3, 3);
+            string strHighByte = "";
+            string strMainBits = Convert.ToString(intPringG, 2);
+            string strMiddleBits = Convert.ToString(intPriLine, 2);
+            strMainBits = GlobalClass.AddLeftZero(strMainBits, 4);
+            strMiddleBits = GlobalClass.AddLeftZero(strMiddleBits, 3);
             // The high address byte packs a zero bit, the first part in 4 bits and the second part
-            // in 3 bits. For example, 1/2/3 gives "0"+"0001"+"010" = 0x0A, so x1 is "0a".
-            x1 = "0" + na_4 + nb_3;
-            x1 = string.Format("{0:x}", Convert.ToInt32(x1, 2));
-            x1 = GlobalClass.AddLeftZero(x1, 2);
+            // in 3 bits. For example, 1/2/3 gives "0"+"0001"+"010" = 0x0A, so strHighByte is "0a".
+            strHighByte = "0" + strMainBits + strMiddleBits;
+            strHighByte = string.Format("{0:x}", Convert.ToInt32(strHighByte, 2));
+            strHighByte = GlobalClass.AddLeftZero(strHighByte, 2);
             // The third part becomes the low byte as two hex digits. Values above 255 give three
             // digits, and Convert.ToByte below then throws OverflowException.
-            string y1 = Convert.ToString(intSubID, 16);
-            y1 = GlobalClass.AddLeftZero(y1, 2);
-            // GroupID here is a local that hides the form's GroupID field. It holds the combined
-            // bus address, so 1/2/3 gives 0x0A*256 + 0x03 = 2563, not the light group index.
-            int GroupID = Convert.ToInt32(x1, 16) * 256 + Convert.ToInt32(y1, 16);
-            message[12] = Convert.ToByte(x1, 16);
-            message[13] = Convert.ToByte(y1, 16);
+            string strLowByte = Convert.ToString(intSubID, 16);
+            strLowByte = GlobalClass.AddLeftZero(strLowByte, 2);
+            // GroupAddress holds the combined bus address, so 1/2/3 gives 0x0A*256 + 0x03 = 2563,
+            // not the light group index.
+            int GroupAddress = Convert.ToInt32(strHighByte, 16) * 256 + Convert.ToInt32(strLowByte, 16);
+            message[12] = Convert.ToByte(strHighByte, 16);
+            message[13] = Convert.ToByte(strLowByte, 16);
             message[14] = 0x0F;
             message[16] = 0x80;
             message[18] = 13;
@@ -207,7 +207,7 @@ namespace EnviorEib3._5
                 // EmiID is inserted after a literal "0", so the byte stays two hex digits only
                 // while EmiID prints as a single digit.
                 string strALLData = "01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 "
-                                    + x1 + " " + y1 + " 0F 00 80 00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(TagNum, 16), 2) + " 01 "
+                                    + strHighByte + " " + strLowByte + " 0F 00 80 00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(TagNum, 16), 2) + " 01 "
                                     + strData + " 00 00 00 00 00 00";
                 UsbSendReceive.WriteInfo(strALLData);
                 // The one-second pause gives the write time to go out before the port is closed.
@@ -531,21 +531,21 @@ namespace EnviorEib3._5
             intPringG = Convert.ToInt32(strSeries[0]);
             intPriLine = Convert.ToInt32(strSeries[1]);
             intSubID = Convert.ToInt32(strSeries[2]);
-            string x1 = "";
-            string na_4 = Convert.ToString(intPringG, 2);
-            string nb_3 = Convert.ToString(intPriLine, 2);
-            na_4 = GlobalClass.AddLeftZero(na_4, 4);
-            nb_3 = GlobalClass.AddLeftZero(nb_3, 3);
-            x1 = "0" + na_4 + nb_3;
-            x1 = string.Format("{0:x}", Convert.ToInt32(x1, 2));
-            x1 = GlobalClass.AddLeftZero(x1, 2);
-            string y1 = Convert.ToString(intSubID, 16);
-            y1 = GlobalClass.AddLeftZero(y1, 2);
-            // This local GroupID is the bus address, which is what
+            string strHighByte = "";
+            string strMainBits = Convert.ToString(intPringG, 2);
+            string strMiddleBits = Convert.ToString(intPriLine, 2);
+            strMainBits = GlobalClass.AddLeftZero(strMainBits, 4);
+            strMiddleBits = GlobalClass.AddLeftZero(strMiddleBits, 3);
+            strHighByte = "0" + strMainBits + strMiddleBits;
+            strHighByte = string.Format("{0:x}", Convert.ToInt32(strHighByte, 2));
+            strHighByte = GlobalClass.AddLeftZero(strHighByte, 2);
+            string strLowByte = Convert.ToString(intSubID, 16);
+            strLowByte = GlobalClass.AddLeftZero(strLowByte, 2);
+            // GroupAddress is the bus address, which is what
             // SendWriteMemoryWithTunnlingToGroupAddress receives below.
-            int GroupID = Convert.ToInt32(x1, 16) * 256 + Convert.ToInt32(y1, 16);
-            message[12] = Convert.ToByte(x1, 16);
-            message[13] = Convert.ToByte(y1, 16);
+            int GroupAddress = Convert.ToInt32(strHighByte, 16) * 256 + Convert.ToInt32(strLowByte, 16);
+            message[12] = Convert.ToByte(strHighByte, 16);
+            message[13] = Convert.ToByte(strLowByte, 16);
             message[14] = 0x0F;
             message[16] = 0x80;
             message[18] = 13;
@@ -573,7 +573,7 @@ namespace EnviorEib3._5
                     }
                 }
                 string strALLData = "01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 "
-                                    + x1 + " " + y1 + " 0F 00 80 00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2)
+                                    + strHighByte + " " + strLowByte + " 0F 00 80 00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2)
                                     + " 01 FE 00 00 00 00 00 00";
                 UsbSendReceive.WriteInfo(strALLData);
                 Thread.Sleep(1000);
@@ -632,7 +632,7 @@ namespace EnviorEib3._5
 
                                 //封装数据包
                                 string strCEMI = "00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2) + " 01 FE 00 00 00 00 00 00";
-                                string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupID, 0, strCEMI.Replace(" ", "").Length / 2, strCEMI, 1);
+                                string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, strCEMI.Replace(" ", "").Length / 2, strCEMI, 1);
                                 //发送该消息
                                 byte[] sendCMD = GlobalClass.HexToByte(strCMD);
                                 newStateMobiUDPsendCMD.Sendmore(sendCMD);
@@ -687,19 +687,19 @@ namespace EnviorEib3._5
             intPringG = Convert.ToInt32(strSeries[0]);
             intPriLine = Convert.ToInt32(strSeries[1]);
             intSubID = Convert.ToInt32(strSeries[2]);
-            string x1 = "";
-            string na_4 = Convert.ToString(intPringG, 2);
-            string nb_3 = Convert.ToString(intPriLine, 2);
-            na_4 = GlobalClass.AddLeftZero(na_4, 4);
-            nb_3 = GlobalClass.AddLeftZero(nb_3, 3);
-            x1 = "0" + na_4 + nb_3;
-            x1 = string.Format("{0:x}", Convert.ToInt32(x1, 2));
-            x1 = GlobalClass.AddLeftZero(x1, 2);
-            string y1 = Convert.ToString(intSubID, 16);
-            y1 = GlobalClass.AddLeftZero(y1, 2);
-            int GroupID = Convert.ToInt32(x1, 16) * 256 + Convert.ToInt32(y1, 16);
-            message[12] = Convert.ToByte(x1, 16);
-            message[13] = Convert.ToByte(y1, 16);
+            string strHighByte = "";
+            string strMainBits = Convert.ToString(intPringG, 2);
+            string strMiddleBits = Convert.ToString(intPriLine, 2);
+            strMainBits = GlobalClass.AddLeftZero(strMainBits, 4);
+            strMiddleBits = GlobalClass.AddLeftZero(strMiddleBits, 3);
+            strHighByte = "0" + strMainBits + strMiddleBits;
+            strHighByte = string.Format("{0:x}", Convert.ToInt32(strHighByte, 2));
+            strHighByte = GlobalClass.AddLeftZero(strHighByte, 2);
+            string strLowByte = Convert.ToString(intSubID, 16);
+            strLowByte = GlobalClass.AddLeftZero(strLowByte, 2);
+            int GroupAddress = Convert.ToInt32(strHighByte, 16) * 256 + Convert.ToInt32(strLowByte, 16);
+            message[12] = Convert.ToByte(strHighByte, 16);
+            message[13] = Convert.ToByte(strLowByte, 16);
             message[14] = 0x0F;
             message[16] = 0x80;
             message[18] = 13;
@@ -726,7 +726,7 @@ namespace EnviorEib3._5
                     }
                 }
                 string strALLData = "01 13 21 00 08 00 19 01 0" + SendRecive.EmiID + " 00 00 11 00 8C E0 00 00 "
-                                    + x1 + " " + y1 + " 0F 00 80 00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2)
+                                    + strHighByte + " " + strLowByte + " 0F 00 80 00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2)
                                     + " 01 00 00 00 00 00 00 00";
                 UsbSendReceive.WriteInfo(strALLData);
                 Thread.Sleep(1000);
@@ -779,7 +779,7 @@ namespace EnviorEib3._5
 
                                 //封装数据包
                                 string strCEMI = "00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2) + " 01 00 00 00 00 00 00 00";
-                                string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupID, 0, strCEMI.Replace(" ", "").Length / 2, strCEMI, 1);
+                                string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, strCEMI.Replace(" ", "").Length / 2, strCEMI, 1);
                                 //发送该消息
                                 byte[] sendCMD = GlobalClass.HexToByte(strCMD);
                                 newStateMobiUDPsendCMD.Sendmore(sendCMD);

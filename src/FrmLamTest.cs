@@ -484,23 +484,23 @@ namespace EnviorEib3._5
             int iAreaID = Convert.ToInt32(strAR.Split('/')[0]);
             int iLineID = Convert.ToInt32(strAR.Split('/')[1]);
             int iDevID = Convert.ToInt32(strAR.Split('/')[2]);
-            string Source = "";
+            string strHighByte = "";
             string AreaID = Convert.ToString(iAreaID, 2);
             string LineID = Convert.ToString(iLineID, 2);
             AreaID = GlobalClass.AddLeftZero(AreaID, 4);
             LineID = GlobalClass.AddLeftZero(LineID, 3);
-            // The source byte is a 0 bit, then the area in 4 bits, then the line in 3 bits. For
+            // The high byte is a 0 bit, then the area in 4 bits, then the line in 3 bits. For
             // example, area 1 and line 2 give "0" + "0001" + "010" = 00001010, which is 0x0A,
             // written as "0a". This layout only fits areas 0 to 15 and lines 0 to 7.
-            Source = "0" + AreaID + LineID;
-            Source = String.Format("{0:x}", Convert.ToInt32(Source, 2));
-            Source = GlobalClass.AddLeftZero(Source, 2);
+            strHighByte = "0" + AreaID + LineID;
+            strHighByte = String.Format("{0:x}", Convert.ToInt32(strHighByte, 2));
+            strHighByte = GlobalClass.AddLeftZero(strHighByte, 2);
             // The device number becomes two hex digits. For example, device 5 becomes "05", and
             // device 200 becomes "c8".
-            string Des = Convert.ToString(iDevID, 16);
-            Des = GlobalClass.AddLeftZero(Des, 2);
-            AppCodeDataSelect[12] = Convert.ToByte(Source, 16);
-            AppCodeDataSelect[13] = Convert.ToByte(Des, 16); ;
+            string strLowByte = Convert.ToString(iDevID, 16);
+            strLowByte = GlobalClass.AddLeftZero(strLowByte, 2);
+            AppCodeDataSelect[12] = Convert.ToByte(strHighByte, 16);
+            AppCodeDataSelect[13] = Convert.ToByte(strLowByte, 16); ;
             // These values repeat the ones in the initializer, so they stay correct even if the
             // array literal is edited.
             AppCodeDataSelect[14] = 0x0F;
@@ -653,14 +653,14 @@ namespace EnviorEib3._5
                 }
 
                 // The "0" + EmiID part forms one byte, so EmiID is expected to be a single hex
-                // digit. The text carries the same frame as the UDP byte array, with Source, Des,
+                // digit. The text carries the same frame as the UDP byte array, with strHighByte, strLowByte,
                 // the lamp address and Light in the same positions.
                 string strInfo = "01 13 21 00 08 00 19 01 0"
                     + SendRecive.EmiID
                     + " 00 00 11 00 8C E0 00 00 "
-                    + Source
+                    + strHighByte
                     + " "
-                    + Des
+                    + strLowByte
                     + " 0F 00 80 00 0D FF FF 01 "
                     + GlobalClass.AddLeftZero(Convert.ToString(TagNum, 16), 2)
                     + " 01 "
