@@ -34,7 +34,7 @@ namespace EnviorEib3._5
         /// 若为下载，传0
         /// 若为上传，传1
         /// </summary>
-        private byte DownOrUpload = (byte)0;
+        private byte DownOrUpload = 0;
         private System.ComponentModel.IContainer components = null;
         /// <summary>
         /// 初始化类 FrmDownloadShow的新实例

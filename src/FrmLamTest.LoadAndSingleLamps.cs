@@ -70,107 +70,107 @@ namespace EnviorEib3._5
             // selection, falls through to 0xFE, the same value the ON button sends.
             if (cbDesSel.SelectedIndex == 0)
             {
-                message[24] = (byte)(0x00);
+                message[24] = 0x00;
                 strData = "00";
             }
             else if (cbDesSel.SelectedIndex == 1)
             {
-                message[24] = (byte)(0x91);
+                message[24] = 0x91;
                 strData = "91";
             }
             else if (cbDesSel.SelectedIndex == 2)
             {
-                message[24] = (byte)(0xAA);
+                message[24] = 0xAA;
                 strData = "AA";
             }
             else if (cbDesSel.SelectedIndex == 3)
             {
-                message[24] = (byte)(0xB9);
+                message[24] = 0xB9;
                 strData = "B9";
             }
             else if (cbDesSel.SelectedIndex == 4)
             {
-                message[24] = (byte)(0xC3);
+                message[24] = 0xC3;
                 strData = "C3";
             }
             else if (cbDesSel.SelectedIndex == 5)
             {
-                message[24] = (byte)(0xCC);
+                message[24] = 0xCC;
                 strData = "CC";
             }
             else if (cbDesSel.SelectedIndex == 6)
             {
-                message[24] = (byte)(0xD2);
+                message[24] = 0xD2;
                 strData = "D2";
             }
             else if (cbDesSel.SelectedIndex == 7)
             {
-                message[24] = (byte)(0xD8);
+                message[24] = 0xD8;
                 strData = "D8";
             }
             else if (cbDesSel.SelectedIndex == 8)
             {
-                message[24] = (byte)(0xDD);
+                message[24] = 0xDD;
                 strData = "DD";
             }
             else if (cbDesSel.SelectedIndex == 9)
             {
-                message[24] = (byte)(0xE1);
+                message[24] = 0xE1;
                 strData = "E1";
             }
             else if (cbDesSel.SelectedIndex == 10)
             {
-                message[24] = (byte)(0xE5);
+                message[24] = 0xE5;
                 strData = "E5";
             }
             else if (cbDesSel.SelectedIndex == 11)
             {
-                message[24] = (byte)(0xE8);
+                message[24] = 0xE8;
                 strData = "E8";
             }
             else if (cbDesSel.SelectedIndex == 12)
             {
-                message[24] = (byte)(0xEB);
+                message[24] = 0xEB;
                 strData = "EB";
             }
             else if (cbDesSel.SelectedIndex == 13)
             {
-                message[24] = (byte)(0xEE);
+                message[24] = 0xEE;
                 strData = "EE";
             }
             else if (cbDesSel.SelectedIndex == 14)
             {
-                message[24] = (byte)(0xF1);
+                message[24] = 0xF1;
                 strData = "F1";
             }
             else if (cbDesSel.SelectedIndex == 15)
             {
-                message[24] = (byte)(0xF4);
+                message[24] = 0xF4;
                 strData = "F4";
             }
             else if (cbDesSel.SelectedIndex == 16)
             {
-                message[24] = (byte)(0xF6);
+                message[24] = 0xF6;
                 strData = "F6";
             }
             else if (cbDesSel.SelectedIndex == 17)
             {
-                message[24] = (byte)(0xF8);
+                message[24] = 0xF8;
                 strData = "F8";
             }
             else if (cbDesSel.SelectedIndex == 18)
             {
-                message[24] = (byte)(0xFA);
+                message[24] = 0xFA;
                 strData = "FA";
             }
             else if (cbDesSel.SelectedIndex == 19)
             {
-                message[24] = (byte)(0xFC);
+                message[24] = 0xFC;
                 strData = "FC";
             }
             else
             {
-                message[24] = (byte)(0xFE);
+                message[24] = 0xFE;
                 strData = "FE";
             }
 
