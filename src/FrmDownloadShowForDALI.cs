@@ -239,8 +239,8 @@ namespace EnviorEib3._5
             int emiID = (KnxUSBCommunicate.EmiIDSta);
             // The current EmiIDSta is saved to CommunicationMode.ini under Others/EmiID after
             // every outcome.
-            IniReaderWriter dd = new IniReaderWriter(Application.StartupPath + "\\ConfigureInfo\\CommunicationMode.ini");
-            dd.WriteValue("Others", "EmiID", emiID.ToString());
+            IniReaderWriter ini = new IniReaderWriter(Application.StartupPath + "\\ConfigureInfo\\CommunicationMode.ini");
+            ini.WriteValue("Others", "EmiID", emiID.ToString());
             // StopDownload is called on every completion, including after the Stop button has
             // already called it.
             DL.StopDownload();

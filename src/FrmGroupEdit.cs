@@ -174,24 +174,24 @@ namespace EnviorEib3._5
             // Walks all 64 short addresses. Find(...)[0] throws if any checkbox "chbA0".."chbA63"
             // is missing. Addresses that are not present keep whatever check state they already
             // had.
-            for (int groupseq = 0; groupseq < 64; groupseq++)
+            for (int address = 0; address < 64; address++)
             {
-                CheckBox tb = (CheckBox)this.Controls.Find("chbA" + Convert.ToString(groupseq), true)[0];
-                DALI.AddressInfo AI = DL.addressinfo[groupseq];
+                CheckBox chb = (CheckBox)this.Controls.Find("chbA" + Convert.ToString(address), true)[0];
+                DALI.AddressInfo AI = DL.addressinfo[address];
                 if (AI.IsExsit == true)
                 {
-                    tb.Checked = true;
+                    chb.Checked = true;
                 }
             }
         }
 
         private void tsm2_Click(object sender, EventArgs e)
         {
-            for (int groupseq = 0; groupseq < 64; groupseq++)
+            for (int address = 0; address < 64; address++)
             {
                 // Clears all 64 checkboxes, including addresses that are not present.
-                CheckBox tb = (CheckBox)this.Controls.Find("chbA" + Convert.ToString(groupseq), true)[0];
-                tb.Checked = false;
+                CheckBox chb = (CheckBox)this.Controls.Find("chbA" + Convert.ToString(address), true)[0];
+                chb.Checked = false;
             }
         }
 

@@ -502,7 +502,7 @@ namespace EnviorEib3._5
 
         }
 
-        private void groupBox1_Enter(object sender, EventArgs e)
+        private void grpInfo_Enter(object sender, EventArgs e)
         {
 
         }
