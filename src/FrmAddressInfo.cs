@@ -87,8 +87,7 @@ namespace EnviorEib3._5
                 // Drops the trailing comma. An address in no group shows an empty cell.
                 if (Include.Length > 0) Include = Include.Substring(0, Include.Length - 1);
 
-                object[] obj = { "A" + i.ToString(), Include, false };
-                dgvAddressList.Rows.Add(obj);
+                dgvAddressList.Rows.Add(new object[] { "A" + i.ToString(), Include, false });
             }
         }
 

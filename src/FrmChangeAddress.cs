@@ -178,9 +178,7 @@ namespace EnviorEib3._5
         /// </summary>
         private void cbAd2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string strTemp = cbAd2.Text;
-            strTemp = strTemp.Replace("A", "");
-            DesIndex = Convert.ToInt32(strTemp);
+            DesIndex = Convert.ToInt32(cbAd2.Text.Replace("A", ""));
         }
 
         private void FrmChangeAddress_FormClosing(object sender, FormClosingEventArgs e)

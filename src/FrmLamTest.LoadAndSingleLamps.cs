@@ -634,8 +634,7 @@ namespace EnviorEib3._5
                                 string strCEMI = "00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2) + " 01 FE 00 00 00 00 00 00";
                                 string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, strCEMI.Replace(" ", "").Length / 2, strCEMI, 1);
                                 //发送该消息
-                                byte[] sendCMD = GlobalClass.HexToByte(strCMD);
-                                newStateMobiUDPsendCMD.Sendmore(sendCMD);
+                                newStateMobiUDPsendCMD.Sendmore(GlobalClass.HexToByte(strCMD));
                                 Thread.Sleep(1000);
                             }
                         }
@@ -781,8 +780,7 @@ namespace EnviorEib3._5
                                 string strCEMI = "00 0D FF FF 01 " + GlobalClass.AddLeftZero(Convert.ToString(Convert.ToInt32(((Button)sender).Tag), 16), 2) + " 01 00 00 00 00 00 00 00";
                                 string strCMD = newStateMobiSendCmd.SendWriteMemoryWithTunnlingToGroupAddress(GroupAddress, 0, strCEMI.Replace(" ", "").Length / 2, strCEMI, 1);
                                 //发送该消息
-                                byte[] sendCMD = GlobalClass.HexToByte(strCMD);
-                                newStateMobiUDPsendCMD.Sendmore(sendCMD);
+                                newStateMobiUDPsendCMD.Sendmore(GlobalClass.HexToByte(strCMD));
                                 Thread.Sleep(500);
                             }
                         }
