@@ -144,8 +144,8 @@ namespace EnviorEib3._5
                             ai_select.isLampBreak = false;
                             ai_select.isBarretterBreak = false;
 
-                            // For each of the 16 rows, the destination must be written before line
-                            // 134 reads it back. The source row is cleared last.
+                            // For each of the 16 rows, the destination must be written before the
+                            // next line reads it back. The source row is cleared last.
                             for (int i = 0; i < 16; i++)
                             {
                                 PublicVariable.groupAddressInfo[i, DesIndex] = PublicVariable.groupAddressInfo[i, SelectIndex];
