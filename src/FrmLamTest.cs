@@ -387,10 +387,10 @@ namespace EnviorEib3._5
         public PictureBox picA62;
 
         /// <summary>
-        /// Builds the lamp test form for one group of one device; arayTmp supplies the per-address
+        /// Builds the lamp test form for one group of one device; addressRemarks supplies the per-address
         /// remarks and may be null.
         /// </summary>
-        public FrmLamTest(int groupID, DALI dl,string address,string remark,int devindex,string[] arayTmp )
+        public FrmLamTest(int groupID, DALI dl,string address,string remark,int devindex,string[] addressRemarks )
         {
             // Localization.ReadLanguage walks the form's controls, so it has to run after
             // InitializeComponent has created them.
@@ -402,7 +402,7 @@ namespace EnviorEib3._5
             this.address = address;
             this.remark = remark;
             this.DeviceIndex = devindex;
-            StrDeviceRemark = arayTmp;
+            StrDeviceRemark = addressRemarks;
             // Every later remark lookup indexes this array by lamp address, so a null argument is
             // replaced with 64 empty slots instead of being left null.
             if (StrDeviceRemark == null) StrDeviceRemark = new string[64];
