@@ -54,9 +54,9 @@ namespace EnviorEib3._5
         #region  读取软件皮肤的ID
         public static int ReadSkinID()
         {
-            IniReaderWriter iniIrRead = new IniReaderWriter(Application.StartupPath + @"\Skin\Default.ini");
+            IniReaderWriter iniSkin = new IniReaderWriter(Application.StartupPath + @"\Skin\Default.ini");
             int skinID = 0;
-            int.TryParse(iniIrRead.ReadValue("Default", "SkinID"),out skinID);
+            int.TryParse(iniSkin.ReadValue("Default", "SkinID"),out skinID);
 
             return skinID;
         }
@@ -65,8 +65,8 @@ namespace EnviorEib3._5
         #region  保存软件皮肤的ID
         public static void SaveSkinID(int skinID)
         {
-            IniReaderWriter iniIrRead = new IniReaderWriter(Application.StartupPath + @"\Skin\Default.ini");
-            iniIrRead.WriteValue("Default", "SkinID", skinID.ToString());
+            IniReaderWriter iniSkin = new IniReaderWriter(Application.StartupPath + @"\Skin\Default.ini");
+            iniSkin.WriteValue("Default", "SkinID", skinID.ToString());
         }
         #endregion
 
@@ -191,21 +191,21 @@ namespace EnviorEib3._5
 
         #region   将16进制格式按要求转化为字符串
         /// <summary>
-        /// Each byte is written as two uppercase hex digits and followed by strValue, including the
+        /// Each byte is written as two uppercase hex digits and followed by separator, including the
         /// last one. For example {0x0A,0xFF} with "-" gives "0A-FF-".
         /// </summary>
-        public static string ByteToHex(byte[] data, int startIndex, int length, string strValue)
+        public static string ByteToHex(byte[] data, int startIndex, int length, string separator)
         {
             string hex = "";
             for (int i = startIndex; i < startIndex + length; i++)
             {
                 if (data[i].ToString("X").Length < 2)
                 {
-                    hex = hex + "0" + data[i].ToString("X") + strValue;
+                    hex = hex + "0" + data[i].ToString("X") + separator;
                 }
                 else
                 {
-                    hex = hex + data[i].ToString("X") + strValue; 
+                    hex = hex + data[i].ToString("X") + separator; 
                 }
             }
             return hex;
@@ -345,10 +345,10 @@ namespace EnviorEib3._5
         {
             try
             {
-                IniReaderWriter iniIrRead = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
+                IniReaderWriter iniConfigure = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
 
                 // An empty LanguageID, a missing file or any exception falls back to English.
-                PublicVariable.ProgramLanguage = iniIrRead.ReadValue("Language", "LanguageID");
+                PublicVariable.ProgramLanguage = iniConfigure.ReadValue("Language", "LanguageID");
                 if (PublicVariable.ProgramLanguage == "")
                     PublicVariable.ProgramLanguage = PublicVariable.constEnglish;
             }
@@ -741,15 +741,15 @@ namespace EnviorEib3._5
         #region  
 
         /// <summary>
-        /// Busy-waits the calling thread for bytLen milliseconds.
+        /// Busy-waits the calling thread for the given number of milliseconds.
         /// </summary>
-        public static void TimeBetwnNext(int bytLen)
+        public static void TimeBetwnNext(int milliseconds)
         {
             try
             {
                 DateTime dt = System.DateTime.Now;
                 DateTime d2 = System.DateTime.Now;
-                while (Compare(dt, d2) < bytLen)
+                while (Compare(dt, d2) < milliseconds)
                 {
                     dt = System.DateTime.Now;
                 }
