@@ -22,7 +22,7 @@ namespace EnviorEib3._5
         {
             InitializeComponent();
 
-            PublicFunction.ReadProgramNameAndVersion();
+            PublicFunction.ReadProgramLanguage();
             PublicFunction.ReadCommunicationInfo();
             // The title is built only after ProgramName may be replaced for the SELDEREN or Acematic
             // builds, so those builds show their own name.
@@ -290,7 +290,7 @@ namespace EnviorEib3._5
                     // The device tables are cleared before the grid, so the grid is emptied only
                     // after the delete calls have run.
                     DeviceInfo.Delete(0, 1);
-                    IrCodeClass.DeleteDevice();
+                    IrCodeClass.DeleteALLIRDevice();
                     IrCodeClass.DeleteALLDALIDevice();
                     IrCodeClass.DeleteALLMPT14Device();
                     IrCodeClass.DeleteALLMPTLCDevice();

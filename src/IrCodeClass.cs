@@ -33,7 +33,7 @@ namespace EnviorEib3._5
         /// <summary>
         /// 删除全部红外设备
         /// </summary>
-        public static void DeleteDevice()
+        public static void DeleteALLIRDevice()
         {
             foreach (int index in IndexesOf(1, 4))
                 DeleteDevice(index);

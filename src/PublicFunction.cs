@@ -340,8 +340,8 @@ namespace EnviorEib3._5
         }
         #endregion
 
-        #region 读取程序名
-        public static void ReadProgramNameAndVersion()
+        #region 读取程序语言
+        public static void ReadProgramLanguage()
         {
             try
             {
