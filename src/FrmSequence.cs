@@ -25,8 +25,8 @@ namespace EnviorEib3._5
         {
             // Every setting on this form is kept in the Serial section of this one ini file, and
             // each change handler below rewrites its key immediately.
-            string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+            string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
             txt1.Text = _iniReaderWriter.ReadValue("Serial", "Range1");
             txt2.Text = _iniReaderWriter.ReadValue("Serial", "Range2");
 
@@ -269,8 +269,8 @@ namespace EnviorEib3._5
                                 // write call returns without an exception.
                                 SaveToDB(txtHex2.Text.Trim(), txtInt2.Text.Trim());
 
-                                string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-                                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+                                string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+                                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
                                 _iniReaderWriter.WriteValue("Serial", "Record", txtHex2.Text.Trim());
                                 lbRecord.Text = txtHex2.Text.Trim();
 
@@ -550,8 +550,8 @@ namespace EnviorEib3._5
                 strModify += strHex.Substring(10, 2);
                 txtHex2.Text = strModify;
 
-                string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+                string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
                 _iniReaderWriter.WriteValue("Serial", "Int1", txtInt2.Text.ToString());
                 _iniReaderWriter.WriteValue("Serial", "Hex1", txtHex2.Text.ToString());
 
@@ -586,8 +586,8 @@ namespace EnviorEib3._5
                 strModify += strHex.Substring(10, 2);
                 txtHex3.Text = strModify;
 
-                string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+                string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
                 _iniReaderWriter.WriteValue("Serial", "Int2", txtInt3.Text.ToString());
                 _iniReaderWriter.WriteValue("Serial", "Hex2", txtHex3.Text.ToString());
 
@@ -628,8 +628,8 @@ namespace EnviorEib3._5
                 // decimal box keeps its old value.
                 txtInt2.Text = Convert.ToUInt64(strHex, 16).ToString();
 
-                string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+                string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
                 _iniReaderWriter.WriteValue("Serial", "Hex1", txtHex2.Text.ToString());
                 _iniReaderWriter.WriteValue("Serial", "Int1", txtInt2.Text.ToString());
 
@@ -658,8 +658,8 @@ namespace EnviorEib3._5
                 }
                 txtInt3.Text = Convert.ToUInt64(strHex, 16).ToString();
 
-                string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+                string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+                IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
                 _iniReaderWriter.WriteValue("Serial", "Hex2", txtHex3.Text.ToString());
                 _iniReaderWriter.WriteValue("Serial", "Int2", txtInt3.Text.ToString());
 
@@ -707,15 +707,15 @@ namespace EnviorEib3._5
 
         private void txt1_TextChanged(object sender, EventArgs e)
         {
-            string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+            string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
             _iniReaderWriter.WriteValue("Serial", "Range1", txt1.Text.ToString());
         }
 
         private void txt2_TextChanged(object sender, EventArgs e)
         {
-            string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+            string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
             _iniReaderWriter.WriteValue("Serial", "Range2", txt2.Text.ToString());
         }
 
@@ -752,36 +752,36 @@ namespace EnviorEib3._5
 
         private void nuAddress1_ValueChanged(object sender, EventArgs e)
         {
-            string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+            string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
             _iniReaderWriter.WriteValue("Serial", "Num1", nuAddress1.Value.ToString());
         }
 
         private void txtModel_TextChanged(object sender, EventArgs e)
         {
-            string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+            string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
             _iniReaderWriter.WriteValue("Serial", "Model", txtModel.Text.ToString());
         }
 
         private void txtRemark_TextChanged(object sender, EventArgs e)
         {
-            string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+            string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
             _iniReaderWriter.WriteValue("Serial", "Remark", txtRemark.Text.ToString());
         }
 
         private void nuAddress2_ValueChanged(object sender, EventArgs e)
         {
-            string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+            string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
             _iniReaderWriter.WriteValue("Serial", "Num2", nuAddress2.Value.ToString());
         }
 
         private void nuAddress3_ValueChanged(object sender, EventArgs e)
         {
-            string ConfigFile = Application.StartupPath + "\\ConfigureInfo";
-            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFile + "\\CommunicationMode.ini");
+            string ConfigFolder = Application.StartupPath + "\\ConfigureInfo";
+            IniReaderWriter _iniReaderWriter = new IniReaderWriter(ConfigFolder + "\\CommunicationMode.ini");
             _iniReaderWriter.WriteValue("Serial", "Num3", nuAddress3.Value.ToString());
         }
 
