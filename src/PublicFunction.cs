@@ -531,24 +531,24 @@ namespace EnviorEib3._5
                 {
                    for (int j = 0; j < 4; j++)
                    {
-                       int temp = 8;
+                       int blocks = 8;
                        // The fourth 128-byte row group has only 6 blocks, which gives 3*8+6 = 30
                        // blocks per 480-byte chunk.
-                       if (i == 3) temp = 6;
-                        for (int n = 0; n < temp; n++)
+                       if (i == 3) blocks = 6;
+                        for (int n = 0; n < blocks; n++)
                         { 
                             string str = colorBuf[i * 128 + 4 + n * 16 + j].ToString("X2") + colorBuf[i * 128 + n * 16 + j].ToString("X2");
-                            byte[] aa = ReverseString(str);
-                            Array.Copy(aa, 0, orderedBuf, t * 240 + i * 16 + j * 60 + n * 2, 1);
-                            Array.Copy(aa, 1, orderedBuf, t * 240 + i * 16 + j * 60 + n * 2 + total / 2, 1);
+                            byte[] planes = ReverseString(str);
+                            Array.Copy(planes, 0, orderedBuf, t * 240 + i * 16 + j * 60 + n * 2, 1);
+                            Array.Copy(planes, 1, orderedBuf, t * 240 + i * 16 + j * 60 + n * 2 + total / 2, 1);
                         }
 
-                        for (int m = 0; m < temp; m++)
+                        for (int m = 0; m < blocks; m++)
                         {
                             string str1 = colorBuf[i * 128 + 12 + m * 16 + j].ToString("X2") + colorBuf[i * 128 + 8 + m * 16 + j].ToString("X2");
-                            byte[] bb = ReverseString(str1);
-                            Array.Copy(bb, 0, orderedBuf, t * 240 + i * 16 + j * 60 + m * 2 + 1, 1);
-                            Array.Copy(bb, 1, orderedBuf, t * 240 + i * 16 + j * 60 + m * 2 + 1 + total / 2, 1);
+                            byte[] planes = ReverseString(str1);
+                            Array.Copy(planes, 0, orderedBuf, t * 240 + i * 16 + j * 60 + m * 2 + 1, 1);
+                            Array.Copy(planes, 1, orderedBuf, t * 240 + i * 16 + j * 60 + m * 2 + 1 + total / 2, 1);
                         }
                     }
                 }
@@ -676,7 +676,7 @@ namespace EnviorEib3._5
         public static bool IsRightNumStringMode(string strTmp, int intStart, int intEnd)
         {
             if (strTmp == null) return false;
-            bool strReturn =true;
+            bool inRange =true;
             if (strTmp != null)
             {
                 try
@@ -690,18 +690,18 @@ namespace EnviorEib3._5
                 }
                 if (System.Convert.ToInt32(strTmp) < intStart || System.Convert.ToInt32(strTmp) > intEnd)
                 {
-                    strReturn=false;
+                    inRange=false;
                 }
                 else
                 {
-                    strReturn=true;
+                    inRange=true;
                 }
             }
             else
             {
-                strReturn= false;
+                inRange= false;
             }
-            return strReturn;
+            return inRange;
         }
         #endregion
 
