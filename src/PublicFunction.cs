@@ -54,9 +54,9 @@ namespace EnviorEib3._5
         #region  读取软件皮肤的ID
         public static int ReadSkinID()
         {
-            IniReaderWriter iniIrRead = new IniReaderWriter(Application.StartupPath + @"\Skin\Default.ini");
+            IniReaderWriter iniSkin = new IniReaderWriter(Application.StartupPath + @"\Skin\Default.ini");
             int skinID = 0;
-            int.TryParse(iniIrRead.ReadValue("Default", "SkinID"),out skinID);
+            int.TryParse(iniSkin.ReadValue("Default", "SkinID"),out skinID);
 
             return skinID;
         }
@@ -65,8 +65,8 @@ namespace EnviorEib3._5
         #region  保存软件皮肤的ID
         public static void SaveSkinID(int skinID)
         {
-            IniReaderWriter iniIrRead = new IniReaderWriter(Application.StartupPath + @"\Skin\Default.ini");
-            iniIrRead.WriteValue("Default", "SkinID", skinID.ToString());
+            IniReaderWriter iniSkin = new IniReaderWriter(Application.StartupPath + @"\Skin\Default.ini");
+            iniSkin.WriteValue("Default", "SkinID", skinID.ToString());
         }
         #endregion
 
@@ -191,21 +191,21 @@ namespace EnviorEib3._5
 
         #region   将16进制格式按要求转化为字符串
         /// <summary>
-        /// Each byte is written as two uppercase hex digits and followed by strValue, including the
+        /// Each byte is written as two uppercase hex digits and followed by separator, including the
         /// last one. For example {0x0A,0xFF} with "-" gives "0A-FF-".
         /// </summary>
-        public static string ByteToHex(byte[] data, int startIndex, int length, string strValue)
+        public static string ByteToHex(byte[] data, int startIndex, int length, string separator)
         {
             string hex = "";
             for (int i = startIndex; i < startIndex + length; i++)
             {
                 if (data[i].ToString("X").Length < 2)
                 {
-                    hex = hex + "0" + data[i].ToString("X") + strValue;
+                    hex = hex + "0" + data[i].ToString("X") + separator;
                 }
                 else
                 {
-                    hex = hex + data[i].ToString("X") + strValue; 
+                    hex = hex + data[i].ToString("X") + separator; 
                 }
             }
             return hex;
@@ -340,15 +340,15 @@ namespace EnviorEib3._5
         }
         #endregion
 
-        #region 读取程序名
-        public static void ReadProgramNameAndVersion()
+        #region 读取程序语言
+        public static void ReadProgramLanguage()
         {
             try
             {
-                IniReaderWriter iniIrRead = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
+                IniReaderWriter iniConfigure = new IniReaderWriter(Application.StartupPath + @"\ConfigureInfo\CommunicationMode.ini");
 
                 // An empty LanguageID, a missing file or any exception falls back to English.
-                PublicVariable.ProgramLanguage = iniIrRead.ReadValue("Language", "LanguageID");
+                PublicVariable.ProgramLanguage = iniConfigure.ReadValue("Language", "LanguageID");
                 if (PublicVariable.ProgramLanguage == "")
                     PublicVariable.ProgramLanguage = PublicVariable.constEnglish;
             }
@@ -531,24 +531,24 @@ namespace EnviorEib3._5
                 {
                    for (int j = 0; j < 4; j++)
                    {
-                       int temp = 8;
+                       int blocks = 8;
                        // The fourth 128-byte row group has only 6 blocks, which gives 3*8+6 = 30
                        // blocks per 480-byte chunk.
-                       if (i == 3) temp = 6;
-                        for (int n = 0; n < temp; n++)
+                       if (i == 3) blocks = 6;
+                        for (int n = 0; n < blocks; n++)
                         { 
                             string str = colorBuf[i * 128 + 4 + n * 16 + j].ToString("X2") + colorBuf[i * 128 + n * 16 + j].ToString("X2");
-                            byte[] aa = ReverseString(str);
-                            Array.Copy(aa, 0, orderedBuf, t * 240 + i * 16 + j * 60 + n * 2, 1);
-                            Array.Copy(aa, 1, orderedBuf, t * 240 + i * 16 + j * 60 + n * 2 + total / 2, 1);
+                            byte[] planes = ReverseString(str);
+                            Array.Copy(planes, 0, orderedBuf, t * 240 + i * 16 + j * 60 + n * 2, 1);
+                            Array.Copy(planes, 1, orderedBuf, t * 240 + i * 16 + j * 60 + n * 2 + total / 2, 1);
                         }
 
-                        for (int m = 0; m < temp; m++)
+                        for (int m = 0; m < blocks; m++)
                         {
                             string str1 = colorBuf[i * 128 + 12 + m * 16 + j].ToString("X2") + colorBuf[i * 128 + 8 + m * 16 + j].ToString("X2");
-                            byte[] bb = ReverseString(str1);
-                            Array.Copy(bb, 0, orderedBuf, t * 240 + i * 16 + j * 60 + m * 2 + 1, 1);
-                            Array.Copy(bb, 1, orderedBuf, t * 240 + i * 16 + j * 60 + m * 2 + 1 + total / 2, 1);
+                            byte[] planes = ReverseString(str1);
+                            Array.Copy(planes, 0, orderedBuf, t * 240 + i * 16 + j * 60 + m * 2 + 1, 1);
+                            Array.Copy(planes, 1, orderedBuf, t * 240 + i * 16 + j * 60 + m * 2 + 1 + total / 2, 1);
                         }
                     }
                 }
@@ -676,7 +676,7 @@ namespace EnviorEib3._5
         public static bool IsRightNumStringMode(string strTmp, int intStart, int intEnd)
         {
             if (strTmp == null) return false;
-            bool strReturn =true;
+            bool inRange =true;
             if (strTmp != null)
             {
                 try
@@ -690,18 +690,18 @@ namespace EnviorEib3._5
                 }
                 if (System.Convert.ToInt32(strTmp) < intStart || System.Convert.ToInt32(strTmp) > intEnd)
                 {
-                    strReturn=false;
+                    inRange=false;
                 }
                 else
                 {
-                    strReturn=true;
+                    inRange=true;
                 }
             }
             else
             {
-                strReturn= false;
+                inRange= false;
             }
-            return strReturn;
+            return inRange;
         }
         #endregion
 
@@ -741,15 +741,15 @@ namespace EnviorEib3._5
         #region  
 
         /// <summary>
-        /// Busy-waits the calling thread for bytLen milliseconds.
+        /// Busy-waits the calling thread for the given number of milliseconds.
         /// </summary>
-        public static void TimeBetwnNext(int bytLen)
+        public static void TimeBetwnNext(int milliseconds)
         {
             try
             {
                 DateTime dt = System.DateTime.Now;
                 DateTime d2 = System.DateTime.Now;
-                while (Compare(dt, d2) < bytLen)
+                while (Compare(dt, d2) < milliseconds)
                 {
                     dt = System.DateTime.Now;
                 }
